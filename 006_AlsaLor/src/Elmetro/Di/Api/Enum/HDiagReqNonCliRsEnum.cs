@@ -1,0 +1,29 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace Elmetro.Di.Api.Enum
+{
+    /// <summary>
+    /// 약국의뢰 사유
+    /// </summary>
+	[ComVisible(false)]
+	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+	[DataContract(Name = "HDiagReqNonCliRsEnum")]
+    public enum HDiagReqNonCliRsEnum
+    {
+		[EnumMember]
+		None = 0,
+		// 의약분업 예외
+		[EnumMember]
+        OutOfService = 1,
+		// 처방전 발행 요청
+		[EnumMember]
+        Request = 2,
+		// 기타
+		[EnumMember]
+        Etc = 3,
+        
+    }
+}

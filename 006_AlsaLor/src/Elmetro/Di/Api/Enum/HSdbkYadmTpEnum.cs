@@ -1,0 +1,33 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace Elmetro.Di.Api.Enum
+{
+    /// <summary>
+    /// 완치서상 전문/기타 구분 코드
+    /// </summary>
+	[ComVisible(false)]
+	[GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
+	[DataContract(Name = "HSdbkYadmTpEnum")]
+    public enum HSdbkYadmTpEnum
+    {
+		/// <summary>
+		/// 없음
+		/// </summary>
+		[EnumMember]
+		None = 0,
+		/// <summary>
+		/// 원소속기관 회송
+		/// </summary>
+		[EnumMember]
+		Return = 1,
+		/// <summary>
+		/// 기타
+		/// </summary>
+		[EnumMember]
+		Other = 2,
+		
+    }
+}
