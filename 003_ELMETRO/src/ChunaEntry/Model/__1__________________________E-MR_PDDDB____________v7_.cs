@@ -61,8 +61,8 @@ namespace ELMETRO.ChunaEntry.Model
                 return new ResponseModel.ChunaResponse
                 {
                     Result = false,
-                    ErrorCode = "error.chuna.validation",
-                    ErrorMessage = paramMsg.ToString()
+                    ErrorMessage = paramMsg.ToString(),
+                    ErrorCode = "error.chuna.validation"
                 };
             }
 

@@ -16,6 +16,7 @@ using ELMETRO.ChunaEntry.DataClass;
 using ELMETRO.ChunaEntry.ResponseModel;
 using System.IO;
 using System.Windows.Forms;
+using Elmetro.Ef.Chuna.DocServices.TEST;
 
 namespace ELMETRO.ChunaEntry.Service.Library
 {
