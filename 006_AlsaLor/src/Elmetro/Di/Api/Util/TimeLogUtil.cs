@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+
+namespace Elmetro.Di.Api.Util
+{
+    [Guid("FDB1A317-5713-4D35-B6AA-94CE119A9B00")]
+    public static class TimeLogUtil
+    {
+
+        private static string gHMStime
+        {
+
+            get
+            {
+
+                string res = string.Format("{0:00}:{1:00}:{2:00}.{3:00}",
+
+                DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+
+                return res;
+
+            }
+
+        }
+
+
+
+        private static string gYMNTime
+        {
+            get
+            {
+
+                string res = string.Format("{0:00}-{1:00}-{2:00}",
+
+                DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+
+                return res;
+
+            }
+
+        }
+
+        public static void GetLog()
+
+        {
+
+            ProcessStartInfo info = new ProcessStartInfo();
+
+            info.Arguments = @"\Log_" + gYMNTime + ".txt";
+
+            Process Proc = new Process();
+
+            Proc.StartInfo = info;
+
+            Proc.Start();
+
+        }
+
+        public static string SetLog(string logstring)
+
+        {
+
+            try
+
+            {
+
+                string outstring = string.Format("{0} [{1} {2}]", logstring, gYMNTime, gHMStime);
+
+
+
+                return outstring;
+
+            }
+
+            catch (Exception Exp)
+
+            {
+
+                return "오류";
+
+            }
+
+        }
+
+    }
+
+}
