@@ -505,7 +505,7 @@ namespace Elmetro.Di.Api.Util
                                                 ""
                                      )
                       );
-            sb.Append(@"FILE_CASH = @fileSvr ");
+            sb.Append(@"FILE_SVR = @fileSvr ");
             sb.Append(@"WHERE CRD_NO = @crdNo");
 
 
