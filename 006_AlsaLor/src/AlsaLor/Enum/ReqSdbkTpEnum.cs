@@ -1,30 +1,33 @@
 using AlsaLor.ElementModel;
+using System.Runtime.InteropServices;
 
 namespace AlsaLor.Enum
 {
     /// <summary>
-    /// Client-side referral type; each member carries a display label and a code string through the
-    /// attributes below.
+    /// 의뢰회송 구분
     /// </summary>
+    [ComVisible(true)]
     public enum ReqSdbkTpEnum
     {
         /// <summary>
-        /// Filter value meaning both types; the inbound mapping never produces it.
+        /// 전체
         /// </summary>
+        [EnumStringValue("")]
         [EnumDisplayValue("전체")]
-        [EnumStringValue("ALL")]
         All = 0,
+
         /// <summary>
-        /// 의뢰
+        /// 의뢰서
         /// </summary>
-        [EnumDisplayValue("의뢰")]
-        [EnumStringValue("RET")]
+        [EnumStringValue("01")]
+        [EnumDisplayValue("의뢰서")]
         Request = 1,
+
         /// <summary>
-        /// 회송
+        /// 회송서
         /// </summary>
-        [EnumDisplayValue("회송")]
-        [EnumStringValue("SDB")]
-        Sendback = 2,
+        [EnumStringValue("02")]
+        [EnumDisplayValue("회송서")]
+        Sendback = 2
     }
 }
