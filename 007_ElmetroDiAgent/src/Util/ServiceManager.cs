@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic;
+using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Text;
 using System.Security.Principal;
-using Elmetro.Ef.Agent.Update.Model;
+using Elmetro.Ef.Broker.Contract;
+using Elmetro.Ef.Broker.Contract.Impl;
 using System.Runtime.InteropServices;
 
-namespace Elmetro.Ef.Agent.Update.Util
+namespace Elmetro.Di.Agent.Util
 {
     [Guid("1C7BB0EC-66A6-4CBE-87D1-438F10A06860")]
     public class ServiceManager
@@ -49,6 +50,9 @@ namespace Elmetro.Ef.Agent.Update.Util
             // not used.
             Binding.UseDefaultWebProxy = false;
             #endregion
+
+            ServiceUrl = ConfigurationManager.AppSettings["ChunaServer.Url"];
+            DocServiceUrl = ConfigurationManager.AppSettings["DocServer.Url"];
         }
 
         #endregion
@@ -115,6 +119,17 @@ namespace Elmetro.Ef.Agent.Update.Util
         {
             try
             {
+                DocServiceHost = new ServiceHost(typeof(DocService), new Uri(DocServiceUrl));
+                DocServiceHost.AddServiceEndpoint(typeof(IDocService), Binding, "");
+                DocServiceHost.Description.Behaviors.Add(GetServiceMetadataBehavior());
+                SetServiceDebugBehavior(DocServiceHost.Description.Behaviors);
+                DocServiceHost.Open();
+
+                ServiceHost = new ServiceHost(typeof(ChunaService), new Uri(ServiceUrl));
+                ServiceHost.AddServiceEndpoint(typeof(IChunaService), Binding, "");
+                ServiceHost.Description.Behaviors.Add(GetServiceMetadataBehavior());
+                SetServiceDebugBehavior(ServiceHost.Description.Behaviors);
+                ServiceHost.Open();
             }
             catch (Exception ex)
             {
