@@ -1469,7 +1469,7 @@ namespace Elmetro.Di.Agent
             }
 
             //※ 2020.09.10 메인폼 종료시 전송서버(Broker) 프로세스 같이 종료되도록 Kill 추가
-            KillApplication("ElmetroWebSocket");
+            KillApplication("ElmetroBroker");
             Application.Exit();
         }
 
@@ -2422,7 +2422,7 @@ namespace Elmetro.Di.Agent
 
                     if (ind != -1)
                     {
-                        elmetro_gettoken = elmetro_gettoken.Substring(ind, 20).Substring(12, 8);
+                        elmetro_gettoken = elmetro_gettoken.Substring(ind, 22).Substring(14, 8);
 
                         if (EncryptionUtil.DecryptStringFromBytes(userCode) != elmetro_gettoken)
                         {
