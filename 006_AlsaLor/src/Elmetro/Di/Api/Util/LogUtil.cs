@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
+using System.Data.SQLite;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -168,6 +169,40 @@ namespace Elmetro.Di.Api.Util
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// 기준시각 이후의 토큰 로그인 로그를 조회한다. 없으면 null.
+        /// </summary>
+        public DataTable SelectTokenLogUseDataTableOrderBYDateTime(DateTime frDate)
+        {
+            return SelectTokenLog(frDate, "Token Create Ok!");
+        }
+
+        /// <summary>
+        /// 기준시각 이후의 토큰 로그아웃 로그를 조회한다. 없으면 null.
+        /// </summary>
+        public DataTable SelectTokenLogOutUseDataTableOrderBYDateTime(DateTime frDate)
+        {
+            return SelectTokenLog(frDate, "Token LogOut Ok!");
+        }
+
+        private DataTable SelectTokenLog(DateTime frDate, string message)
+        {
+            try
+            {
+                DBUtil dbUtil = new DBUtil();
+                dbUtil.ConnectionString = this.ConnectionString;
+
+                DataTable result = dbUtil.ExecuteReader("select * from Log where Logger = 'Token' and Message = @message and Date >= @frDate order by id desc",
+                    new SQLiteParameter("@message", message), new SQLiteParameter("@frDate", frDate.ToString("yyyy-MM-dd HH:mm:ss")));
+
+                return result.Rows.Count > 0 ? result : null;
+            }
+            catch
+            {
+                return null;
+            }
         }
 
         public void DeleteLogByDate(DateTime toDate)
