@@ -1,7 +1,5 @@
 using Elmetro.Di.Agent.Control;
-using Elmetro.Di.Agent.Dto;
 using Elmetro.Di.Agent.Forms;
-using Elmetro.Di.Agent.Model.Response;
 using Elmetro.Di.Agent.Properties;
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Api.Contract.Impl;
@@ -9,6 +7,8 @@ using Elmetro.Di.Api.Enum;
 using Elmetro.Di.Api.Model;
 using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Util;
+using Elmetro.Token.Service;
+using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using log4net;
 using log4net.Config;
 using Newtonsoft.Json;
