@@ -1,36 +1,12 @@
-/* Stand-in for the user32.dll entries the agent (belrinex.exe) calls, on X11: Mono lacks them.
-   FindWindow looks up a top-level window by title, RegisterWindowMessage gives each name one id in
-   0xC000-0xFFFF, Get/SetWindowLong keep a value per window and index.
-   SendMessage has no Windows message queue to post to here and answers 0; ReleaseCapture holds no capture. */
-#include <X11/Xlib.h>
-#include <X11/Xutil.h>
+/* Stand-in for the user32.dll entries the agent (belrinex.exe) calls; Mono lacks them. There is no Windows
+   window list or message queue here: FindWindow finds no window and SendMessage answers 0.
+   RegisterWindowMessage gives each name one id in 0xC000-0xFFFF, Get/SetWindowLong keep a value per window
+   and index, ReleaseCapture holds no capture. */
 #include <stdint.h>
-#include <string.h>
-
-static Window find_window(Display *d, Window w, const char *title)
-{
-    char *name = NULL;
-    Window found = 0, root, parent, *kids = NULL;
-    unsigned int n = 0, i;
-    if (XFetchName(d, w, &name) && name) {
-        if (strcmp(name, title) == 0) found = w;
-        XFree(name);
-    }
-    if (!found && XQueryTree(d, w, &root, &parent, &kids, &n)) {
-        for (i = 0; i < n && !found; i++) found = find_window(d, kids[i], title);
-        if (kids) XFree(kids);
-    }
-    return found;
-}
 
 intptr_t FindWindow(const char *className, const char *windowName)
 {
-    Display *d;
-    Window w = 0;
-    if (!windowName || !(d = XOpenDisplay(NULL))) return 0;
-    w = find_window(d, DefaultRootWindow(d), windowName);
-    XCloseDisplay(d);
-    return (intptr_t)w;
+    return 0;
 }
 
 unsigned int RegisterWindowMessage(const char *name)
