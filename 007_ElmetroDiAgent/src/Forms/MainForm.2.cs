@@ -1,15 +1,11 @@
 namespace Elmetro.Di.Agent.Forms
 {
     using Elmetro.Di.Agent.Control;
-    using Elmetro.Di.Agent.Env;
-    using Elmetro.Di.Agent.Forms.Group;
     using Elmetro.Di.Agent.Model.Response;
     using Elmetro.Di.Agent.Properties;
     using Elmetro.Di.Agent.Util;
     using Elmetro.Di.Api.Contract;
-    using Elmetro.Di.Api.Contract.Ev;
     using Elmetro.Di.Api.Contract.Impl;
-    using Elmetro.Di.Api.Contract.Type;
     using Elmetro.Di.Api.Util;
     using log4net;
     using Newtonsoft.Json;
@@ -292,9 +288,9 @@ namespace Elmetro.Di.Agent.Forms
                     this.cbmRecordCountPerPage.SelectedIndex = 1;
 
                 pageCount = Convert.ToInt32(this.cbmRecordCountPerPage.SelectedValue.ToString());
-                // The 0 argument and the message filter text go straight to LogUtil. Paging is
+                // The log type and the message filter text go straight to LogUtil. Paging is
                 // done in the query, so only one page of rows comes back.
-                var dt = lu.SelectLogsUseDataTableOrderBYDate(frDate, toDate, pageNumber, pageCount, 0, this.txtMsg.Text);
+                var dt = lu.SelectLogsUseDataTableOrderBYDate(frDate, toDate, pageNumber, pageCount, this.cboLog.SelectedIndex, this.txtMsg.Text);
                 
                 if (dt != null && dt.Rows.Count > 0)
                 {

@@ -1,6 +1,5 @@
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Api.Contract.Impl;
-using Elmetro.Di.Api.Core;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Api.Util;
 using System;
@@ -24,8 +23,6 @@ using System.Linq;
 using Elmetro.Di.Agent.Model.Response;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Elmetro.Di.Api.RestApi;
-using static Elmetro.Di.Api.RestApi.BrkRequestController;
 
 
 namespace Elmetro.Di.Agent.Forms
@@ -750,27 +747,30 @@ namespace Elmetro.Di.Agent.Forms
 
             string fuStatNm = string.Empty;
 
-            // Index 0 (all states) leaves fuStatNm empty; indexes 1 to 6 map to the FileUpState
+            // Index 0 (all states) leaves fuStatNm empty; indexes 1 to 7 map to the FileUpState
             // codes in this order.
             switch (cboFileUpload.SelectedIndex)
             {
                 case 1:
-                    fuStatNm = FileUpListUtil.FileUpState.RY.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.READY.ToString();
                     break;
                 case 2:
-                    fuStatNm = FileUpListUtil.FileUpState.RN.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.COPY.ToString();
                     break;
                 case 3:
-                    fuStatNm = FileUpListUtil.FileUpState.SY.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.REGIST.ToString();
                     break;
                 case 4:
-                    fuStatNm = FileUpListUtil.FileUpState.SN.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.TRANS.ToString();
                     break;
                 case 5:
-                    fuStatNm = FileUpListUtil.FileUpState.AF.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.UPLOAD.ToString();
                     break;
                 case 6:
-                    fuStatNm = FileUpListUtil.FileUpState.RF.ToString();
+                    fuStatNm = FileUpListUtil.FileUpState.FAIL.ToString();
+                    break;
+                case 7:
+                    fuStatNm = FileUpListUtil.FileUpState.OK.ToString();
                     break;
                 default:
                     break;

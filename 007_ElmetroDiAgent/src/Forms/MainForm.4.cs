@@ -6,10 +6,7 @@ using Elmetro.Di.Agent.Model.Response;
 using Elmetro.Di.Api.Util;
 using Elmetro.Di.Api.Contract.Impl;
 using System.Configuration;
-using Elmetro.Di.Agent.DataHandle;
 using Newtonsoft.Json;
-using Elmetro.Di.Api.Util.Bnf;
-using Elmetro.Di.Api.Util.Crypto;
 using Elmetro.Di.Api;
 using Elmetro.Di.Agent.Forms;
 
@@ -116,7 +113,7 @@ namespace Elmetro.Di.Agent.Forms
                     { 
                         //Token값에 요양기관기호 조각 String 값 존재여부
                         //최종 검출 요양기관기호
-                        sT = sT.Substring(iPos, 20).Substring(12, 8);
+                        sT = sT.Substring(iPos, 22).Substring(14, 8);
 
                         // A code that does not match the decrypted Ykiho means SSO is signed in
                         // for another institution. Declining the prompt ends the request without

@@ -65,6 +65,17 @@ namespace Elmetro.Di.Agent.Forms
 
         private LogView _logView;
 
+        private static LogUtil _logUtil = System.Runtime.Serialization.FormatterServices.GetSafeUninitializedObject(typeof(LogUtil)) as LogUtil;
+        private static readonly string logger = "Agent SystemTray";
+        private static string strConn = "Data Source=" + System.IO.Path.Combine(Application.StartupPath, "data") + "\\fhira.db";
+        private FileUpListUtil _fulUtil = new FileUpListUtil("Data Source=" + Common.GetCurrentPath() + "\\data\\fileup_elmetro.db; Version = 3;");
+
+        private enum WindowStyle
+        {
+            WS_BORDER = 0x00800000,
+            WS_DLGFRAME = 0x00400000
+        }
+
         #region Agent Config 서버 연결
         private WebClient client;
         private string savedFilePath;

@@ -1,4 +1,3 @@
-using Elmetro.Di.Agent.Forms.Dtos;
 using Elmetro.Di.Agent.Util;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Elmetro.Di.Api.Util;
-using Elmetro.Di.Agent.Dtos;
 using Elmetro.Di.Agent.Control;
 using System.Data.SQLite;
 using LogUtil = Elmetro.Di.Api.Util.LogUtil;
