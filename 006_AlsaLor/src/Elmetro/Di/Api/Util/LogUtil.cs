@@ -112,6 +112,68 @@ namespace Elmetro.Di.Api.Util
         }
 
         /// <summary>
+        /// 위와 같은 로그 조회에 메시지 필터(포함 문자열)를 더한다. cboLog 1-3은 Eform/Agent/Chuna 로거.
+        /// </summary>
+        public DataTable SelectLogsUseDataTableOrderBYDate(DateTime frDate, DateTime toDate, int curPage, int recordCountPerPage, int cboLog, string message)
+        {
+            string[] loggers = { null, "Eform", "Agent", "Chuna" };
+            string where = " from Log where date between @frDate and @toDate and IFNULL(Message, '') like @message"
+                         + (cboLog > 0 && cboLog < loggers.Length ? " and Logger in (@logger, 'Agent SystemTray', 'ReferralManager')" : "");
+
+            try
+            {
+                DBUtil dbUtil = new DBUtil();
+                dbUtil.ConnectionString = this.ConnectionString;
+
+                return dbUtil.ExecuteReader("select *, (select count(*)" + where + ") totCnt" + where + " order by 2 desc LIMIT (@curPage - 1) * @size, @size",
+                    new System.Data.SQLite.SQLiteParameter("@frDate", frDate.ToString("yyyy-MM-dd")),
+                    new System.Data.SQLite.SQLiteParameter("@toDate", toDate.ToString("yyyy-MM-dd") + " 23:59:59"),
+                    new System.Data.SQLite.SQLiteParameter("@message", "%" + (message ?? string.Empty) + "%"),
+                    new System.Data.SQLite.SQLiteParameter("@logger", cboLog > 0 && cboLog < loggers.Length ? loggers[cboLog] : string.Empty),
+                    new System.Data.SQLite.SQLiteParameter("@curPage", curPage),
+                    new System.Data.SQLite.SQLiteParameter("@size", recordCountPerPage));
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 위와 같은 공지 조회를 요양기관기호로 한정한다(YKIHO가 비어 있는 공지는 모든 기관에 보인다).
+        /// </summary>
+        public DataTable SelectNotice(DateTime frDate, DateTime toDate, int curPage, int recordCountPerPage, string ntfctysym, string servertype, string ykiho)
+        {
+            var parameters = new List<System.Data.SQLite.SQLiteParameter>();
+            var names = new List<string>();
+            foreach (string code in (ntfctysym ?? string.Empty).Split(','))
+            {
+                names.Add("@ntfc" + names.Count);
+                parameters.Add(new System.Data.SQLite.SQLiteParameter(names[names.Count - 1], code.Trim(' ', '\'')));
+            }
+            string where = " FROM TBIEF101 WHERE CRD_DT BETWEEN @frDate AND @toDate AND NTFC_TY_SYM IN (" + string.Join(", ", names) + ")"
+                         + " AND SERVER_TYPE = @serverType AND IFNULL(YKIHO, @ykiho) = @ykiho";
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@frDate", frDate.ToString("yyyy-MM-dd")));
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@toDate", toDate.ToString("yyyy-MM-dd")));
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@serverType", servertype ?? string.Empty));
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@ykiho", ykiho ?? string.Empty));
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@curPage", curPage));
+            parameters.Add(new System.Data.SQLite.SQLiteParameter("@size", recordCountPerPage));
+
+            try
+            {
+                DBUtil dbUtil = new DBUtil();
+                dbUtil.ConnectionString = this.ConnectionString;
+
+                return dbUtil.ExecuteReader("SELECT READ_CHECK, CRD_DT, CASE WHEN NTFC_TY_SYM = '03' THEN '개발자 공지사항' WHEN NTFC_TY_SYM = '04' THEN '사용자 공지사항' ELSE '업무별 알림메시지' END AS GUBUN, ESS_PARA_DTL_TXT, REQ_DATA_NO, SHW_PARA_DTL_TXT, (SELECT COUNT(*)" + where + ") totCnt" + where + " ORDER BY 2 DESC LIMIT (@curPage - 1) * @size, @size", parameters.ToArray());
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
         /// 아이디의 최대값과 현재 위치를 쿼바해 오류상황이 있는 컬럼수를 찾는다.
         /// </summary>
         /// <param name="frDate"></param>
