@@ -1,0 +1,419 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Elmetro.Di.Agent.Forms;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The agent's MainForm tabs through the form's own handlers. Each test runs in its own AppDomain whose config
+    /// file is a copy of belrinex.exe.config in a temp install folder that also holds data/fhira.db; the form is
+    /// pointed at that folder. Message boxes are answered Yes at once and their texts collected.
+    /// </summary>
+    public class AgentFormsTests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "agentforms-" + Guid.NewGuid().ToString("N"));
+
+        static string Bin => AppDomain.CurrentDomain.BaseDirectory;
+
+        public AgentFormsTests()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "data"));
+            File.Copy(Path.Combine(Bin, "belrinex.exe.config"), Path.Combine(dir, "belrinex.exe.config"));
+            Sql(Path.Combine(dir, "data", "fhira.db"),
+                "CREATE TABLE Log (id INTEGER PRIMARY KEY AUTOINCREMENT, Date TEXT, Level TEXT, Logger TEXT, Exception TEXT, Message TEXT)",
+                "CREATE TABLE TBIEF101 (REQ_DATA_NO TEXT, FOM_REF_BIZ_TP_CD TEXT, INSUP_TP_CD TEXT, COUNT TEXT, NTFC_TY_SYM TEXT, ESS_PARA_DTL_TXT TEXT, SHW_PARA_DTL_TXT TEXT, CRD_DT TEXT, READ_CHECK TEXT DEFAULT 'N', SERVER_TYPE TEXT, YKIHO TEXT)");
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        [Fact]
+        public void LogTab_SearchesByDateTypeAndMessage_PagesAndShowsDetails()
+        {
+            var rows = new List<string>();
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            for (int i = 0; i < 120; i++)
+                rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{today} 10:{i / 60:00}:{i % 60:00}', 'INFO', 'Eform', 'alpha {i}')");
+            rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{today} 11:00:00', 'ERROR', 'Chuna', 'beta one')");
+            rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{DateTime.Today.AddMonths(-3):yyyy-MM-dd} 09:00:00', 'INFO', 'Chuna', 'beta old')");
+            Sql(Path.Combine(dir, "data", "fhira.db"), rows.ToArray());
+            Run(LogJob);
+        }
+
+        static void LogJob()
+        {
+            MainForm form = Open(0);
+            var grid = Get<DataGridView>(form, "grdLog");
+            // last month to today, 100 a page: page 1 of 2
+            Assert.Equal(100, grid.RowCount);
+            Assert.Equal("2", Get<TextBox>(form, "lastNum").Text);
+            Assert.Equal("총121건 중 100건 조회", Get<Label>(form, "lblTotCount").Text);
+
+            Call(form, "btnNext_Click");
+            Assert.Equal("2", Get<TextBox>(form, "frstNum").Text);
+            Assert.Equal(21, grid.RowCount);
+            Call(form, "btnNext_Click");
+            Assert.Equal("2", Get<TextBox>(form, "frstNum").Text);
+            Get<TextBox>(form, "frstNum").Text = "3";
+            Call(form, "btnDi_Click");
+            Assert.Equal("마지막 페이지 번호 입니다.", Messages.Last());
+            Assert.Equal("2", Get<TextBox>(form, "frstNum").Text);
+            Call(form, "btnFirst_Click");
+
+            Get<ComboBox>(form, "cboLog").SelectedIndex = 3;
+            Call(form, "btnDi_Click");
+            Assert.Equal(new[] { "beta one" }, Column(grid, 5));
+
+            Get<ComboBox>(form, "cboLog").SelectedIndex = 0;
+            Get<TextBox>(form, "txtMsg").Text = "alpha 11";
+            Call(form, "btnDi_Click");
+            Assert.Equal(new[] { "alpha 119", "alpha 118", "alpha 117", "alpha 116", "alpha 115", "alpha 114", "alpha 113", "alpha 112", "alpha 111", "alpha 110", "alpha 11" }, Column(grid, 5));
+
+            Get<TextBox>(form, "txtMsg").Text = "beta";
+            Get<DateTimeEdit>(form, "dtpFrDate").Text = DateTime.Today.AddMonths(-4).ToString("yyyyMMdd");
+            Call(form, "btnDi_Click");
+            Assert.Equal(new[] { "beta one", "beta old" }, Column(grid, 5));
+
+            // a reversed range is refused and leaves the page as it was
+            Get<DateTimeEdit>(form, "dtpFrDate").Text = DateTime.Today.AddDays(1).ToString("yyyyMMdd");
+            Call(form, "btnDi_Click");
+            Assert.Equal("From일자가 To일자보다 클 수 없습니다.", Messages.Last());
+            Assert.Equal(2, grid.RowCount);
+
+            Call(form, "GrdLog_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+            var details = Application.OpenForms.OfType<LogDetails>().Single();
+            Assert.Equal("beta old", details.Controls.Find("richDetail", true)[0].Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void SettingsTab_SavesBrokerAndStartKey_AndAlarmConfigSavesItsList()
+        {
+            Run(SettingsJob);
+            var config = new XmlDocument();
+            config.Load(Path.Combine(dir, "belrinex.exe.config"));
+            Func<string, string> key = k => config.SelectSingleNode($"//appSettings/add[@key='{k}']/@value").Value;
+            Assert.Equal("Brk", key("Server.Type"));
+            Assert.Equal("127.0.0.2", key("Server.Brk.IPAddress"));
+            Assert.Equal("19090", key("Server.Brk.Port"));
+            Assert.Equal("N", key("Doc.ReStartValue"));
+            Assert.Equal("Y", key("Doc.TypeDiReqSdbk"));
+            Assert.Equal("N", key("Doc.TypeNdrgAsm"));
+        }
+
+        static void SettingsJob()
+        {
+            const string run = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
+            using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run, true))
+                key.DeleteValue("belrinex", false);
+            MainForm form = Open(1);
+            Get<RadioButton>(form, "rbtBrk").Checked = true;
+            Get<ComboBox>(form, "cmbBrk").SelectedIndex = 1;            // 진료의뢰회송 → Server.Brk.*
+            Get<TextBox>(form, "txtIpAddress").Text = "127.0.0.2";
+            Get<TextBox>(form, "txtPort").Text = "x";
+            Get<CheckBox>(form, "chkReStart").Checked = true;
+            Assert.False((bool)Call(form, "ConfigSave"));
+            Assert.Equal("진료의뢰회송 PORT는 숫자만 입력가능합니다.", Messages.Last());
+
+            Get<TextBox>(form, "txtPort").Text = "19090";
+            Assert.True((bool)Call(form, "ConfigSave"));
+            using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run))
+                Assert.Equal(Dir + "\\belrinex.exe", key.GetValue("belrinex"));
+            Get<CheckBox>(form, "chkReStart").Checked = false;
+            Assert.True((bool)Call(form, "ConfigSave"));
+            using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run))
+                Assert.Null(key.GetValue("belrinex"));
+
+            // AgentAlmConfig: move 진료의뢰회송 to 사용 and save
+            dialog = f =>
+            {
+                if (!(f is AgentAlmConfig)) return;
+                dialog = null;
+                Get<ListBox>(f, "lstNonUse").SelectedItem = "진료의뢰회송";
+                Call(f, "btnAdd_Click");
+                Call(f, "btnSave_Click");
+            };
+            Call(form, "btnAlmConfig_Click");
+            form.Close();
+        }
+
+        [Fact]
+        public void NoticeTab_FiltersByType_MarksReadAndDeletes()
+        {
+            string day = DateTime.Today.ToString("yyyy-MM-dd");
+            Sql(Path.Combine(dir, "data", "fhira.db"),
+                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R1', '01', 'work', 'w', '{day}', 'Tst')",
+                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R2', '03', 'dev', 'd', '{day}', 'Tst')",
+                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R3', '04', 'user', 'u', '{day}', 'Tst')",
+                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE, YKIHO) VALUES ('R4', '01', 'other', 'o', '{day}', 'Tst', '99999999')",
+                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R5', '01', 'ope', 'p', '{day}', 'Ope')");
+            Run(NoticeJob);
+            var rows = Query(Path.Combine(dir, "data", "fhira.db"), "SELECT REQ_DATA_NO || READ_CHECK FROM TBIEF101 ORDER BY 1");
+            Assert.Equal(new[] { "R1Y", "R4N", "R5N" }, rows);
+        }
+
+        static void NoticeJob()
+        {
+            MainForm form = Open(2);
+            var grid = Get<DataGridView>(form, "grdNotice");
+            // this server type and Ykiho only
+            Assert.Equal(new[] { "R1", "R2", "R3" }, Column(grid, 4).OrderBy(s => s));
+
+            Get<ComboBox>(form, "cboNotice").SelectedIndex = 2;          // 공지사항: 03, 04
+            Call(form, "btnNotice_Click");
+            Assert.Equal(new[] { "R2", "R3" }, Column(grid, 4).OrderBy(s => s));
+            Get<ComboBox>(form, "cboNotice").SelectedIndex = 1;          // 업무별 알림메시지
+            Call(form, "btnNotice_Click");
+            Assert.Equal(new[] { "R1" }, Column(grid, 4));
+            grid.Rows[0].Selected = true;
+            Call(form, "grdNotice_CellClick", grid, new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal("Y", Query(Path.Combine(Dir, "data", "fhira.db"), "SELECT READ_CHECK FROM TBIEF101 WHERE REQ_DATA_NO = 'R1'").Single());
+
+            Get<ComboBox>(form, "cboNotice").SelectedIndex = 2;
+            Call(form, "btnNotice_Click");
+            Call(form, "gbSheetListCheckBox_CheckedChanged", new CheckBox { Checked = true }, EventArgs.Empty);
+            Assert.Equal(new[] { "Y", "Y" }, Query(Path.Combine(Dir, "data", "fhira.db"), "SELECT READ_CHECK FROM TBIEF101 WHERE NTFC_TY_SYM IN ('03', '04')"));
+            Call(form, "btnDeleteNotice_Click");
+            Assert.Equal("삭제하시겠습니까?", Messages.Last());
+            Assert.Equal(0, grid.RowCount);
+            form.Close();
+        }
+
+        [Fact]
+        public void PortalTab_BuildsTreeSavesMyMenuAndRefusesBrokerMode()
+        {
+            string myMenu = Path.Combine(Bin, "Mymenu.json");
+            string saved = File.Exists(myMenu) ? File.ReadAllText(myMenu) : null;
+            File.Delete(myMenu);
+            try
+            {
+                Run(PortalJob);
+                Assert.DoesNotContain("menuNm", File.ReadAllText(myMenu));
+            }
+            finally
+            {
+                File.Delete(myMenu);
+                if (saved != null)
+                    File.WriteAllText(myMenu, saved);
+            }
+        }
+
+        static void PortalJob()
+        {
+            Elmetro.Di.Agent.Control.Common.DynamicMenu = "{\"data\":[" +
+                "{\"menuId\":\"M0\",\"menuNm\":\"포털\",\"menuLvl\":\"-1\",\"menuUrlAddr\":\"\",\"mnuLnkyn\":\"N\"}," +
+                "{\"menuId\":\"M1\",\"menuNm\":\"업무\",\"menuLvl\":\"0\",\"menuUrlAddr\":\"\",\"mnuLnkyn\":\"N\"}," +
+                "{\"menuId\":\"M2\",\"menuNm\":\"조회\",\"menuLvl\":\"1\",\"menuUrlAddr\":\"about:blank\",\"mnuLnkyn\":\"N\"}," +
+                "{\"menuId\":\"M3\",\"menuNm\":\"신청\",\"menuLvl\":\"1\",\"menuUrlAddr\":\"http://127.0.0.1:1/a\",\"mnuLnkyn\":\"N\"}]}";
+            MainForm form = Open(3);
+            var tree = Get<TreeView>(form, "tvList");
+            TreeNode work = tree.Nodes[0].Nodes[0];
+            Assert.Equal("포털/업무/조회,신청", tree.Nodes[0].Text + "/" + work.Text + "/" + string.Join(",", work.Nodes.Cast<TreeNode>().Select(n => n.Text)));
+
+            var myMenu = Get<TreeView>(form, "tvMyMenu");
+            foreach (TreeNode node in work.Nodes)
+            {
+                tree.SelectedNode = node;
+                Call(form, "btnAdd_Click");
+            }
+            Call(form, "btnAdd_Click");                                   // the same one again is not added
+            myMenu.SelectedNode = myMenu.Nodes[0].Nodes[1];
+            Call(form, "btnNodeUp_Click");
+            Assert.Equal(new[] { "신청", "조회" }, myMenu.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            myMenu.SelectedNode = myMenu.Nodes[0].Nodes[1];
+            Call(form, "btnRemove_Click");
+            Call(form, "btnPortalViewConfig_Click");
+            Assert.Equal("마이메뉴 설정 저장에 성공하였습니다.", Messages.Last());
+
+            // the saved file is read back by the next form
+            form.Close();
+            form = Open(3);
+            myMenu = Get<TreeView>(form, "tvMyMenu");
+            Assert.Equal(new[] { "신청" }, myMenu.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            tree = Get<TreeView>(form, "tvList");
+            TreeNode page = tree.Nodes[0].Nodes[0].Nodes[0];
+            Call(form, "tvList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(page, MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("현재 설정된 서버에서는 조회할 수 없는 페이지입니다.", Messages.Last());
+            Call(form, "SetValueBySectionNameAndKey", "appSettings", "Server.Type", "Brk");
+            Call(form, "tvList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(page, MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("현재 설정된 전송서버(브로커)에서는 사용할 수 없는 기능입니다.", Messages.Last());
+            form.Close();
+        }
+
+        [Fact]
+        public void FileUploadTab_ListsByStatePagesAndDeletes()
+        {
+            string db = Path.Combine(Bin, "data", "fileup_elmetro.db");
+            string saved = Path.Combine(dir, "fileup_elmetro.db");
+            File.Copy(db, saved);
+            try
+            {
+                var rows = new List<string>();
+                for (int i = 0; i < 101; i++)
+                    rows.Add($"INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD, FILE_NAME) VALUES ('{DateTime.Today:yyyyMMdd}1{i:00000}', '{DateTime.Today:yyyy-MM-dd}', '{(i == 7 ? "FAIL" : "READY")}', 'f{i}.pdf')");
+                Sql(db, rows.ToArray());
+                Run(FileUploadJob);
+                Assert.Equal(new[] { "100" }, Query(db, "SELECT COUNT(*) FROM TBIEU101 WHERE STAT_CD = 'READY'"));
+                Assert.Empty(Query(db, "SELECT CRD_NO FROM TBIEU101 WHERE STAT_CD = 'FAIL'"));
+            }
+            finally
+            {
+                File.Copy(saved, db, true);
+            }
+        }
+
+        static void FileUploadJob()
+        {
+            MainForm form = Open(4);
+            var grid = Get<DataGridView>(form, "grdFileUpload");
+            Assert.Equal(100, grid.RowCount);
+            Assert.Equal("2", Get<TextBox>(form, "lastNumFileUpload").Text);
+            Call(form, "btnLastFileUpload_Click");
+            Assert.Equal(1, grid.RowCount);
+
+            Get<ComboBox>(form, "cboFileUpload").SelectedIndex = 6;      // 실패
+            Call(form, "btnFirstFileUpload_Click");
+            Assert.Equal(new[] { "f7.pdf" }, Column(grid, "FU_FILE_NAME"));
+            grid.Rows[0].Cells["FU_CHK"].Value = true;
+            Call(form, "btnDeleteFileUpload_Click");
+            Assert.Equal(0, grid.RowCount);
+            form.Close();
+        }
+
+        // ---- running a job in its own AppDomain, on the temp install folder ----
+
+        void Run(CrossAppDomainDelegate job)
+        {
+            var domain = AppDomain.CreateDomain("forms", null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = Path.Combine(dir, "belrinex.exe.config") });
+            try
+            {
+                domain.SetData("dir", dir);
+                domain.SetData("job", job);
+                domain.DoCallBack(Guarded);
+                Assert.Null(domain.GetData("error"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        static void Guarded()
+        {
+            try
+            {
+                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("job"))();
+            }
+            catch (Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("error", ex.ToString() + "\nmessages: " + string.Join(" | ", Messages));
+            }
+        }
+
+        static string Dir => (string)AppDomain.CurrentDomain.GetData("dir");
+        static readonly List<string> Messages = new List<string>();
+        static Action<Form> dialog;
+        static Timer answering;
+
+        /// <summary>Opens MainForm on the temp install folder, on the given tab.</summary>
+        static MainForm Open(int tab)
+        {
+            if (answering == null)
+            {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+                answering = new Timer { Interval = 50 };
+                answering.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                            f.DialogResult = DialogResult.Yes;
+                        }
+                        else if (f.Modal && dialog != null)
+                        {
+                            dialog(f);
+                        }
+                    }
+                };
+                answering.Start();
+            }
+            var form = new MainForm(new Elmetro.Di.Agent.Control.Common());
+            typeof(MainForm).GetField("_currentPath", Any).SetValue(form, Dir);
+            typeof(MainForm).GetField("strConn", Any).SetValue(null, "Data Source=" + Path.Combine(Dir, "data", "fhira.db"));
+            form.Show();
+            form.SetTab(tab);
+            return form;
+        }
+
+        static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, Any).GetValue(form);
+        }
+
+        /// <summary>Calls a method of the form; an event handler called without arguments gets (null, EventArgs.Empty).</summary>
+        static object Call(object form, string name, params object[] args)
+        {
+            MethodInfo method = form.GetType().GetMethod(name, Any);
+            if (args.Length == 0 && method.GetParameters().Length == 2)
+                args = new object[] { null, EventArgs.Empty };
+            try
+            {
+                return method.Invoke(form, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        static string[] Column(DataGridView grid, object column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(column is int ? r.Cells[(int)column].Value : r.Cells[(string)column].Value)).ToArray();
+        }
+
+        static void Sql(string db, params string[] statements)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                using (var tx = conn.BeginTransaction())
+                {
+                    foreach (string sql in statements)
+                        using (var cmd = new SQLiteCommand(sql, conn, tx))
+                            cmd.ExecuteNonQuery();
+                    tx.Commit();
+                }
+            }
+        }
+
+        static string[] Query(string db, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                using (var reader = cmd.ExecuteReader())
+                {
+                    var result = new List<string>();
+                    while (reader.Read())
+                        result.Add(Convert.ToString(reader[0]));
+                    return result.ToArray();
+                }
+            }
+        }
+    }
+}
