@@ -23,7 +23,7 @@ namespace RestServer
         static string S(JObject row, string key) { return (string)row[key] ?? ""; }
 
         /// <summary>efomNtfcList?reqDataNo&amp;ykiho&amp;ntfcTySym: the notices of that type numbered above reqDataNo.</summary>
-        [Route("POST", "/rest/efomNtfcList")]
+        [Route("POST", "/docrest/efomNtfcList")]
         static void EfomNtfcList(HttpListenerContext c, string rest)
         {
             var q = c.Request.QueryString;
@@ -35,7 +35,7 @@ namespace RestServer
         }
 
         /// <summary>selectConnNtfc?ykiho&amp;fomRefBizTpCd=01,02&amp;insupTpCd=4,5: the Ykiho's document requests of those types, or Data null.</summary>
-        [Route("POST", "/rest/selectConnNtfc")]
+        [Route("POST", "/docrest/selectConnNtfc")]
         static void SelectConnNtfc(HttpListenerContext c, string rest)
         {
             var q = c.Request.QueryString;
@@ -45,7 +45,7 @@ namespace RestServer
         }
 
         /// <summary>downloadDbFile?ykiho: the Ykiho's standard-data database.</summary>
-        [Route("GET", "/file/downloadDbFile")]
+        [Route("GET", "/docfile/downloadDbFile")]
         static void DownloadDbFile(HttpListenerContext c, string rest)
         {
             string path = Path.Combine(Server.Store, "db", Path.GetFileName(c.Request.QueryString["ykiho"] ?? "") + ".db");
@@ -102,7 +102,7 @@ namespace RestServer
         }
 
         /// <summary>createChunaData (JSON body {metadata, elements, tables}): keeps the record.</summary>
-        [Route("POST", "/rest/createChunaData")]
+        [Route("POST", "/docrest/createChunaData")]
         static void CreateChunaData(HttpListenerContext c, string rest)
         {
             JObject record = JObject.Parse(Encoding.UTF8.GetString(Server.Body(c)));
@@ -112,14 +112,14 @@ namespace RestServer
         }
 
         /// <summary>selectPatChunaCnt?patJno&amp;ykiho&amp;diagYr&amp;insupTpCd&amp;acdtRcvNo: how many kept records match.</summary>
-        [Route("POST", "/rest/selectPatChunaCnt")]
+        [Route("POST", "/docrest/selectPatChunaCnt")]
         static void SelectPatChunaCnt(HttpListenerContext c, string rest)
         {
             Reply(c, new Dictionary<string, string> { { "CNT", Find(new Query(c)).Count.ToString() } });
         }
 
         /// <summary>selectYadmChunaList: one page of the matching records (searchGubun 1 = by period, else by patient).</summary>
-        [Route("POST", "/rest/selectYadmChunaList")]
+        [Route("POST", "/docrest/selectYadmChunaList")]
         static void SelectYadmChunaList(HttpListenerContext c, string rest)
         {
             int page, size;
@@ -130,7 +130,7 @@ namespace RestServer
         }
 
         /// <summary>deleteChunaData?ykiho&amp;patJno&amp;diagDd&amp;insupTpCd&amp;acdtRcvNo: removes the matching records.</summary>
-        [Route("POST", "/rest/deleteChunaData")]
+        [Route("POST", "/docrest/deleteChunaData")]
         static void DeleteChunaData(HttpListenerContext c, string rest)
         {
             var rows = Find(new Query(c));
