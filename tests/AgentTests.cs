@@ -1,0 +1,168 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Threading;
+using System.Xml;
+using Elmetro.Di.Agent.Control;
+using Elmetro.Di.Agent.Util;
+using Elmetro.Di.Api.Util;
+using Elmetro.Ef.Broker.Contract;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The agent belrinex.exe as the user starts it (mono belrinex.exe), from a copy of bin/ in a temporary folder,
+    /// against stubs/RestServer on a free port; its relay services on another free port.
+    /// </summary>
+    public class AgentFixture : IDisposable
+    {
+        public static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(AgentFixture).Assembly.CodeBase).LocalPath);
+        public const string Ykiho = "12345678";
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "agenttests-" + Guid.NewGuid().ToString("N"));
+        public readonly int RestPort = FreePort(), RelayPort = FreePort();
+        public readonly Process Rest, Agent;
+
+        public AgentFixture()
+        {
+            Directory.CreateDirectory(Path.Combine(Dir, "data"));
+            foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
+                File.Copy(f, Path.Combine(Dir, Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(Path.Combine(Bin, "data"), "*.db"))
+                File.Copy(f, Path.Combine(Dir, "data", Path.GetFileName(f)));
+            // the COM registration of the client libraries (written by the updater) is current
+            foreach (string lib in new[] { "AlsaLor", "Elmetro.Ef.Eform", "Elmetro.Ef.Chuna", "Elmetro.Dynamic" })
+                File.WriteAllText(Path.Combine(Dir, lib + ".tlb"), "tlb");
+
+            string store = Path.Combine(Dir, "store");
+            Directory.CreateDirectory(Path.Combine(store, "db"));
+            File.WriteAllText(Path.Combine(store, "notices.json"), new JArray(
+                new JObject { ["req_data_no"] = "7", ["ntfc_ty_sym"] = "04", ["ess_para_dtl_txt"] = "점검 안내", ["shw_para_dtl_txt"] = "오늘 밤 점검이 있습니다.", ["crd_dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }).ToString());
+            File.WriteAllText(Path.Combine(store, "connNtfc.json"), new JArray(
+                new JObject { ["ykiho"] = Ykiho, ["fom_ref_biz_tp_cd"] = "01", ["insup_tp_cd"] = "4", ["ess_para_dtl_txt"] = "미연계 1건", ["shw_para_dtl_txt"] = "심사 자료요청", ["reg_dt"] = "2026-12-13" }).ToString());
+            File.WriteAllText(Path.Combine(store, "db", Ykiho + ".db"), "standard data");
+
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(Dir, "belrinex.exe.config"));
+            foreach (XmlElement add in config.SelectNodes("//appSettings/add"))
+            {
+                string key = add.GetAttribute("key");
+                if (add.GetAttribute("value") == "9001") add.SetAttribute("value", RestPort.ToString());
+                if (key == "DocServer.Url" || key == "ChunaServer.Url") add.SetAttribute("value", add.GetAttribute("value").Replace("3333", RelayPort.ToString()));
+                if (key == "Ykiho") add.SetAttribute("value", EncryptionUtil.EncryptStringToBytes(Ykiho));
+                if (key == "Doc.TypeSq1Rvd") add.SetAttribute("value", "Y");
+            }
+            config.Save(Path.Combine(Dir, "belrinex.exe.config"));
+
+            Rest = Start(Path.Combine(Bin, "RestServer.exe") + " " + RestPort + " \"" + store + "\"");
+            Agent = Start("belrinex.exe");
+            for (int i = 0; i < 600 && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
+                Thread.Sleep(100);
+        }
+
+        public static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        Process Start(string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Dir, UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
+        }
+
+        public DataTable Query(string sql)
+        {
+            DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(Dir, "data", "fhira.db") };
+            return db.ExecuteReader(sql);
+        }
+
+        public int Log(string where)
+        {
+            return Convert.ToInt32(Query("SELECT COUNT(*) FROM Log WHERE " + where).Rows[0][0]);
+        }
+
+        /// <summary>Titles of the windows on the display (xwininfo).</summary>
+        public static string Windows()
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(psi))
+                return p.StandardOutput.ReadToEnd();
+        }
+
+        public static bool WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+                Thread.Sleep(100);
+            return done();
+        }
+
+        public void Dispose()
+        {
+            foreach (Process p in new[] { Agent, Rest })
+                if (p != null && !p.HasExited) p.Kill();
+            Directory.Delete(Dir, true);
+        }
+    }
+
+    public class AgentTests : IClassFixture<AgentFixture>
+    {
+        readonly AgentFixture agent;
+
+        public AgentTests(AgentFixture agent) { this.agent = agent; }
+
+        [Fact]
+        public void StartUpStoresNoticesDownloadsStandardDataAndRefusesASecondCopy()
+        {
+            Assert.False(agent.Agent.HasExited);
+            Assert.Equal(1, agent.Log("Message LIKE 'PID:" + agent.Agent.Id + " %'"));
+            Assert.Equal("점검 안내", agent.Query("SELECT ESS_PARA_DTL_TXT FROM TBIEF101 WHERE REQ_DATA_NO = '7'").Rows[0][0]);
+            Assert.Equal("standard data", File.ReadAllText(Path.Combine(agent.Dir, "data", AgentFixture.Ykiho + ".db")));
+            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("ELMETRO e-Form Agent")));
+
+            // the agent holds the single-instance guard of this machine
+            Assert.False(Common.GetGlobalMutex("d1198438-7054-41d8-9299-2ee060c49528"));
+        }
+
+        [Fact]
+        public void RelayServicesForwardDocAndChunaCallsToTheServer()
+        {
+            WSHttpBinding binding = new ServiceManager().Binding;
+            string relay = "http://localhost:" + agent.RelayPort;
+
+            IDocService doc = new ChannelFactory<IDocService>(binding, relay + "/emrmgr").CreateChannel();
+            Assert.True((bool)JObject.Parse(doc.getServerType())["result"]);
+
+            IChunaService chuna = new ChannelFactory<IChunaService>(binding, relay + "/rtsmgr").CreateChannel();
+            string json = "{\"metadata\":{\"YKIHO\":\"12345678\"},\"elements\":{\"PAT_JNO\":\"P1\",\"DIAG_DD\":\"20241105\",\"INSUP_TP_CD\":\"4\"},\"tables\":{}}";
+            Assert.True((bool)JObject.Parse(chuna.createChunaData("12345678", json))["result"]);
+            Assert.Equal("1", (string)JObject.Parse(chuna.selectPatChunaCnt("P1", "12345678", "2024", "4", ""))["data"]["CNT"]);
+            JArray rows = (JArray)JObject.Parse(chuna.selectYadmChunaList("12345678", "", "", "", "", "1", "4", "", "20240101", "20241231", "1", "10"))["data"];
+            Assert.Equal("P1", (string)rows.Single()["PAT_JNO"]);
+            Assert.Equal("1", (string)JObject.Parse(chuna.deleteChunaData("12345678", "P1", "20241105", "4", ""))["data"]["CNT"]);
+            Assert.Equal("0", (string)JObject.Parse(chuna.selectPatChunaCnt("P1", "12345678", "2024", "4", ""))["data"]["CNT"]);
+
+            chuna.SaveErrorLog(new System.Collections.Generic.List<string> { "error.chuna.argument : diagYr" });
+            Assert.Equal(1, agent.Log("Logger = 'Chuna' AND Message = 'error.chuna.argument : diagYr'"));
+        }
+
+        [Fact]
+        public void AnErrorLoggedByAnyPartBringsTheErrorPopup()
+        {
+            agent.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
+            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("ELMETRO e-Form Agent - Error")));
+        }
+    }
+}
