@@ -23,6 +23,9 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Ionic.Zip;
 using Elmetro.Ef.Agent.Update.Enum;
+using MessageUtil = Elmetro.Di.Api.Util.MessageUtil;
+using JsonResponse = Elmetro.Di.Api.Model.Response.JsonResponse;
+using MasterDataJson = Elmetro.Di.Api.Model.Response.MasterDataJson;
 
 namespace Elmetro.Ef.Agent.Update
 {
@@ -94,7 +97,7 @@ namespace Elmetro.Ef.Agent.Update
 
         private void SetInitialize()
         {
-            messageUtil.GetCommData();
+            messageUtil.GetStdVldData();
 
             pgbUpdate.Style = ProgressBarStyle.Marquee;
 
@@ -619,7 +622,7 @@ namespace Elmetro.Ef.Agent.Update
             if (sw_biz_tp_cd == "SD")
             {
                 messageUtil.Data.Clear();
-                messageUtil.GetCommData();
+                messageUtil.GetStdVldData();
             }
 
             _logUtil.SaveErrorLog(messageUtil.SetMessage("msg.agentupdate.completed", apnd_file_nm, compo_ver), logger, "INFO");

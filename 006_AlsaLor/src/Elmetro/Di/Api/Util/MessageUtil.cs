@@ -5,7 +5,7 @@ using System.Data;
 using System.IO;
 using System.Runtime.InteropServices;
 
-namespace Elmetro.Ef.Agent.Update.Util
+namespace Elmetro.Di.Api.Util
 {
     [Guid("1601D8A1-8641-4C4F-9630-045DB2099B13")]
     public class MessageUtil
@@ -21,7 +21,7 @@ namespace Elmetro.Ef.Agent.Update.Util
         /// Loads the code table from data\std_vld_elmetro.db; on failure _data keeps its previous
         /// contents.
         /// </summary>
-        public void GetCommData()
+        public void GetStdVldData()
         {
             StringBuilder queryString = new StringBuilder();
             DBUtil dbutil = new DBUtil();

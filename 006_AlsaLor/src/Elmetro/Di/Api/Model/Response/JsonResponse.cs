@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Runtime.InteropServices;
 
-namespace Elmetro.Ef.Agent.Update.Model.Response
+namespace Elmetro.Di.Api.Model.Response
 {
     /// <summary>
     /// COM-visible through an AutoDual interface, so script callers can use LenOfData and GetData
