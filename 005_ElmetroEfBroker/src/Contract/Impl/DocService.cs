@@ -1,9 +1,11 @@
+using Elmetro.Di.Api.Enum;
+using Elmetro.Di.Api.Model.Response;
+using Elmetro.Di.Api.Util;
 using Elmetro.Ef.Broker.Enum;
 using Elmetro.Ef.Broker.Model.Common;
 using Elmetro.Ef.Broker.Model.File;
-using Elmetro.Ef.Broker.Model.Response;
+using APIDataJson = Elmetro.Di.Api.Model.Response.MasterDataJson;
 using Elmetro.Ef.Broker.Util;
-using Elmetro.Ef.Chuna;
 using Elmetro.Token.Model;
 using Elmetro.Token.Service;
 using Newtonsoft.Json;
@@ -265,7 +267,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 {
                     hr.Success = false;
                     hr.ErrorCode = requestHeader.ErrorCd;
-                    hr.ErrorMessage = hr.ErrorMessage;
+                    hr.ErrorMessage = requestHeader.ErrorMessage;
                     return hr;
                 }
             }
@@ -1855,7 +1857,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                         int iiPos = sOutString.IndexOf("ElmetroOrganNo");
                         if (iiPos != -1)
                         {
-                            sOutString = sOutString.Substring(iiPos, 20).Substring(12, 8);
+                            sOutString = sOutString.Substring(iiPos, 22).Substring(14, 8);
                             if (ykiho != sOutString)
                             {
                                 PublicTokenService.fnLogOut();
@@ -1981,7 +1983,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     int iiPos = sOutString.IndexOf("ElmetroOrganNo");
                     if (iiPos != -1)
                     {
-                        sOutString = sOutString.Substring(iiPos, 20).Substring(12, 8);
+                        sOutString = sOutString.Substring(iiPos, 22).Substring(14, 8);
                         if (ykiho != sOutString)
                         {
                             PublicTokenService.fnLogOut();

@@ -4,21 +4,18 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Elmetro.Ef.Broker.Contract.Impl.DynamicServiceInfo;
 using Elmetro.Ef.Broker.Model.Common;
-using Elmetro.Ef.Broker.Model.Response;
-using Elmetro.Ef.Broker.Util;
+using Elmetro.Di.Api.Model.Response;
+using Elmetro.Di.Api.Util;
+using Elmetro.Di.Api.Enum;
 using Elmetro.Ef.Broker.Enum;
-using Elmetro.Ef.Broker.Exception;
 using Elmetro.Token.Model;
 using Elmetro.Token.Service;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.ServiceModel;
 using System.Runtime.InteropServices;
-using Elmetro.Di.Spd.Decrypt;
 using Newtonsoft.Json.Converters;
-using ElmetroInfoAdd;
 using Elmetro.Ef.Broker.Contract.Impl.McService;
 using System.Data.SqlClient;
 
@@ -53,7 +50,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         MessageUtil messageUtil = new MessageUtil();
         private static LogUtil _logUtil = System.Runtime.Serialization.FormatterServices.GetSafeUninitializedObject(typeof(LogUtil)) as LogUtil;
         private string currentPath = System.Windows.Forms.Application.StartupPath;
-        private string _configFileName = "hiraiea.exe.config";
+        private string _configFileName = "belrinex.exe.config";
         private static readonly string logger = "Dynamic";
 
         /// <summary>
@@ -119,7 +116,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
             // The raw link menu JSON is kept as a string and parsed again on every selectLinkList
             // call.
-            DynamicMenu = responseMsg;
+            DynamicMenu = DocService.DynamicMenu = responseMsg;
             return;
 
         }
@@ -242,7 +239,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 {
                     hResp.Success = false;
                     hResp.ErrorCode = tokenHeader.ErrorCd;
-                    hResp.ErrorMessage = hResp.ErrorMessage;
+                    hResp.ErrorMessage = tokenHeader.ErrorMessage;
                 }
 
                     return hResp;
@@ -640,14 +637,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 {
                     DocService docService = new DocService();
 
-                    docService.selectDocLink(ykiho, json);
-
-                    DocResponse<DBNull> resultRes = new DocResponse<DBNull>();
-                    resultRes.Result = true;
-                    resultRes.ErrorCode = "msg.common.select";
-                    _logUtil.SaveErrorLog(messageUtil.SetMessage(resultRes.ErrorCode), logger, "ERROR");
-
-                    return JsonConvert.SerializeObject(resultRes);
+                    return docService.selectDocLink(ykiho, json);
 
                 }
 
@@ -655,14 +645,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 {
                     DocService docService = new DocService();
 
-                    docService.selectLink(ykiho, json);
-
-                    DocResponse<DBNull> resultRes = new DocResponse<DBNull>();
-                    resultRes.Result = true;
-                    resultRes.ErrorCode = "msg.common.select";
-                    _logUtil.SaveErrorLog(messageUtil.SetMessage(resultRes.ErrorCode), logger, "ERROR");
-
-                    return JsonConvert.SerializeObject(resultRes);
+                    return docService.selectLink(ykiho, json);
 
                 }
 
@@ -940,7 +923,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// <returns></returns>
         public string GetAppConfig(string key)
         {
-            // Always reads hiraiea.exe.config from the application startup folder, not the host's
+            // Always reads belrinex.exe.config from the application startup folder, not the host's
             // default config.
             return GetAppConfig(key, String.Format("{0}\\{1}", currentPath, _configFileName));
         }

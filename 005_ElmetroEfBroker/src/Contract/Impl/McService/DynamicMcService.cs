@@ -9,25 +9,19 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Windows.Forms;
+using Elmetro.Di.Api.Enum;
+using Elmetro.Di.Api.Util;
 using Elmetro.Ef.Broker.Enum;
 using Elmetro.Ef.Broker.Util;
-using Elmetro.Ef.Broker.Contract.Impl.Model;
 using Elmetro.Token.Model;
 using Elmetro.Token.Service;
 using System.Security.Policy;
 using System.Runtime.InteropServices;
-using Elmetro.Ef.Broker.Model.Request;
 using Elmetro.Ef.Broker.Model.Common;
 using Elmetro.Ef.Broker.Constant;
 using System.Dynamic;
-using Elmetro.Ef.Broker.Model.Response;
-using Elmetro.Ef.Broker.Model.Response.SignData;
-using Elmetro.Ef.Broker.Model.Request.SignData;
-using Elmetro.Ef.Broker.Contract.Impl.Kfmi;
-using Elmetro.Ef.Broker.Model.Hurc;
-using Elmetro.Ef.Broker.Model.PaymentRequestClean;
+using Elmetro.Di.Api.Model.Response;
 using Elmetro.Ef.Broker.Model;
-using Elmetro.Ef.Broker.Model.Common.Response;
 
 namespace Elmetro.Ef.Broker.Contract.Impl.McService
 {
@@ -172,7 +166,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                 resp.Success = false;
                 resp.ErrorCode = requestHeader.ErrorCd;
 
-                resp.ErrorMessage = resp.ErrorMessage;
+                resp.ErrorMessage = requestHeader.ErrorMessage;
                 return resp;
             }
             catch (Exception ex)

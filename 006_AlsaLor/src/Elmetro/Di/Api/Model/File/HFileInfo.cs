@@ -29,7 +29,7 @@ namespace Elmetro.Di.Api.Model.File
         /// <summary>
         /// 업로드 멀티파트의 폼 필드 (필드명, 값)
         /// </summary>
-        public Dictionary<string, string> ConvertToDictionary()
+        public virtual Dictionary<string, string> ConvertToDictionary()
         {
             Dictionary<string, string> result = new Dictionary<string, string>();
             result["fileName"] = FileName;

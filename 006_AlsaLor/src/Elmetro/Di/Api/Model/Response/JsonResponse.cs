@@ -156,6 +156,20 @@ namespace Elmetro.Di.Api.Model.Response
         }
 
         /// <summary>
+        /// 메뉴 (selectLinkUrl), 공지 (selectConnNtfc) 항목
+        /// </summary>
+        public string menuId { get; set; } = "";
+        public string menuNm { get; set; } = "";
+        public string menuUrlAddr { get; set; } = "";
+        public string mnuLnkyn { get; set; } = "";
+        public string menuLvl { get; set; } = "";
+        public string hiMenuId { get; set; } = "";
+        public string bizTxt { get; set; } = "";
+        public string ess_para_dtl_txt { get; set; } = "";
+        public string shw_para_dtl_txt { get; set; } = "";
+        public string reg_dt { get; set; } = "";
+
+        /// <summary>
         /// The fields start as empty strings, so a property missing from the JSON reads as ""
         /// rather than null.
         /// </summary>
