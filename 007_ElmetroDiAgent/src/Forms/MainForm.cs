@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Configuration;
 using System.Diagnostics.Eventing.Reader;
 using Elmetro.Di.Api.Util;
+using Elmetro.Token.Service;
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Agent.Util;
 using Elmetro.Di.Api;

@@ -1,6 +1,6 @@
-using Elmetro.Ef.Broker.Enum;
+using Elmetro.Di.Api.Enum;
+using Elmetro.Di.Api.Util;
 using Elmetro.Ef.Broker.Model.Common;
-using Elmetro.Ef.Broker.Util;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

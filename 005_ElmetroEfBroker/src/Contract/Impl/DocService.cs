@@ -2157,7 +2157,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// 문서중계서버 이름을 config 파일에서 반환한다.
         /// </summary>
         /// <returns></returns>
-        private string GetRestUrl(string addUrl)
+        internal string GetRestUrl(string addUrl)
         {
             string protocol;
 
