@@ -1745,12 +1745,8 @@ namespace Elmetro.Di.Agent
 
             File.Delete(savedFilePath);
 
-            client.DownloadFileAsync(new Uri(URL), savedFilePath);
-
-            do
-            {
-
-            } while (client.IsBusy);
+            // Mono의 WebClient는 비동기 완료를 UI 스레드로 보내므로 여기서 기다리면 끝나지 않는다: 동기로 받는다.
+            client.DownloadFile(new Uri(URL), savedFilePath);
         }
 
         WebClient client;
@@ -1782,12 +1778,8 @@ namespace Elmetro.Di.Agent
                 File.Delete("ElmetroAgentUpdate.exe");
 
 
-                client.DownloadFileAsync(new Uri(URL), this.savedFilePath);
-
-                do
-                {
-
-                } while (client.IsBusy);
+                // Mono의 WebClient는 비동기 완료를 UI 스레드로 보내므로 여기서 기다리면 끝나지 않는다: 동기로 받는다.
+                client.DownloadFile(new Uri(URL), this.savedFilePath);
 
 
                 SetValueBySectionNameAndKey("appSettings", "Elmetro.Ef.Agent.Update", compo_ver);
@@ -2292,7 +2284,6 @@ namespace Elmetro.Di.Agent
                     cmdId.ExecuteNonQuery();
                 }
             }
-
 
         }
 

@@ -130,6 +130,10 @@ namespace Elmetro.Di.Agent.Util
                 ServiceHost.Description.Behaviors.Add(GetServiceMetadataBehavior());
                 SetServiceDebugBehavior(ServiceHost.Description.Behaviors);
                 ServiceHost.Open();
+
+                // Mono's ServiceHost.Open leaves an ambient transaction on this thread; the agent's SQLite
+                // writes that follow on it would enlist and never commit.
+                System.Transactions.Transaction.Current = null;
             }
             catch (Exception ex)
             {
@@ -172,8 +176,7 @@ namespace Elmetro.Di.Agent.Util
         {
             var retVal = new ServiceMetadataBehavior()
             {
-                HttpGetEnabled = true,
-                MetadataExporter = { PolicyVersion = PolicyVersion.Policy15 }
+                HttpGetEnabled = true
             };
 
               return retVal;
