@@ -1,7 +1,5 @@
 using Elmetro.Di.Agent.Control;
-using Elmetro.Di.Agent.Dto;
 using Elmetro.Di.Agent.Forms;
-using Elmetro.Di.Agent.Model.Response;
 using Elmetro.Di.Agent.Properties;
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Api.Contract.Impl;
@@ -9,6 +7,8 @@ using Elmetro.Di.Api.Enum;
 using Elmetro.Di.Api.Model;
 using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Util;
+using Elmetro.Token.Service;
+using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using log4net;
 using log4net.Config;
 using Newtonsoft.Json;
@@ -1469,7 +1469,7 @@ namespace Elmetro.Di.Agent
             }
 
             //※ 2020.09.10 메인폼 종료시 전송서버(Broker) 프로세스 같이 종료되도록 Kill 추가
-            KillApplication("ElmetroWebSocket");
+            KillApplication("ElmetroBroker");
             Application.Exit();
         }
 
@@ -1745,12 +1745,8 @@ namespace Elmetro.Di.Agent
 
             File.Delete(savedFilePath);
 
-            client.DownloadFileAsync(new Uri(URL), savedFilePath);
-
-            do
-            {
-
-            } while (client.IsBusy);
+            // Mono의 WebClient는 비동기 완료를 UI 스레드로 보내므로 여기서 기다리면 끝나지 않는다: 동기로 받는다.
+            client.DownloadFile(new Uri(URL), savedFilePath);
         }
 
         WebClient client;
@@ -1782,12 +1778,8 @@ namespace Elmetro.Di.Agent
                 File.Delete("ElmetroAgentUpdate.exe");
 
 
-                client.DownloadFileAsync(new Uri(URL), this.savedFilePath);
-
-                do
-                {
-
-                } while (client.IsBusy);
+                // Mono의 WebClient는 비동기 완료를 UI 스레드로 보내므로 여기서 기다리면 끝나지 않는다: 동기로 받는다.
+                client.DownloadFile(new Uri(URL), this.savedFilePath);
 
 
                 SetValueBySectionNameAndKey("appSettings", "Elmetro.Ef.Agent.Update", compo_ver);
@@ -2293,7 +2285,6 @@ namespace Elmetro.Di.Agent
                 }
             }
 
-
         }
 
         /// <summary>
@@ -2422,7 +2413,7 @@ namespace Elmetro.Di.Agent
 
                     if (ind != -1)
                     {
-                        elmetro_gettoken = elmetro_gettoken.Substring(ind, 20).Substring(12, 8);
+                        elmetro_gettoken = elmetro_gettoken.Substring(ind, 22).Substring(14, 8);
 
                         if (EncryptionUtil.DecryptStringFromBytes(userCode) != elmetro_gettoken)
                         {

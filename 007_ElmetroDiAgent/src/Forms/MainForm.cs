@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Configuration;
 using System.Diagnostics.Eventing.Reader;
 using Elmetro.Di.Api.Util;
+using Elmetro.Token.Service;
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Agent.Util;
 using Elmetro.Di.Api;
@@ -64,6 +65,17 @@ namespace Elmetro.Di.Agent.Forms
         private string _currentPath = Common.GetCurrentPath();
 
         private LogView _logView;
+
+        private static LogUtil _logUtil = System.Runtime.Serialization.FormatterServices.GetSafeUninitializedObject(typeof(LogUtil)) as LogUtil;
+        private static readonly string logger = "Agent SystemTray";
+        private static string strConn = "Data Source=" + System.IO.Path.Combine(Application.StartupPath, "data") + "\\fhira.db";
+        private FileUpListUtil _fulUtil = new FileUpListUtil("Data Source=" + Common.GetCurrentPath() + "\\data\\fileup_elmetro.db; Version = 3;");
+
+        private enum WindowStyle
+        {
+            WS_BORDER = 0x00800000,
+            WS_DLGFRAME = 0x00400000
+        }
 
         #region Agent Config 서버 연결
         private WebClient client;

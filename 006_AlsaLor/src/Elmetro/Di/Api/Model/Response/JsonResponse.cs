@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System;
 using System.Runtime.InteropServices;
 
-namespace Elmetro.Ef.Agent.Update.Model.Response
+namespace Elmetro.Di.Api.Model.Response
 {
     /// <summary>
     /// COM-visible through an AutoDual interface, so script callers can use LenOfData and GetData
@@ -154,6 +154,20 @@ namespace Elmetro.Ef.Agent.Update.Model.Response
             get { return _apnd_file_sz; }
             set { _apnd_file_sz = value; }
         }
+
+        /// <summary>
+        /// 메뉴 (selectLinkUrl), 공지 (selectConnNtfc) 항목
+        /// </summary>
+        public string menuId { get; set; } = "";
+        public string menuNm { get; set; } = "";
+        public string menuUrlAddr { get; set; } = "";
+        public string mnuLnkyn { get; set; } = "";
+        public string menuLvl { get; set; } = "";
+        public string hiMenuId { get; set; } = "";
+        public string bizTxt { get; set; } = "";
+        public string ess_para_dtl_txt { get; set; } = "";
+        public string shw_para_dtl_txt { get; set; } = "";
+        public string reg_dt { get; set; } = "";
 
         /// <summary>
         /// The fields start as empty strings, so a property missing from the JSON reads as ""
