@@ -1,34 +1,127 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using ELMETRO.ChunaEntry.Model;
 using ELMETRO.ChunaEntry.ResponseModel;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// Writes the settings file that Elmetro.Ef.Chuna reads (its Windows name, in the working folder).
+    /// The agent (AgentFixture) with the standard validation data of stubs/RestServer/StdVldData.sql as its
+    /// data/{ykiho}.db, and the settings file Elmetro.Ef.Chuna reads (its Windows name, in the working folder)
+    /// pointing at the agent's relay.
     /// </summary>
-    public class ChunaFixture : IDisposable
+    public class ChunaFixture : AgentFixture, IDisposable
     {
         // C:\Temp\ELMETRO\ElmetroIea.config as MONO_IOMAP=all maps it
         const string ConfigPath = "C:/Temp/ELMETRO/ElmetroIea.config";
 
         public ChunaFixture()
         {
+            string sql = File.ReadAllText(Path.Combine(Bin, "..", "stubs", "RestServer", "StdVldData.sql"));
+            File.Delete(Path.Combine(Dir, "data", Ykiho + ".db"));
+            using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Path.Combine(Dir, "data", Ykiho + ".db")))
+            {
+                db.Open();
+                new SQLiteCommand(sql, db).ExecuteNonQuery();
+            }
+
             Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
-            File.WriteAllText(ConfigPath, "<configuration><appSettings /></configuration>");
+            string relay = "http://localhost:" + RelayPort;
+            File.WriteAllText(ConfigPath, "<configuration><appSettings><add key=\"ChunaServer.Url\" value=\"" + relay + "/rtsmgr\" />" +
+                "<add key=\"DocServer.Url\" value=\"" + relay + "/emrmgr\" /></appSettings></configuration>");
         }
 
-        public void Dispose()
+        public new void Dispose()
         {
             File.Delete(ConfigPath);
+            base.Dispose();
         }
     }
 
     public class ChunaTests : IClassFixture<ChunaFixture>
     {
+        readonly ChunaFixture agent;
+
+        public ChunaTests(ChunaFixture agent) { this.agent = agent; }
+
+        static ChunaRequest Record(string patJno, string diagDd, string file)
+        {
+            ChunaRequest request = new ChunaRequest();
+            request.Metadata["YKIHO"].Value = AgentFixture.Ykiho;
+            request.Elements.Add("PAT_JNO", patJno);
+            request.Elements.Add("DIAG_DD", diagDd);
+            request.Elements.Add("INSUP_TP_CD", "4");
+
+            Table treatment = new Table();
+            treatment.Columns.AddColumns("TRT_DD", "TRT_CNT");
+            treatment.AddRow();
+            treatment.Rows[0]["TRT_DD"].Value = diagDd;
+            treatment.Rows[0]["TRT_CNT"].Value = "1";
+            request.Tables.AddTable("TBL_TRT", treatment);
+
+            request.ApndDatas.AddRow();
+            request.ApndDatas.Rows[0]["FORM_TYPE"].Value = "PDF";
+            request.ApndDatas.Rows[0]["FILE_NO"].Value = "1";
+            request.ApndDatas.Rows[0]["LOCAL_FILE_PTH"].Value = file;
+            request.ApndDatas.Rows[0]["ROW_STAT"].Value = "C";
+            return request;
+        }
+
+        [Fact]
+        public void RecordIsSentCountedListedAndDeleted()
+        {
+            string file = Path.Combine(agent.Dir, "scan.pdf");
+            File.WriteAllText(file, "scan");
+
+            ChunaResponse sent = Record("C1", "20241105", file).createChunaData();
+            Assert.True(sent.Result, sent.ErrorCode + " " + sent.ErrorMessage);
+            JObject kept = JObject.Parse(File.ReadAllText(Path.Combine(agent.Dir, "store", "chuna", sent.GetDataResult("CHUNA_ID") + ".json")));
+            Assert.Equal("scan.pdf", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_NM"]);
+            Assert.Equal("4", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_SZ"]);
+            Assert.Equal("1", (string)kept["tables"]["TBL_TRT"][0]["TRT_CNT"]);
+            Assert.True(Record("C1", "20241106", file).createChunaData().Result);
+
+            ChunaRequest request = new ChunaRequest();
+            Assert.Equal("2", request.selectPatChunaCnt("C1", AgentFixture.Ykiho, "2024", "4", "").GetDataResult("CNT"));
+
+            ChunaListResponse byPeriod = request.selectYadmChunaList(AgentFixture.Ykiho, "", "", "", "", "1", "4", "", "20241106", "20241130", "1", "10");
+            Assert.Equal(1, byPeriod.GetDataRowCnt());
+            Assert.Equal("C1", byPeriod.GetDataResultByColName(0, "PAT_JNO"));
+            ChunaListResponse byPatient = request.selectYadmChunaList(AgentFixture.Ykiho, "C1", "", "2024", "", "2", "4", "", "", "", "2", "1");
+            Assert.Equal("20241106", byPatient.Datas.Rows[0]["DIAG_DD"].Value);
+
+            Assert.Equal("1", request.deleteChunaData(AgentFixture.Ykiho, "C1", "20241105", "4", "").GetDataResult("CNT"));
+            Assert.Equal("1", request.selectPatChunaCnt("C1", AgentFixture.Ykiho, "2024", "4", "").GetDataResult("CNT"));
+
+            ChunaResponse serverType = request.getServerType();
+            Assert.True(serverType.Result);
+            Assert.Equal("Dev", serverType.GetDataResult("serverType"));
+        }
+
+        [Fact]
+        public void WrongArgumentIsNamedAndLogged()
+        {
+            ChunaResponse response = new ChunaRequest().selectPatChunaCnt("C2", AgentFixture.Ykiho, "", "4", "");
+            AssertArgumentError(response, "diagYr(진료년도)");
+            Assert.True(AgentFixture.WaitFor(() => agent.Log("Logger = 'Chuna' AND Message LIKE 'error.chuna.argument : %diagYr(진료년도)%'") == 1));
+        }
+
+        [Fact]
+        public void RecordFailingTheFormRulesIsNotSent()
+        {
+            string kept = Path.Combine(agent.Dir, "store", "chuna");
+            int before = Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0;
+            ChunaResponse response = Record("", "2024-11-05", Path.Combine(agent.Dir, "missing.pdf")).createChunaData();
+            Assert.False(response.Result);
+            Assert.Equal("error.chuna.validation", response.ErrorCode);
+            Assert.Contains("PAT_JNO(수진자번호), DIAG_DD(진료일), LOCAL_FILE_PTH(", response.ErrorMessage);
+            Assert.Equal(before, Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0);
+        }
+
         static void AssertArgumentError(Response response, string field)
         {
             Assert.False(response.Result);
