@@ -9,6 +9,10 @@ using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using System.Xml;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Elmetro.Di.Agent.Forms;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Agent.Util;
 using Elmetro.Di.Api.Util;
@@ -61,10 +65,24 @@ namespace BackEnd.Tests
             }
             config.Save(Path.Combine(Dir, "belrinex.exe.config"));
 
+            File.WriteAllText(Path.Combine(Dir, "Mymenu.json"), EncryptionUtil.EncryptStringToBytes(
+                "{\"data\":[{\"menuId\":\"MY1\",\"menuNm\":\"내 포털\",\"menuUrlAddr\":\"http://127.0.0.1/my\",\"bizTxt\":\"포털\"}]}"));
+            File.Copy(Path.Combine(Dir, "belrinex.exe.config"), Path.Combine(Dir, "AgentJobs.exe.config"));
+            File.WriteAllText(Path.Combine(Dir, "run.cs"),
+                "class R { static void Main(string[] a) { System.IO.File.WriteAllText(\"result.txt\", (string)System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentJobs\").GetMethod(a[0]).Invoke(null, null)); } }");
+            Process.Start(new ProcessStartInfo("mcs", "-out:AgentJobs.exe run.cs") { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
+
             Rest = Start(Path.Combine(Bin, "RestServer.exe") + " " + RestPort + " \"" + store + "\"");
             Agent = Start("belrinex.exe");
             for (int i = 0; i < 600 && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
                 Thread.Sleep(100);
+        }
+
+        /// <summary>Runs AgentJobs.{job} in a program of this folder (its own config is the agent's) and returns what it answers.</summary>
+        public string RunJob(string job)
+        {
+            Start("AgentJobs.exe " + job).WaitForExit();
+            return File.ReadAllText(Path.Combine(Dir, "result.txt"));
         }
 
         public static int FreePort()
@@ -130,7 +148,8 @@ namespace BackEnd.Tests
             Assert.Equal(1, agent.Log("Message LIKE 'PID:" + agent.Agent.Id + " %'"));
             Assert.Equal("점검 안내", agent.Query("SELECT ESS_PARA_DTL_TXT FROM TBIEF101 WHERE REQ_DATA_NO = '7'").Rows[0][0]);
             Assert.Equal("standard data", File.ReadAllText(Path.Combine(agent.Dir, "data", AgentFixture.Ykiho + ".db")));
-            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("ELMETRO e-Form Agent")));
+            // AgentNoticeForm with the notice, AgentNtfcForm with the document request
+            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("점검 안내") && AgentFixture.Windows().Contains("미연계 1건")));
 
             // the agent holds the single-instance guard of this machine
             Assert.False(Common.GetGlobalMutex("d1198438-7054-41d8-9299-2ee060c49528"));
@@ -161,8 +180,70 @@ namespace BackEnd.Tests
         [Fact]
         public void AnErrorLoggedByAnyPartBringsTheErrorPopup()
         {
+            Func<int> popups = () => AgentFixture.Windows().Split('\n').Count(l => l.Contains("건의 로그가 발생하였습니다!"));
+            int before = popups();
             agent.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
-            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("ELMETRO e-Form Agent - Error")));
+            Assert.True(AgentFixture.WaitFor(() => popups() > before));
+        }
+
+        [Fact]
+        public void TrayMenuHoldsTheServerMenuMyMenuAndTheAgentItems()
+        {
+            string[] menu = agent.RunJob("Menu").Split('\n');
+            Assert.Equal(new[] { "전자문서", " 문서 조회", " 요청 목록", "마이메뉴", " 내 포털" }, menu.Take(5));
+            Assert.Contains("ELMETRO e-Form Broker 실행", menu);
+            Assert.Equal("종료", menu.Last());
+        }
+
+        [Fact]
+        public void HourlyTimerFetchesAndStoresNewNotices()
+        {
+            string notices = Path.Combine(agent.Dir, "store", "notices.json");
+            JArray rows = JArray.Parse(File.ReadAllText(notices));
+            rows.Add(new JObject { ["req_data_no"] = "8", ["ntfc_ty_sym"] = "04", ["ess_para_dtl_txt"] = "새 공지", ["shw_para_dtl_txt"] = "내용", ["crd_dt"] = "2026-12-13 10:00:00" });
+            File.WriteAllText(notices, rows.ToString());
+
+            Assert.Equal("ok", agent.RunJob("Timer"));
+            Assert.Equal("새 공지", agent.Query("SELECT ESS_PARA_DTL_TXT FROM TBIEF101 WHERE REQ_DATA_NO = '8'").Rows[0][0]);
+        }
+    }
+
+    /// <summary>The tray's jobs run inside a program started by AgentFixture.RunJob in the agent's folder.</summary>
+    public static class AgentJobs
+    {
+        static object Tray()
+        {
+            Type tray = Assembly.LoadFrom("belrinex.exe").GetType("Elmetro.Di.Agent.TrayIcon");
+            return Activator.CreateInstance(tray, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { new Common() }, null);
+        }
+
+        static object Call(object tray, string method, params object[] args)
+        {
+            return tray.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tray, args);
+        }
+
+        static IEnumerable<string> Items(ToolStripItemCollection items, string indent)
+        {
+            foreach (ToolStripItem item in items.OfType<ToolStripMenuItem>())
+            {
+                yield return indent + item.Text;
+                foreach (string child in Items(((ToolStripMenuItem)item).DropDownItems, indent + " "))
+                    yield return child;
+            }
+        }
+
+        public static string Menu()
+        {
+            return string.Join("\n", Items(((ContextMenuStrip)Call(Tray(), "CreateMenu")).Items, ""));
+        }
+
+        /// <summary>The 60-minute timer's handler; the notice windows count as open so none waits for a click.</summary>
+        public static string Timer()
+        {
+            AgentNoticeForm.popup = true;
+            AgentNtfcForm.popup = true;
+            Call(Tray(), "timer_Elapsed", null, null);
+            return "ok";
         }
     }
 }
