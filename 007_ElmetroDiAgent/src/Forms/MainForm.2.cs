@@ -1,12 +1,13 @@
 namespace Elmetro.Di.Agent.Forms
 {
     using Elmetro.Di.Agent.Control;
-    using Elmetro.Di.Agent.Model.Response;
+    using Elmetro.Di.Api.Model.Response;
     using Elmetro.Di.Agent.Properties;
     using Elmetro.Di.Agent.Util;
     using Elmetro.Di.Api.Contract;
     using Elmetro.Di.Api.Contract.Impl;
     using Elmetro.Di.Api.Util;
+    using Elmetro.Token.Service;
     using log4net;
     using Newtonsoft.Json;
     using System;

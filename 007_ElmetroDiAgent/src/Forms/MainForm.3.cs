@@ -1,5 +1,7 @@
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Api.Contract.Impl;
+using Elmetro.Token.Service;
+using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Api.Util;
 using System;
@@ -20,7 +22,7 @@ using System.ServiceModel.Web;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Linq;
-using Elmetro.Di.Agent.Model.Response;
+using Elmetro.Di.Api.Model.Response;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
