@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,13 +14,13 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// The agent's MainForm tabs through the form's own handlers. Each test runs in its own AppDomain whose config
-    /// file is a copy of belrinex.exe.config in a temp install folder that also holds data/fhira.db; the form is
-    /// pointed at that folder. Message boxes are answered Yes at once and their texts collected.
+    /// The agent's MainForm tabs through the form's own handlers. The form finds its config, data/*.db, Mymenu.json
+    /// and Elmetro.Di.FileUpload.exe.config in the program's own folder (Application.StartupPath), so each job runs
+    /// in a program started from a temporary copy of bin/ (AgentFormsJobs below); message boxes there are answered
+    /// Yes at once and their texts kept.
     /// </summary>
     public class AgentFormsTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         readonly string dir = Path.Combine(Path.GetTempPath(), "agentforms-" + Guid.NewGuid().ToString("N"));
 
         static string Bin => AppDomain.CurrentDomain.BaseDirectory;
@@ -27,10 +28,19 @@ namespace BackEnd.Tests
         public AgentFormsTests()
         {
             Directory.CreateDirectory(Path.Combine(dir, "data"));
-            File.Copy(Path.Combine(Bin, "belrinex.exe.config"), Path.Combine(dir, "belrinex.exe.config"));
+            foreach (string f in Directory.GetFiles(Bin).Where(f => new[] { ".dll", ".exe", ".so", ".config" }.Contains(Path.GetExtension(f))))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(Path.Combine(Bin, "data"), "*.db"))
+                File.Copy(f, Path.Combine(dir, "data", Path.GetFileName(f)));
+            File.Copy(Path.Combine(Bin, "belrinex.exe.config"), Path.Combine(dir, "forms.exe.config"));
             Sql(Path.Combine(dir, "data", "fhira.db"),
-                "CREATE TABLE Log (id INTEGER PRIMARY KEY AUTOINCREMENT, Date TEXT, Level TEXT, Logger TEXT, Exception TEXT, Message TEXT)",
                 "CREATE TABLE TBIEF101 (REQ_DATA_NO TEXT, FOM_REF_BIZ_TP_CD TEXT, INSUP_TP_CD TEXT, COUNT TEXT, NTFC_TY_SYM TEXT, ESS_PARA_DTL_TXT TEXT, SHW_PARA_DTL_TXT TEXT, CRD_DT TEXT, READ_CHECK TEXT DEFAULT 'N', SERVER_TYPE TEXT, YKIHO TEXT)");
+            // the uploader's settings, which the upload list reads beside the agent
+            File.WriteAllText(Path.Combine(dir, "Elmetro.Di.FileUpload.exe.config"), "<configuration><appSettings><add key=\"Rolling.Day\" value=\"7\"/></appSettings></configuration>");
+            File.WriteAllText(Path.Combine(dir, "forms.cs"),
+                "class R { [System.STAThread] static void Main(string[] a) { string r; try { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentFormsJobs\").GetMethod(a[0]).Invoke(null, null); r = \"ok\"; } catch (System.Exception e) { r = e.ToString(); } System.IO.File.WriteAllText(\"result.txt\", r); } }");
+            Assert.Equal("", Exec("mcs", "-out:forms.exe forms.cs"));
+            File.Copy(Path.Combine(dir, "forms.exe"), Path.Combine(dir, "Elmetro.Di.FileUpload.exe"));
         }
 
         public void Dispose()
@@ -48,18 +58,140 @@ namespace BackEnd.Tests
             rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{today} 11:00:00', 'ERROR', 'Chuna', 'beta one')");
             rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{DateTime.Today.AddMonths(-3):yyyy-MM-dd} 09:00:00', 'INFO', 'Chuna', 'beta old')");
             Sql(Path.Combine(dir, "data", "fhira.db"), rows.ToArray());
-            Run(LogJob);
+            Run("Log");
         }
 
-        static void LogJob()
+        [Fact]
+        public void SettingsTab_SavesBrokerAndStartKey_AndAlarmConfigSavesItsList()
+        {
+            Run("Settings");
+            var config = new XmlDocument();
+            config.Load(Path.Combine(dir, "forms.exe.config"));
+            Func<string, string> key = k => config.SelectSingleNode($"//appSettings/add[@key='{k}']/@value").Value;
+            Assert.Equal("Brk", key("Server.Type"));
+            Assert.Equal("127.0.0.2", key("Server.Brk.IPAddress"));
+            Assert.Equal("19090", key("Server.Brk.Port"));
+            Assert.Equal("N", key("Doc.ReStartValue"));
+            Assert.Equal("Y", key("Doc.TypeDiReqSdbk"));
+            Assert.Equal("N", key("Doc.TypeNdrgAsm"));
+        }
+
+        [Fact]
+        public void NoticeTab_FiltersByType_MarksReadAndDeletes()
+        {
+            string day = DateTime.Today.ToString("yyyy-MM-dd");
+            string insert = "INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE, YKIHO) VALUES ";
+            Sql(Path.Combine(dir, "data", "fhira.db"),
+                insert + $"('R1', '01', 'work', 'w', '{day}', 'Tst', NULL)",
+                insert + $"('R2', '03', 'dev', 'd', '{day}', 'Tst', NULL)",
+                insert + $"('R3', '04', 'user', 'u', '{day}', 'Tst', NULL)",
+                insert + $"('R4', '01', 'other', 'o', '{day}', 'Tst', '99999999')",
+                insert + $"('R5', '01', 'ope', 'p', '{day}', 'Ope', NULL)");
+            Run("Notice");
+            Assert.Equal(new[] { "R1Y", "R4N", "R5N" }, Query(Path.Combine(dir, "data", "fhira.db"), "SELECT REQ_DATA_NO || READ_CHECK FROM TBIEF101 ORDER BY 1"));
+        }
+
+        [Fact]
+        public void PortalTab_BuildsTreeSavesMyMenuAndRefusesBrokerMode()
+        {
+            Run("Portal");
+            Assert.DoesNotContain("menuNm", File.ReadAllText(Path.Combine(dir, "Mymenu.json")));
+
+            var config = new XmlDocument();
+            config.Load(Path.Combine(dir, "forms.exe.config"));
+            config.SelectSingleNode("//appSettings/add[@key='Server.Type']/@value").Value = "Brk";
+            config.Save(Path.Combine(dir, "forms.exe.config"));
+            Run("PortalOnBroker");
+        }
+
+        [Fact]
+        public void FileUploadTab_ListsByStatePagesAndDeletes()
+        {
+            string db = Path.Combine(dir, "data", "fileup_elmetro.db");
+            var rows = new List<string>();
+            for (int i = 0; i < 201; i++)
+                rows.Add($"INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD, FILE_NAME) VALUES ('{DateTime.Today:yyyyMMdd}1{i:00000}', '{DateTime.Today:yyyy-MM-dd}', '{(i == 7 ? "FAIL" : "READY")}', 'f{i}.pdf')");
+            Sql(db, rows.ToArray());
+            Run("FileUpload");
+            Assert.Equal(new[] { "200" }, Query(db, "SELECT COUNT(*) FROM TBIEU101 WHERE STAT_CD = 'READY'"));
+            Assert.Empty(Query(db, "SELECT CRD_NO FROM TBIEU101 WHERE STAT_CD = 'FAIL'"));
+        }
+
+        void Run(string job)
+        {
+            Exec("mono", "forms.exe " + job);
+            string result = File.ReadAllText(Path.Combine(dir, "result.txt"));
+            if (result != "ok")
+                throw new Xunit.Sdk.XunitException(result);
+        }
+
+        string Exec(string exe, string args)
+        {
+            var psi = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, output);
+                return output.Trim();
+            }
+        }
+
+        internal static void Sql(string db, params string[] statements)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                using (var tx = conn.BeginTransaction())
+                {
+                    foreach (string sql in statements)
+                        using (var cmd = new SQLiteCommand(sql, conn, tx))
+                            cmd.ExecuteNonQuery();
+                    tx.Commit();
+                }
+            }
+        }
+
+        internal static string[] Query(string db, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                using (var reader = cmd.ExecuteReader())
+                {
+                    var result = new List<string>();
+                    while (reader.Read())
+                        result.Add(Convert.ToString(reader[0]));
+                    return result.ToArray();
+                }
+            }
+        }
+    }
+
+    /// <summary>The jobs run inside the program started by AgentFormsTests.Run, on MainForm opened from that folder.</summary>
+    public static class AgentFormsJobs
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static readonly List<string> Messages = new List<string>();
+        static Action<Form> dialog;
+        static Timer answering;
+
+        static string Fhira => Path.Combine(Application.StartupPath, "data", "fhira.db");
+
+        public static void Log()
         {
             MainForm form = Open(0);
             var grid = Get<DataGridView>(form, "grdLog");
-            // last month to today, 100 a page: page 1 of 2
+            // last month to today, 200 a page
+            Assert.Equal(121, grid.RowCount);
+            Assert.Equal("총121건 중 121건 조회", Get<Label>(form, "lblTotCount").Text);
+
+            Get<ComboBox>(form, "cbmRecordCountPerPage").SelectedIndex = 0;   // 100 a page
+            Call(form, "btnDi_Click");
             Assert.Equal(100, grid.RowCount);
             Assert.Equal("2", Get<TextBox>(form, "lastNum").Text);
-            Assert.Equal("총121건 중 100건 조회", Get<Label>(form, "lblTotCount").Text);
-
             Call(form, "btnNext_Click");
             Assert.Equal("2", Get<TextBox>(form, "frstNum").Text);
             Assert.Equal(21, grid.RowCount);
@@ -71,7 +203,7 @@ namespace BackEnd.Tests
             Assert.Equal("2", Get<TextBox>(form, "frstNum").Text);
             Call(form, "btnFirst_Click");
 
-            Get<ComboBox>(form, "cboLog").SelectedIndex = 3;
+            Get<ComboBox>(form, "cboLog").SelectedIndex = 3;                  // Chuna
             Call(form, "btnDi_Click");
             Assert.Equal(new[] { "beta one" }, Column(grid, 5));
 
@@ -94,32 +226,16 @@ namespace BackEnd.Tests
             Call(form, "GrdLog_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
             var details = Application.OpenForms.OfType<LogDetails>().Single();
             Assert.Equal("beta old", details.Controls.Find("richDetail", true)[0].Text);
-            form.Close();
         }
 
-        [Fact]
-        public void SettingsTab_SavesBrokerAndStartKey_AndAlarmConfigSavesItsList()
-        {
-            Run(SettingsJob);
-            var config = new XmlDocument();
-            config.Load(Path.Combine(dir, "belrinex.exe.config"));
-            Func<string, string> key = k => config.SelectSingleNode($"//appSettings/add[@key='{k}']/@value").Value;
-            Assert.Equal("Brk", key("Server.Type"));
-            Assert.Equal("127.0.0.2", key("Server.Brk.IPAddress"));
-            Assert.Equal("19090", key("Server.Brk.Port"));
-            Assert.Equal("N", key("Doc.ReStartValue"));
-            Assert.Equal("Y", key("Doc.TypeDiReqSdbk"));
-            Assert.Equal("N", key("Doc.TypeNdrgAsm"));
-        }
-
-        static void SettingsJob()
+        public static void Settings()
         {
             const string run = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
             using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run, true))
                 key.DeleteValue("belrinex", false);
             MainForm form = Open(1);
             Get<RadioButton>(form, "rbtBrk").Checked = true;
-            Get<ComboBox>(form, "cmbBrk").SelectedIndex = 1;            // 진료의뢰회송 → Server.Brk.*
+            Get<ComboBox>(form, "cmbBrk").SelectedIndex = 1;                  // 진료의뢰회송 → Server.Brk.*
             Get<TextBox>(form, "txtIpAddress").Text = "127.0.0.2";
             Get<TextBox>(form, "txtPort").Text = "x";
             Get<CheckBox>(form, "chkReStart").Checked = true;
@@ -129,7 +245,7 @@ namespace BackEnd.Tests
             Get<TextBox>(form, "txtPort").Text = "19090";
             Assert.True((bool)Call(form, "ConfigSave"));
             using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run))
-                Assert.Equal(Dir + "\\belrinex.exe", key.GetValue("belrinex"));
+                Assert.Equal(Application.StartupPath + "\\belrinex.exe", key.GetValue("belrinex"));
             Get<CheckBox>(form, "chkReStart").Checked = false;
             Assert.True((bool)Call(form, "ConfigSave"));
             using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(run))
@@ -145,71 +261,36 @@ namespace BackEnd.Tests
                 Call(f, "btnSave_Click");
             };
             Call(form, "btnAlmConfig_Click");
-            form.Close();
+            Assert.Null(dialog);
         }
 
-        [Fact]
-        public void NoticeTab_FiltersByType_MarksReadAndDeletes()
-        {
-            string day = DateTime.Today.ToString("yyyy-MM-dd");
-            Sql(Path.Combine(dir, "data", "fhira.db"),
-                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R1', '01', 'work', 'w', '{day}', 'Tst')",
-                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R2', '03', 'dev', 'd', '{day}', 'Tst')",
-                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R3', '04', 'user', 'u', '{day}', 'Tst')",
-                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE, YKIHO) VALUES ('R4', '01', 'other', 'o', '{day}', 'Tst', '99999999')",
-                $"INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE) VALUES ('R5', '01', 'ope', 'p', '{day}', 'Ope')");
-            Run(NoticeJob);
-            var rows = Query(Path.Combine(dir, "data", "fhira.db"), "SELECT REQ_DATA_NO || READ_CHECK FROM TBIEF101 ORDER BY 1");
-            Assert.Equal(new[] { "R1Y", "R4N", "R5N" }, rows);
-        }
-
-        static void NoticeJob()
+        public static void Notice()
         {
             MainForm form = Open(2);
             var grid = Get<DataGridView>(form, "grdNotice");
             // this server type and Ykiho only
             Assert.Equal(new[] { "R1", "R2", "R3" }, Column(grid, 4).OrderBy(s => s));
 
-            Get<ComboBox>(form, "cboNotice").SelectedIndex = 2;          // 공지사항: 03, 04
+            Get<ComboBox>(form, "cboNotice").SelectedIndex = 2;               // 공지사항: 03, 04
             Call(form, "btnNotice_Click");
             Assert.Equal(new[] { "R2", "R3" }, Column(grid, 4).OrderBy(s => s));
-            Get<ComboBox>(form, "cboNotice").SelectedIndex = 1;          // 업무별 알림메시지
+            Get<ComboBox>(form, "cboNotice").SelectedIndex = 1;               // 업무별 알림메시지
             Call(form, "btnNotice_Click");
             Assert.Equal(new[] { "R1" }, Column(grid, 4));
             grid.Rows[0].Selected = true;
             Call(form, "grdNotice_CellClick", grid, new DataGridViewCellEventArgs(0, 0));
-            Assert.Equal("Y", Query(Path.Combine(Dir, "data", "fhira.db"), "SELECT READ_CHECK FROM TBIEF101 WHERE REQ_DATA_NO = 'R1'").Single());
+            Assert.Equal("Y", AgentFormsTests.Query(Fhira, "SELECT READ_CHECK FROM TBIEF101 WHERE REQ_DATA_NO = 'R1'").Single());
 
             Get<ComboBox>(form, "cboNotice").SelectedIndex = 2;
             Call(form, "btnNotice_Click");
             Call(form, "gbSheetListCheckBox_CheckedChanged", new CheckBox { Checked = true }, EventArgs.Empty);
-            Assert.Equal(new[] { "Y", "Y" }, Query(Path.Combine(Dir, "data", "fhira.db"), "SELECT READ_CHECK FROM TBIEF101 WHERE NTFC_TY_SYM IN ('03', '04')"));
+            Assert.Equal(new[] { "Y", "Y" }, AgentFormsTests.Query(Fhira, "SELECT READ_CHECK FROM TBIEF101 WHERE NTFC_TY_SYM IN ('03', '04')"));
             Call(form, "btnDeleteNotice_Click");
             Assert.Equal("삭제하시겠습니까?", Messages.Last());
             Assert.Equal(0, grid.RowCount);
-            form.Close();
         }
 
-        [Fact]
-        public void PortalTab_BuildsTreeSavesMyMenuAndRefusesBrokerMode()
-        {
-            string myMenu = Path.Combine(Bin, "Mymenu.json");
-            string saved = File.Exists(myMenu) ? File.ReadAllText(myMenu) : null;
-            File.Delete(myMenu);
-            try
-            {
-                Run(PortalJob);
-                Assert.DoesNotContain("menuNm", File.ReadAllText(myMenu));
-            }
-            finally
-            {
-                File.Delete(myMenu);
-                if (saved != null)
-                    File.WriteAllText(myMenu, saved);
-            }
-        }
-
-        static void PortalJob()
+        public static void Portal()
         {
             Elmetro.Di.Agent.Control.Common.DynamicMenu = "{\"data\":[" +
                 "{\"menuId\":\"M0\",\"menuNm\":\"포털\",\"menuLvl\":\"-1\",\"menuUrlAddr\":\"\",\"mnuLnkyn\":\"N\"}," +
@@ -227,7 +308,7 @@ namespace BackEnd.Tests
                 tree.SelectedNode = node;
                 Call(form, "btnAdd_Click");
             }
-            Call(form, "btnAdd_Click");                                   // the same one again is not added
+            Call(form, "btnAdd_Click");                                        // the same one again is not added
             myMenu.SelectedNode = myMenu.Nodes[0].Nodes[1];
             Call(form, "btnNodeUp_Click");
             Assert.Equal(new[] { "신청", "조회" }, myMenu.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -246,88 +327,36 @@ namespace BackEnd.Tests
             TreeNode page = tree.Nodes[0].Nodes[0].Nodes[0];
             Call(form, "tvList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(page, MouseButtons.Left, 2, 0, 0));
             Assert.Equal("현재 설정된 서버에서는 조회할 수 없는 페이지입니다.", Messages.Last());
-            Call(form, "SetValueBySectionNameAndKey", "appSettings", "Server.Type", "Brk");
-            Call(form, "tvList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(page, MouseButtons.Left, 2, 0, 0));
-            Assert.Equal("현재 설정된 전송서버(브로커)에서는 사용할 수 없는 기능입니다.", Messages.Last());
-            form.Close();
         }
 
-        [Fact]
-        public void FileUploadTab_ListsByStatePagesAndDeletes()
+        public static void PortalOnBroker()
         {
-            string db = Path.Combine(Bin, "data", "fileup_elmetro.db");
-            string saved = Path.Combine(dir, "fileup_elmetro.db");
-            File.Copy(db, saved);
-            try
-            {
-                var rows = new List<string>();
-                for (int i = 0; i < 101; i++)
-                    rows.Add($"INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD, FILE_NAME) VALUES ('{DateTime.Today:yyyyMMdd}1{i:00000}', '{DateTime.Today:yyyy-MM-dd}', '{(i == 7 ? "FAIL" : "READY")}', 'f{i}.pdf')");
-                Sql(db, rows.ToArray());
-                Run(FileUploadJob);
-                Assert.Equal(new[] { "100" }, Query(db, "SELECT COUNT(*) FROM TBIEU101 WHERE STAT_CD = 'READY'"));
-                Assert.Empty(Query(db, "SELECT CRD_NO FROM TBIEU101 WHERE STAT_CD = 'FAIL'"));
-            }
-            finally
-            {
-                File.Copy(saved, db, true);
-            }
+            Elmetro.Di.Agent.Control.Common.DynamicMenu = "{\"data\":[{\"menuId\":\"M0\",\"menuNm\":\"포털\",\"menuLvl\":\"-1\"}," +
+                "{\"menuId\":\"M1\",\"menuNm\":\"업무\",\"menuLvl\":\"0\"},{\"menuId\":\"M3\",\"menuNm\":\"신청\",\"menuLvl\":\"1\",\"menuUrlAddr\":\"http://127.0.0.1:1/a\"}]}";
+            MainForm form = Open(3);
+            var tree = Get<TreeView>(form, "tvList");
+            Call(form, "tvList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[0].Nodes[0], MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("현재 설정된 전송서버(브로커)에서는 사용할 수 없는 기능입니다.", Messages.Last());
         }
 
-        static void FileUploadJob()
+        public static void FileUpload()
         {
             MainForm form = Open(4);
             var grid = Get<DataGridView>(form, "grdFileUpload");
-            Assert.Equal(100, grid.RowCount);
+            Assert.Equal(200, grid.RowCount);
             Assert.Equal("2", Get<TextBox>(form, "lastNumFileUpload").Text);
             Call(form, "btnLastFileUpload_Click");
             Assert.Equal(1, grid.RowCount);
 
-            Get<ComboBox>(form, "cboFileUpload").SelectedIndex = 6;      // 실패
+            Get<ComboBox>(form, "cboFileUpload").SelectedIndex = 6;           // 실패 (FAIL)
             Call(form, "btnFirstFileUpload_Click");
             Assert.Equal(new[] { "f7.pdf" }, Column(grid, "FU_FILE_NAME"));
             grid.Rows[0].Cells["FU_CHK"].Value = true;
             Call(form, "btnDeleteFileUpload_Click");
             Assert.Equal(0, grid.RowCount);
-            form.Close();
         }
 
-        // ---- running a job in its own AppDomain, on the temp install folder ----
-
-        void Run(CrossAppDomainDelegate job)
-        {
-            var domain = AppDomain.CreateDomain("forms", null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = Path.Combine(dir, "belrinex.exe.config") });
-            try
-            {
-                domain.SetData("dir", dir);
-                domain.SetData("job", job);
-                domain.DoCallBack(Guarded);
-                Assert.Null(domain.GetData("error"));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        static void Guarded()
-        {
-            try
-            {
-                ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("job"))();
-            }
-            catch (Exception ex)
-            {
-                AppDomain.CurrentDomain.SetData("error", ex.ToString() + "\nmessages: " + string.Join(" | ", Messages));
-            }
-        }
-
-        static string Dir => (string)AppDomain.CurrentDomain.GetData("dir");
-        static readonly List<string> Messages = new List<string>();
-        static Action<Form> dialog;
-        static Timer answering;
-
-        /// <summary>Opens MainForm on the temp install folder, on the given tab.</summary>
+        /// <summary>Opens MainForm on the given tab; from then on message boxes are answered Yes.</summary>
         static MainForm Open(int tab)
         {
             if (answering == null)
@@ -352,8 +381,6 @@ namespace BackEnd.Tests
                 answering.Start();
             }
             var form = new MainForm(new Elmetro.Di.Agent.Control.Common());
-            typeof(MainForm).GetField("_currentPath", Any).SetValue(form, Dir);
-            typeof(MainForm).GetField("strConn", Any).SetValue(null, "Data Source=" + Path.Combine(Dir, "data", "fhira.db"));
             form.Show();
             form.SetTab(tab);
             return form;
@@ -376,44 +403,13 @@ namespace BackEnd.Tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                throw new Exception(ex.InnerException.Message + " (messages: " + string.Join(" | ", Messages) + ")", ex.InnerException);
             }
         }
 
         static string[] Column(DataGridView grid, object column)
         {
             return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(column is int ? r.Cells[(int)column].Value : r.Cells[(string)column].Value)).ToArray();
-        }
-
-        static void Sql(string db, params string[] statements)
-        {
-            using (var conn = new SQLiteConnection("Data Source=" + db))
-            {
-                conn.Open();
-                using (var tx = conn.BeginTransaction())
-                {
-                    foreach (string sql in statements)
-                        using (var cmd = new SQLiteCommand(sql, conn, tx))
-                            cmd.ExecuteNonQuery();
-                    tx.Commit();
-                }
-            }
-        }
-
-        static string[] Query(string db, string sql)
-        {
-            using (var conn = new SQLiteConnection("Data Source=" + db))
-            {
-                conn.Open();
-                using (var cmd = new SQLiteCommand(sql, conn))
-                using (var reader = cmd.ExecuteReader())
-                {
-                    var result = new List<string>();
-                    while (reader.Read())
-                        result.Add(Convert.ToString(reader[0]));
-                    return result.ToArray();
-                }
-            }
         }
     }
 }

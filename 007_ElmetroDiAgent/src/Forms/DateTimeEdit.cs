@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Elmetro.Di.Agent.Forms
@@ -10,8 +11,16 @@ namespace Elmetro.Di.Agent.Forms
     {
         public DateTimeEdit()
         {
-            this.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+        }
+
+        /// <summary>
+        /// 입력된 숫자만(yyyyMMdd). 설정하면 마스크 자리에 채워진다.
+        /// </summary>
+        public override string Text
+        {
+            get { return new string(base.Text.Where(char.IsDigit).ToArray()); }
+            set { base.Text = value; }
         }
 
         public Color BorderColor { get; set; }
