@@ -4,6 +4,8 @@ using Elmetro.Token.Service;
 using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Api.Util;
+using Elmetro.Token.Service;
+using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

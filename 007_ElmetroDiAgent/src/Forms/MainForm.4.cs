@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Util;
+using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using Elmetro.Di.Api.Contract.Impl;
 using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using System.Configuration;
