@@ -1,7 +1,5 @@
 using Elmetro.Di.Api.Contract;
 using Elmetro.Di.Api.Contract.Impl;
-using Elmetro.Token.Service;
-using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Api.Util;
 using Elmetro.Token.Service;

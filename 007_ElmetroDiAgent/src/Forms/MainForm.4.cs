@@ -6,7 +6,6 @@ using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Util;
 using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using Elmetro.Di.Api.Contract.Impl;
-using DocService = Elmetro.Ef.Broker.Contract.Impl.DocService;
 using System.Configuration;
 using Newtonsoft.Json;
 using Elmetro.Di.Api;

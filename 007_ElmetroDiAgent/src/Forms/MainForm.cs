@@ -10,7 +10,6 @@ using System.Diagnostics.Eventing.Reader;
 using Elmetro.Di.Api.Util;
 using Elmetro.Token.Service;
 using Elmetro.Di.Api.Contract;
-using Elmetro.Token.Service;
 using Elmetro.Di.Agent.Util;
 using Elmetro.Di.Api;
 using Elmetro.Di.Agent.Control;
