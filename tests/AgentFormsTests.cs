@@ -77,6 +77,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SettingsTab_CertificateLoginSavesYkihoAndLogsOut()
+        {
+            var config = new XmlDocument();
+            config.Load(Path.Combine(dir, "forms.exe.config"));
+            config.SelectSingleNode("//appSettings/add[@key='Server.UseToken']/@value").Value = "Y";
+            config.Save(Path.Combine(dir, "forms.exe.config"));
+            Run("Login");
+            config.Load(Path.Combine(dir, "forms.exe.config"));
+            string ykiho = config.SelectSingleNode("//appSettings/add[@key='Ykiho']/@value").Value;
+            Assert.NotEqual("", ykiho);
+            Assert.DoesNotContain("12345678", ykiho);
+            Assert.Equal(new[] { "Token Create Ok!", "Token LogOut Ok!" }, Query(Path.Combine(dir, "data", "fhira.db"), "SELECT Message FROM Log WHERE Logger = 'Token' ORDER BY id"));
+            Run("Alarm");
+        }
+
+        [Fact]
         public void NoticeTab_FiltersByType_MarksReadAndDeletes()
         {
             string day = DateTime.Today.ToString("yyyy-MM-dd");
@@ -262,6 +278,35 @@ namespace BackEnd.Tests
             };
             Call(form, "btnAlmConfig_Click");
             Assert.Null(dialog);
+        }
+
+        public static void Login()
+        {
+            MainForm form = Open(1);
+            var login = Get<Button>(form, "btnLogin");
+            Get<TextBox>(form, "txtYkihoNo").Text = "1234567";
+            Call(form, "btnLogin_Click");
+            Assert.Equal("입력한 요양기관기호 자릿수 또는 형식을 확인해 주세요.", Messages.Last());
+
+            Get<TextBox>(form, "txtYkihoNo").Text = "12345678";
+            Call(form, "btnLogin_Click");
+            Assert.Equal("로그인이 성공하였습니다.", Messages.Last());
+            Assert.Equal("인증서로그아웃", login.Text);
+            Assert.True(Elmetro.Token.Service.PublicTokenService._TokenLoginStatus);
+
+            Call(form, "btnLogin_Click");
+            Assert.Equal("인증서로그인", login.Text);
+            Assert.False(Elmetro.Token.Service.PublicTokenService._TokenLoginStatus);
+        }
+
+        /// <summary>The unlinked-items check runs only for the saved institution (read at start).</summary>
+        public static void Alarm()
+        {
+            MainForm form = Open(1);
+            Assert.Equal("12345678", Get<TextBox>(form, "txtYkihoNo").Text);
+            Get<TextBox>(form, "txtYkihoNo").Text = "87654321";
+            Call(form, "btnAlm_Click");
+            Assert.StartsWith("입력된 요양기관기호 값이 저장된 값과 상이합니다.", Messages.Last());
         }
 
         public static void Notice()
