@@ -17,6 +17,7 @@ using Elmetro.Di.Agent.Control;
 using Elmetro.Di.Agent.Util;
 using Elmetro.Di.Api.Util;
 using Elmetro.Ef.Broker.Contract;
+using Elmetro.Token.Service;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -98,6 +99,8 @@ namespace BackEnd.Tests
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Dir, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // the single-instance guard of this folder's programs, apart from other runs on this machine
+            psi.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(Dir, "tmp")).FullName;
             return Process.Start(psi);
         }
 
@@ -151,8 +154,8 @@ namespace BackEnd.Tests
             // AgentNoticeForm with the notice, AgentNtfcForm with the document request
             Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("점검 안내") && AgentFixture.Windows().Contains("미연계 1건")));
 
-            // the agent holds the single-instance guard of this machine
-            Assert.False(Common.GetGlobalMutex("d1198438-7054-41d8-9299-2ee060c49528"));
+            // a second copy does not get the single-instance guard the agent holds
+            Assert.Equal("refused", agent.RunJob("Guard"));
         }
 
         [Fact]
@@ -184,6 +187,12 @@ namespace BackEnd.Tests
             int before = popups();
             agent.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
             Assert.True(AgentFixture.WaitFor(() => popups() > before));
+        }
+
+        [Fact]
+        public void TokenLoginAndLogoutRowsSwitchTheExitItem()
+        {
+            Assert.Equal("종료 (LogOut)|종료", agent.RunJob("Token"));
         }
 
         [Fact]
@@ -230,6 +239,28 @@ namespace BackEnd.Tests
                 foreach (string child in Items(((ToolStripMenuItem)item).DropDownItems, indent + " "))
                     yield return child;
             }
+        }
+
+        public static string Guard()
+        {
+            return Common.GetGlobalMutex("d1198438-7054-41d8-9299-2ee060c49528") ? "acquired" : "refused";
+        }
+
+        /// <summary>The token watcher's handler after a token login row, then after a logout row (as DocService writes them).</summary>
+        public static string Token()
+        {
+            object tray = Tray();
+            ContextMenuStrip menu = (ContextMenuStrip)Call(tray, "CreateMenu");
+            ((NotifyIcon)tray.GetType().GetField("ni").GetValue(tray)).ContextMenuStrip = menu;
+            LogUtil log = new LogUtil("");
+            PublicTokenService._TokenLoginStatus = true;
+            log.SaveErrorLog("Token Create Ok!", "Token", "INFO");
+            Call(tray, "Log_TokenAlram", null, null);
+            string login = menu.Items.Find("mnuExit", false)[0].Text;
+            PublicTokenService._TokenLoginStatus = false;
+            log.SaveErrorLog("Token LogOut Ok!", "Token", "INFO");
+            Call(tray, "Log_TokenAlram", null, null);
+            return login + "|" + menu.Items.Find("mnuExit", false)[0].Text;
         }
 
         public static string Menu()

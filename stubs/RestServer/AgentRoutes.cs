@@ -1,5 +1,5 @@
 // Routes of the document server that the agent (belrinex.exe) and its Chuna relay call: the notices it holds
-// (efomNtfcList from {store}/notices.json, selectConnNtfc from {store}/connNtfc.json), the standard-data
+// (efomNtfcList from {store}/notices.json, else the document routes' list, selectConnNtfc from {store}/connNtfc.json), the standard-data
 // database per Ykiho ({store}/db/{ykiho}.db), and Chuna records kept under {store}/chuna/ (created, counted,
 // listed, deleted).
 using System;
@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using Newtonsoft.Json.Linq;
 
@@ -26,6 +27,12 @@ namespace RestServer
         [Route("POST", "/docrest/efomNtfcList")]
         static void EfomNtfcList(HttpListenerContext c, string rest)
         {
+            if (!File.Exists(Path.Combine(Server.Store, "notices.json")))
+            {
+                // no notices kept: the document routes answer from their list data
+                typeof(DocRoutes).GetMethod("Rest", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { c, "efomNtfcList" });
+                return;
+            }
             var q = c.Request.QueryString;
             long after;
             long.TryParse(q["reqDataNo"], out after);
