@@ -1511,7 +1511,7 @@ namespace Elmetro.Di.Agent
                 Process pr = System.Diagnostics.Process.Start(new ProcessStartInfo()
                 {
                     UseShellExecute = true,
-                    FileName = string.Format("{0}\\{1}", currentPath, programName),
+                    FileName = Path.Combine(currentPath, programName),
                     WorkingDirectory = Environment.CurrentDirectory,
                     Arguments = arg,
                     Verb = "runas"
