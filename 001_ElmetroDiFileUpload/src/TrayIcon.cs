@@ -157,6 +157,13 @@ namespace Elmetro.Di.FileUpload
             mnuTest.Click += new EventHandler(Open_Click);
             m.Items.Add(mnuTest);
 
+            // Menu 3
+            mnuTest = new ToolStripMenuItem();
+            mnuTest.Name = "mnuExit";
+            mnuTest.Text = @"종료";
+            mnuTest.Click += new EventHandler(Exit_Click);
+            m.Items.Add(mnuTest);
+
             return m;
         }
 
@@ -180,9 +187,6 @@ namespace Elmetro.Di.FileUpload
             }
         }
 
-        /// <summary>
-        /// Not attached to any menu item built in CreateMenu.
-        /// </summary>
         private void Exit_Click(object sender, EventArgs e)
         {
             try
