@@ -29,11 +29,6 @@ namespace AlsaLor
         public static string FileUrl { get; set; }
 
         /// <summary>
-        /// 업로드 목록 DB 접속정보 (LoadConfig 에서 설정)
-        /// </summary>
-        public static string ConnectionString { get; set; }
-
-        /// <summary>
         /// config 파일의 파일서버 주소와 업로드 목록 DB 를 확인합니다. 문제가 없으면 빈 문자열을 반환합니다.
         /// </summary>
         public static string LoadConfig()
@@ -55,7 +50,6 @@ namespace AlsaLor
             {
                 return dbPath + " 파일을 찾을 수 없습니다.";
             }
-            ConnectionString = string.Format("Data Source={0}; Version = 3;", dbPath);
             return string.Empty;
         }
 
@@ -64,7 +58,7 @@ namespace AlsaLor
         /// </summary>
         public static bool AgentCheck()
         {
-            return Process.GetProcessesByName("belrinex").Length == 0;
+            return !IsRunning("belrinex");
         }
 
         /// <summary>
@@ -72,8 +66,31 @@ namespace AlsaLor
         /// </summary>
         public static bool ProcCheck()
         {
+            return IsRunning("Elmetro.Di.FileUpload");
+        }
+
+        /// <summary>
+        /// 이 프로세스 밖에서 name 프로그램이 실행중인지: 프로세스 이름으로, 또는 mono 로 실행된 경우
+        /// (프로세스 이름이 mono) 올라온 모듈 name.exe 로 찾습니다.
+        /// </summary>
+        private static bool IsRunning(string name)
+        {
             int id = Process.GetCurrentProcess().Id;
-            return Process.GetProcessesByName("Elmetro.Di.FileUpload").Any(p => p.Id != id);
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (p.Id != id && (p.ProcessName == name || (p.ProcessName.StartsWith("mono") && p.Modules.Cast<ProcessModule>().Any(m => m.ModuleName == name + ".exe"))))
+                    {
+                        return true;
+                    }
+                }
+                catch
+                {
+                    // 그 사이 끝났거나 읽을 수 없는 프로세스
+                }
+            }
+            return false;
         }
     }
 }

@@ -22,7 +22,10 @@ namespace Elmetro.Di.FileUpload.Forms
         /// </summary>
         private const int MaxTryCnt = 3;
 
-        private readonly FileUpListUtil _fulUtil = new FileUpListUtil(Core.ConnectionString);
+        /// <summary>
+        /// 매 호출마다 프로그램 폴더의 data\fileup_elmetro.db 에 접속합니다.
+        /// </summary>
+        private readonly FileUpListUtil _fulUtil = new FileUpListUtil(string.Empty);
         private DataGridView grdFileUpload;
         private Timer tmrSend;
         private bool _exit = false;
