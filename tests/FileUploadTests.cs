@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Transactions;
 using AlsaLor;
 using Xunit;
 
@@ -76,6 +77,13 @@ namespace BackEnd.Tests
 
         [Fact]
         public void MainFormSendsWaitingFilesAndRetriesMissingOnesUpToThreeTimes()
+        {
+            // an earlier test on this thread can leave a completed ambient TransactionScope, which SQLiteConnection.Open rejects
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                SendQueue();
+        }
+
+        void SendQueue()
         {
             int port;
             server = StartServer("RestServer.exe", out port);
