@@ -3,7 +3,6 @@ using AlsaLor;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using Elmetro.Di.Api.Enum;
 using Elmetro.Di.Api.Model.File;
 using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Util;
