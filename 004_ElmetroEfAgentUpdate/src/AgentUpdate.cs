@@ -22,7 +22,9 @@ using Elmetro.Ef.Agent.Update.Util;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Ionic.Zip;
-using Elmetro.Ef.Agent.Update.Enum;
+using Elmetro.Di.Api.Enum;
+using Elmetro.Di.Api.Util;
+using LogUtil = Elmetro.Ef.Agent.Update.Util.LogUtil;
 
 namespace Elmetro.Ef.Agent.Update
 {
@@ -36,7 +38,7 @@ namespace Elmetro.Ef.Agent.Update
         private string savedFilePath;
         private string dbSavedFilePath;
         private string currentPath = Common.GetCurrentPath();
-        private string _configFileName = "hiraiea.exe.config";
+        private string _configFileName = "belrinex.exe.config";
         private string _tempdir = @"C:\Temp";
         private string updateErrlog = string.Empty;
         private string updatelog = string.Empty;
@@ -57,7 +59,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             InitializeComponent();
             CheckRegedit();
-            KillApplication("hiraiea");
+            KillApplication("belrinex");
         }
 
         private void AgentUpdate_Load(object sender, EventArgs e)
@@ -75,7 +77,7 @@ namespace Elmetro.Ef.Agent.Update
             Set_GAC_Setting("Newtonsoft.Json");
             Set_GAC_Setting("Elmetro.Ef.View");
 
-            var timeout = GetValueBySectionNameAndKey("appSettings", "SelectSwVersion.Timeout");
+            var timeout = GetAppConfig("SelectSwVersion.Timeout");
             if (!string.IsNullOrEmpty(timeout))
             {
                 int.TryParse(timeout, out _timeout);
@@ -89,7 +91,7 @@ namespace Elmetro.Ef.Agent.Update
         private void btnClose_Click(object sender, EventArgs e)
         {
             btnClose.Enabled = false;
-            Application.Exit();
+            Close();
         }
 
         private void SetInitialize()
@@ -123,7 +125,7 @@ namespace Elmetro.Ef.Agent.Update
                     txtResult.ScrollToCaret();
                     Application.DoEvents();
                 
-                    Application.Exit();
+                    Close();
 
                 } else if (updateErrlog == String.Empty && updatelog != String.Empty) {
                     pgbUpdate.Style = ProgressBarStyle.Continuous;
@@ -1025,7 +1027,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             try
             {
-                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\hiraiea.exe").FileVersion;
+                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\belrinex.exe").FileVersion;
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", version);
             }
             catch
@@ -1080,7 +1082,7 @@ namespace Elmetro.Ef.Agent.Update
 
             try
             {
-                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\FenraNix.exe").FileVersion;
+                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\ElmetroAgentUpdate.exe").FileVersion;
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", version);
             }
             catch
@@ -1272,7 +1274,7 @@ namespace Elmetro.Ef.Agent.Update
             try
             {
                 Thread.Sleep(2000);
-                Process.Start(currentPath + "\\hiraiea.exe");
+                Process.Start(currentPath + "\\belrinex.exe");
             }
             catch (Win32Exception)
             {
@@ -1425,17 +1427,17 @@ namespace Elmetro.Ef.Agent.Update
 
         private void CheckRegedit( ) {
             string path = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
-            string value = currentPath + @"\hiraiea.exe";
+            string value = currentPath + @"\belrinex.exe";
 
             try
             {
                 RegistryKey regKey = Registry.LocalMachine.OpenSubKey(path, true);
-                if ( regKey.GetValue("hiraiea") != null && !value.Equals(regKey.GetValue("hiraiea").ToString())) {
-                    regKey.DeleteValue("hiraiea");
+                if ( regKey.GetValue("belrinex") != null && !value.Equals(regKey.GetValue("belrinex").ToString())) {
+                    regKey.DeleteValue("belrinex");
                     regKey.Close();
 
                     regKey = Registry.LocalMachine.OpenSubKey(path, true);
-                    regKey.SetValue("hiraiea", value);
+                    regKey.SetValue("belrinex", value);
                     regKey.Close();
                     _logUtil.SaveErrorLog("Registry 변경(시작프로그램)이 완료되었습니다." , logger ,"INFO");
                 }

@@ -1,4 +1,5 @@
 using Elmetro.Ef.Agent.Update.ElementModel;
+using Elmetro.Di.Api.ElementModel;
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,5 @@
 using Elmetro.Ef.Agent.Update.Control;
+using Elmetro.Di.Api.Util;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -233,7 +234,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             LogLevel writeLogLevel = (LogLevel)LogLevel.INFO;
 
-            // The level is read from hiraiea.exe.config on every call; when it is missing or
+            // The level is read from belrinex.exe.config on every call; when it is missing or
             // empty, INFO is used.
             baseLevel = GetAppConfig("WriteLogLevel");
 
@@ -447,7 +448,7 @@ namespace Elmetro.Ef.Agent.Update.Util
         public string GetAppConfig(string key)
         {
             string currentPath = Common.GetCurrentPath();
-            string agent_config_file = @"hiraiea.exe.config";
+            string agent_config_file = @"belrinex.exe.config";
 
             return GetAppConfig(key, string.Format(@"{0}\{1}", currentPath, agent_config_file));
         }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using Newtonsoft.Json;
+using Elmetro.Di.Api.Util;
 using System.Runtime.InteropServices;
 
 namespace Elmetro.Ef.Agent.Update.Util

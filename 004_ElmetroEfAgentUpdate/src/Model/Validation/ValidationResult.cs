@@ -1,5 +1,5 @@
 using System;
-using Elmetro.Ef.Agent.Update.Enum;
+using Elmetro.Di.Api.Enum;
 using Elmetro.Ef.Agent.Update.ElementModel;
 using System.Runtime.InteropServices;
 

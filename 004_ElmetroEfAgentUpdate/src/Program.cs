@@ -1,0 +1,18 @@
+global using Elmetro.Ef.Agent.Update.Control;
+global using Elmetro.Di.Agent.Control;
+global using Elmetro.Di.Api.Util; // MessageUtil until it moves to Elmetro.Di.Api
+using System;
+using System.Windows.Forms;
+
+namespace Elmetro.Ef.Agent.Update
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new AgentUpdate(new Common()));
+        }
+    }
+}
