@@ -25,6 +25,8 @@ using Ionic.Zip;
 using Elmetro.Di.Api.Enum;
 using Elmetro.Di.Api.Util;
 using LogUtil = Elmetro.Ef.Agent.Update.Util.LogUtil;
+using JsonResponse = Elmetro.Di.Api.Model.Response.JsonResponse;
+using MasterDataJson = Elmetro.Di.Api.Model.Response.MasterDataJson;
 
 namespace Elmetro.Ef.Agent.Update
 {
@@ -96,7 +98,7 @@ namespace Elmetro.Ef.Agent.Update
 
         private void SetInitialize()
         {
-            messageUtil.GetCommData();
+            messageUtil.GetStdVldData();
 
             pgbUpdate.Style = ProgressBarStyle.Marquee;
 
@@ -621,7 +623,7 @@ namespace Elmetro.Ef.Agent.Update
             if (sw_biz_tp_cd == "SD")
             {
                 messageUtil.Data.Clear();
-                messageUtil.GetCommData();
+                messageUtil.GetStdVldData();
             }
 
             _logUtil.SaveErrorLog(messageUtil.SetMessage("msg.agentupdate.completed", apnd_file_nm, compo_ver), logger, "INFO");

@@ -1,6 +1,5 @@
 global using Elmetro.Ef.Agent.Update.Control;
 global using Elmetro.Di.Agent.Control;
-global using Elmetro.Di.Api.Util; // MessageUtil until it moves to Elmetro.Di.Api
 using System;
 using System.Windows.Forms;
 
