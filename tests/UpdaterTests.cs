@@ -1,0 +1,202 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Elmetro.Ef.Agent.Update;
+using Elmetro.Ef.Agent.Update.Control;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// ElmetroAgentUpdate.exe: the update window in a temporary install folder (it works in its own folder,
+    /// Application.StartupPath, so it runs in a program started there) against stubs/RestServer, with stubs/cmd on
+    /// the PATH for the COM registration and a stand-in belrinex.exe that notes when it is started.
+    /// </summary>
+    public class UpdaterTests : IDisposable
+    {
+        static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(UpdaterTests).Assembly.CodeBase).LocalPath);
+        readonly string dir = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
+        readonly int port;
+        Process server;
+
+        public UpdaterTests()
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "data"));
+            foreach (string f in new[] { "ElmetroAgentUpdate.exe", "Elmetro.Di.Api.dll", "Elmetro.Token.dll", "Newtonsoft.Json.dll", "DotNetZip.dll", "System.Data.SQLite.dll",
+                                         "System.Data.SQLite.dll.config", "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll",
+                                         "System.Runtime.CompilerServices.Unsafe.dll", "System.Numerics.Vectors.dll", "BackEnd.Tests.dll" })
+                File.Copy(Path.Combine(Bin, f), Path.Combine(dir, f));
+            File.Copy(Path.Combine(Bin, "ElmetroAgentUpdate.exe.config"), Path.Combine(dir, "update.exe.config"));
+            File.WriteAllText(Path.Combine(dir, "update.cs"), "class R { [System.STAThread] static void Main() { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.UpdaterJobs\").GetMethod(\"Window\").Invoke(null, null); } }");
+            File.WriteAllText(Path.Combine(dir, "belrinex.exe"), "#!/bin/sh\necho started >> \"$(dirname \"$0\")/agent.log\"\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(dir, "belrinex.exe") + "\"").WaitForExit();
+            Process.Start(new ProcessStartInfo("mcs", "-out:update.exe update.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string settings = "";
+            foreach (string[] kv in new[] { new[] { "Server.Type", "Tst" }, new[] { "Server.Secure", "N" }, new[] { "DocServer.Tst.IPAddress", "127.0.0.1" }, new[] { "DocServer.Tst.Port", port.ToString() },
+                                            new[] { "DocServer.Rest", "docrest" }, new[] { "DocServer.File", "docfile" }, new[] { "SelectSwVersion.Timeout", "10000" } })
+                settings += string.Format("<add key=\"{0}\" value=\"{1}\" />", kv[0], kv[1]);
+
+            // installed and current: the COM libraries with their type libraries
+            foreach (string[] c in new[] { new[] { "EF", "Elmetro.Ef.Eform" }, new[] { "DI", "AlsaLor" }, new[] { "CH", "Elmetro.Ef.Chuna" }, new[] { "DY", "Elmetro.Dynamic" } })
+            {
+                byte[] data = Encoding.UTF8.GetBytes(c[1] + " 1.0.0.1");
+                Hold(c[0], "1.0.0.1", c[1] + ".dll", data);
+                File.WriteAllBytes(Path.Combine(dir, c[1] + ".dll"), data);
+                File.WriteAllText(Path.Combine(dir, c[1] + ".tlb"), "tlb");
+                settings += string.Format("<add key=\"{0}\" value=\"1.0.0.1\" />", c[1]);
+            }
+            File.WriteAllText(Path.Combine(dir, "belrinex.exe.config"), "<configuration><appSettings>" + settings + "</appSettings></configuration>");
+        }
+
+        public void Dispose()
+        {
+            if (server != null && !server.HasExited) server.Kill();
+            Directory.Delete(dir, true);
+        }
+
+        void Hold(string code, string version, string file, byte[] data, string remark = "")
+        {
+            string d = Directory.CreateDirectory(Path.Combine(dir, "store", "sw", code, version)).FullName;
+            File.WriteAllBytes(Path.Combine(d, file), data);
+            File.WriteAllText(Path.Combine(d, "remark.txt"), remark);
+        }
+
+        string Config(string key)
+        {
+            XElement add = XElement.Load(Path.Combine(dir, "belrinex.exe.config")).Descendants("add").FirstOrDefault(e => (string)e.Attribute("key") == key);
+            return add == null ? null : (string)add.Attribute("value");
+        }
+
+        void StartServer()
+        {
+            server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(Bin, "RestServer.exe"), port, Path.Combine(dir, "store"))) { UseShellExecute = false, RedirectStandardOutput = true });
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", port)) return; } catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new Exception("RestServer did not start");
+        }
+
+        Process StartUpdater()
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "update.exe") { WorkingDirectory = dir, UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["PATH"] = Path.Combine(Path.GetDirectoryName(Bin), "stubs", "cmd") + ":" + Environment.GetEnvironmentVariable("PATH");
+            return Process.Start(psi);
+        }
+
+        string Window { get { string f = Path.Combine(dir, "window.txt"); return File.Exists(f) ? File.ReadAllText(f) : ""; } }
+
+        [Fact]
+        public void NothingNewerClosesItselfAndStartsTheAgent()
+        {
+            StartServer();
+            DateTime written = File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll"));
+            using (Process p = StartUpdater())
+                Assert.True(p.WaitForExit(90000), "the window did not close itself");
+
+            Assert.Equal("", Window);
+            Assert.Equal(written, File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll")));
+            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
+            Assert.NotNull(Config("Elmetro.Ef.Agent.Update"));
+        }
+
+        [Fact]
+        public void NewerComponentsAreDownloadedRegisteredAndListedThenCloseStartsTheAgent()
+        {
+            byte[] dynamic = File.ReadAllBytes(Path.Combine(Bin, "Elmetro.Dynamic.dll"));
+            Hold("DY", "1.0.0.2", "Elmetro.Dynamic.dll", dynamic, "동적 서비스 수정");
+            Hold("SD", "1.0.0.1", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")), "표준 데이터");
+            using (MemoryStream zip = new MemoryStream())
+            {
+                using (ZipArchive a = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                using (StreamWriter w = new StreamWriter(a.CreateEntry("etc/readme.txt").Open()))
+                    w.Write("기타 파일");
+                Hold("ET", "1.0.0.3", "etc.zip", zip.ToArray(), "기타");
+            }
+            StartServer();
+
+            using (Process p = StartUpdater())
+                Assert.True(p.WaitForExit(90000), "the window was not closed");
+
+            Assert.Equal(dynamic, File.ReadAllBytes(Path.Combine(dir, "Elmetro.Dynamic.dll")));
+            Assert.StartsWith("MSFT", File.ReadAllText(Path.Combine(dir, "Elmetro.Dynamic.tlb")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")), File.ReadAllBytes(Path.Combine(dir, "data", "std_vld_elmetro.db")));
+            Assert.Equal("기타 파일", File.ReadAllText(Path.Combine(dir, "etc", "readme.txt")));
+            Assert.Equal("1.0.0.1", Config("Std_Vld_Elmetro"));
+            Assert.Equal("1.0.0.3", Config("Elmetro.Ef.Etc"));
+            Assert.Equal(FileVersionInfo.GetVersionInfo(Path.Combine(Bin, "Elmetro.Dynamic.dll")).FileVersion, Config("Elmetro.Dynamic"));
+
+            string window = Window;
+            Assert.StartsWith("Close=True Retry=False Detail=False\n", window);
+            foreach (string listed in new[] { "[Elmetro.Dynamic.dll]\r\n동적 서비스 수정", "[etc.zip]\r\n기타", "[std_vld_elmetro.db]\r\n표준 데이터" })
+                Assert.Contains(listed, window);
+            Assert.DoesNotContain("[AlsaLor.dll]", window);
+            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
+        }
+
+        [Fact]
+        public void FailedCheckShowsErrorWithRetryAndDetailAndRetryChecksAgain()
+        {
+            using (Process p = StartUpdater())
+            {
+                for (int i = 0; i < 600 && !Window.Contains("Retry=True"); i++) Thread.Sleep(100);
+                string window = Window;
+                Assert.StartsWith("Close=False Retry=True Detail=True\n", window);
+                Assert.Contains("error.agentupdate.update", window);
+                Assert.Contains("[Result Info: Set_GAC_Setting]", window);
+                Assert.False(File.Exists(Path.Combine(dir, "agent.log")));
+
+                StartServer();
+                File.WriteAllText(Path.Combine(dir, "retry"), "");
+                Assert.True(p.WaitForExit(90000), "the window did not close itself after the retried check");
+            }
+            Assert.Contains("다시 업데이트 내역을 조회하고 있습니다.", File.ReadAllText(Path.Combine(dir, "closed.txt")));
+            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
+        }
+    }
+
+    /// <summary>Runs inside the program that UpdaterTests starts in the install folder.</summary>
+    public static class UpdaterJobs
+    {
+        /// <summary>
+        /// The updater window as Main runs it, with a user who notes the window (window.txt) each time its buttons
+        /// change, looks at the detail when it is offered, presses Retry once the file "retry" is there, and Close.
+        /// </summary>
+        public static void Window()
+        {
+            AgentUpdate form = new AgentUpdate(new Common());
+            Button close = (Button)form.Controls["btnClose"], retry = (Button)form.Controls["btnReStart"], detail = (Button)form.Controls["btnDetail"];
+            string seen = "";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                string state = string.Format("Close={0} Retry={1} Detail={2}", close.Enabled, retry.Enabled, detail.Enabled);
+                if (state != seen && (close.Enabled || retry.Enabled))
+                {
+                    if (detail.Enabled) detail.PerformClick();
+                    File.AppendAllText("window.txt", state + "\n" + form.Controls["txtResult"].Text + "\n");
+                }
+                seen = state;
+                if (close.Enabled) close.PerformClick();
+                else if (retry.Enabled && File.Exists("retry")) retry.PerformClick();
+            };
+            form.FormClosed += delegate { File.WriteAllText("closed.txt", form.Controls["txtResult"].Text); };
+            timer.Start();
+            Application.Run(form);
+        }
+    }
+}
