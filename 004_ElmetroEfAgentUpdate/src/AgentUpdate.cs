@@ -22,8 +22,9 @@ using Elmetro.Ef.Agent.Update.Util;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Ionic.Zip;
-using Elmetro.Ef.Agent.Update.Enum;
-using MessageUtil = Elmetro.Di.Api.Util.MessageUtil;
+using Elmetro.Di.Api.Enum;
+using Elmetro.Di.Api.Util;
+using LogUtil = Elmetro.Ef.Agent.Update.Util.LogUtil;
 using JsonResponse = Elmetro.Di.Api.Model.Response.JsonResponse;
 using MasterDataJson = Elmetro.Di.Api.Model.Response.MasterDataJson;
 
@@ -39,7 +40,7 @@ namespace Elmetro.Ef.Agent.Update
         private string savedFilePath;
         private string dbSavedFilePath;
         private string currentPath = Common.GetCurrentPath();
-        private string _configFileName = "hiraiea.exe.config";
+        private string _configFileName = "belrinex.exe.config";
         private string _tempdir = @"C:\Temp";
         private string updateErrlog = string.Empty;
         private string updatelog = string.Empty;
@@ -60,7 +61,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             InitializeComponent();
             CheckRegedit();
-            KillApplication("hiraiea");
+            KillApplication("belrinex");
         }
 
         private void AgentUpdate_Load(object sender, EventArgs e)
@@ -78,7 +79,7 @@ namespace Elmetro.Ef.Agent.Update
             Set_GAC_Setting("Newtonsoft.Json");
             Set_GAC_Setting("Elmetro.Ef.View");
 
-            var timeout = GetValueBySectionNameAndKey("appSettings", "SelectSwVersion.Timeout");
+            var timeout = GetAppConfig("SelectSwVersion.Timeout");
             if (!string.IsNullOrEmpty(timeout))
             {
                 int.TryParse(timeout, out _timeout);
@@ -92,7 +93,7 @@ namespace Elmetro.Ef.Agent.Update
         private void btnClose_Click(object sender, EventArgs e)
         {
             btnClose.Enabled = false;
-            Application.Exit();
+            Close();
         }
 
         private void SetInitialize()
@@ -126,7 +127,7 @@ namespace Elmetro.Ef.Agent.Update
                     txtResult.ScrollToCaret();
                     Application.DoEvents();
                 
-                    Application.Exit();
+                    Close();
 
                 } else if (updateErrlog == String.Empty && updatelog != String.Empty) {
                     pgbUpdate.Style = ProgressBarStyle.Continuous;
@@ -1028,7 +1029,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             try
             {
-                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\hiraiea.exe").FileVersion;
+                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\belrinex.exe").FileVersion;
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", version);
             }
             catch
@@ -1083,7 +1084,7 @@ namespace Elmetro.Ef.Agent.Update
 
             try
             {
-                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\FenraNix.exe").FileVersion;
+                var version = FileVersionInfo.GetVersionInfo(currentPath + "\\ElmetroAgentUpdate.exe").FileVersion;
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", version);
             }
             catch
@@ -1275,7 +1276,7 @@ namespace Elmetro.Ef.Agent.Update
             try
             {
                 Thread.Sleep(2000);
-                Process.Start(currentPath + "\\hiraiea.exe");
+                Process.Start(currentPath + "\\belrinex.exe");
             }
             catch (Win32Exception)
             {
@@ -1428,17 +1429,17 @@ namespace Elmetro.Ef.Agent.Update
 
         private void CheckRegedit( ) {
             string path = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
-            string value = currentPath + @"\hiraiea.exe";
+            string value = currentPath + @"\belrinex.exe";
 
             try
             {
                 RegistryKey regKey = Registry.LocalMachine.OpenSubKey(path, true);
-                if ( regKey.GetValue("hiraiea") != null && !value.Equals(regKey.GetValue("hiraiea").ToString())) {
-                    regKey.DeleteValue("hiraiea");
+                if ( regKey.GetValue("belrinex") != null && !value.Equals(regKey.GetValue("belrinex").ToString())) {
+                    regKey.DeleteValue("belrinex");
                     regKey.Close();
 
                     regKey = Registry.LocalMachine.OpenSubKey(path, true);
-                    regKey.SetValue("hiraiea", value);
+                    regKey.SetValue("belrinex", value);
                     regKey.Close();
                     _logUtil.SaveErrorLog("Registry 변경(시작프로그램)이 완료되었습니다." , logger ,"INFO");
                 }
