@@ -1,6 +1,10 @@
 using System;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Transactions;
+using Elmetro.Di.Api.Util;
 using ELMETRO.ChunaEntry.Model;
 using ELMETRO.ChunaEntry.ResponseModel;
 using Newtonsoft.Json;
@@ -10,43 +14,80 @@ using Xunit;
 namespace BackEnd.Tests
 {
     /// <summary>
-    /// The agent (AgentFixture) with the standard validation data of stubs/RestServer/StdVldData.sql as its
-    /// data/{ykiho}.db, and the settings file Elmetro.Ef.Chuna reads (its Windows name, in the working folder)
-    /// pointing at the agent's relay.
+    /// The relay services as the agent hosts them (its ServiceManager, in a small program of a temporary copy of bin/
+    /// whose config is the agent's) in front of stubs/RestServer, with the standard validation data of
+    /// stubs/RestServer/StdVldData.sql as data/{ykiho}.db; and the settings file Elmetro.Ef.Chuna reads (its Windows
+    /// name, in the working folder) pointing at the relay.
     /// </summary>
-    public class ChunaFixture : AgentFixture, IDisposable
+    public class ChunaFixture : IDisposable
     {
         // C:\Temp\ELMETRO\ElmetroIea.config as MONO_IOMAP=all maps it
         const string ConfigPath = "C:/Temp/ELMETRO/ElmetroIea.config";
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "chunatests-" + Guid.NewGuid().ToString("N"));
+        readonly Process rest, relay;
 
         public ChunaFixture()
         {
-            string sql = File.ReadAllText(Path.Combine(Bin, "..", "stubs", "RestServer", "StdVldData.sql"));
-            File.Delete(Path.Combine(Dir, "data", Ykiho + ".db"));
-            using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Path.Combine(Dir, "data", Ykiho + ".db")))
+            Directory.CreateDirectory(Path.Combine(Dir, "data"));
+            foreach (string f in Directory.GetFiles(AgentFixture.Bin).Where(f => !f.EndsWith(".pdb")))
+                File.Copy(f, Path.Combine(Dir, Path.GetFileName(f)));
+            File.Copy(Path.Combine(AgentFixture.Bin, "data", "fhira.db"), Path.Combine(Dir, "data", "fhira.db"));
+            using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Path.Combine(Dir, "data", AgentFixture.Ykiho + ".db")))
             {
                 db.Open();
-                new SQLiteCommand(sql, db).ExecuteNonQuery();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(AgentFixture.Bin, "..", "stubs", "RestServer", "StdVldData.sql")), db).ExecuteNonQuery();
             }
 
+            int restPort = AgentFixture.FreePort(), relayPort = AgentFixture.FreePort();
+            File.WriteAllText(Path.Combine(Dir, "RelayHost.exe.config"), File.ReadAllText(Path.Combine(Dir, "belrinex.exe.config"))
+                .Replace("\"9001\"", "\"" + restPort + "\"").Replace(":3333/", ":" + relayPort + "/")
+                .Replace("key=\"Ykiho\" value=\"\"", "key=\"Ykiho\" value=\"" + EncryptionUtil.EncryptStringToBytes(AgentFixture.Ykiho) + "\""));
+            File.WriteAllText(Path.Combine(Dir, "RelayHost.cs"), "class H { static void Main() { new Elmetro.Di.Agent.Util.ServiceManager().StartUpService(); " +
+                "System.Console.WriteLine(\"up\"); System.Threading.Thread.Sleep(-1); } }");
+            Process.Start(new ProcessStartInfo("mcs", "-r:belrinex.exe -r:System.ServiceModel -out:RelayHost.exe RelayHost.cs") { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
+
+            rest = Start("RestServer.exe " + restPort + " store", false);
+            relay = Start("RelayHost.exe", true);
+            relay.StandardOutput.ReadLine();
+
             Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
-            string relay = "http://localhost:" + RelayPort;
-            File.WriteAllText(ConfigPath, "<configuration><appSettings><add key=\"ChunaServer.Url\" value=\"" + relay + "/rtsmgr\" />" +
-                "<add key=\"DocServer.Url\" value=\"" + relay + "/emrmgr\" /></appSettings></configuration>");
+            string url = "http://localhost:" + relayPort;
+            File.WriteAllText(ConfigPath, "<configuration><appSettings><add key=\"ChunaServer.Url\" value=\"" + url + "/rtsmgr\" />" +
+                "<add key=\"DocServer.Url\" value=\"" + url + "/emrmgr\" /></appSettings></configuration>");
         }
 
-        public new void Dispose()
+        Process Start(string args, bool output)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", args) { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardOutput = output };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
+        }
+
+        public int Log(string where)
+        {
+            // outside the ambient transaction Mono's WCF client leaves on the calling thread (a read enlisted in it
+            // keeps the database locked)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+            {
+                DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(Dir, "data", "fhira.db") };
+                return Convert.ToInt32(db.ExecuteReader("SELECT COUNT(*) FROM Log WHERE " + where).Rows[0][0]);
+            }
+        }
+
+        public void Dispose()
         {
             File.Delete(ConfigPath);
-            base.Dispose();
+            foreach (Process p in new[] { relay, rest })
+                if (!p.HasExited) p.Kill();
+            Directory.Delete(Dir, true);
         }
     }
 
     public class ChunaTests : IClassFixture<ChunaFixture>
     {
-        readonly ChunaFixture agent;
+        readonly ChunaFixture relay;
 
-        public ChunaTests(ChunaFixture agent) { this.agent = agent; }
+        public ChunaTests(ChunaFixture relay) { this.relay = relay; }
 
         static ChunaRequest Record(string patJno, string diagDd, string file)
         {
@@ -74,12 +115,12 @@ namespace BackEnd.Tests
         [Fact]
         public void RecordIsSentCountedListedAndDeleted()
         {
-            string file = Path.Combine(agent.Dir, "scan.pdf");
+            string file = Path.Combine(relay.Dir, "scan.pdf");
             File.WriteAllText(file, "scan");
 
             ChunaResponse sent = Record("C1", "20241105", file).createChunaData();
             Assert.True(sent.Result, sent.ErrorCode + " " + sent.ErrorMessage);
-            JObject kept = JObject.Parse(File.ReadAllText(Path.Combine(agent.Dir, "store", "chuna", sent.GetDataResult("CHUNA_ID") + ".json")));
+            JObject kept = JObject.Parse(File.ReadAllText(Path.Combine(relay.Dir, "store", "chuna", sent.GetDataResult("CHUNA_ID") + ".json")));
             Assert.Equal("scan.pdf", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_NM"]);
             Assert.Equal("4", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_SZ"]);
             Assert.Equal("1", (string)kept["tables"]["TBL_TRT"][0]["TRT_CNT"]);
@@ -105,17 +146,19 @@ namespace BackEnd.Tests
         [Fact]
         public void WrongArgumentIsNamedAndLogged()
         {
+            string logged = "Logger = 'Chuna' AND Message LIKE 'error.chuna.argument : %diagYr(진료년도)%'";
+            int before = relay.Log(logged);
             ChunaResponse response = new ChunaRequest().selectPatChunaCnt("C2", AgentFixture.Ykiho, "", "4", "");
             AssertArgumentError(response, "diagYr(진료년도)");
-            Assert.True(AgentFixture.WaitFor(() => agent.Log("Logger = 'Chuna' AND Message LIKE 'error.chuna.argument : %diagYr(진료년도)%'") == 1));
+            Assert.Equal(before + 1, relay.Log(logged));
         }
 
         [Fact]
         public void RecordFailingTheFormRulesIsNotSent()
         {
-            string kept = Path.Combine(agent.Dir, "store", "chuna");
+            string kept = Path.Combine(relay.Dir, "store", "chuna");
             int before = Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0;
-            ChunaResponse response = Record("", "2024-11-05", Path.Combine(agent.Dir, "missing.pdf")).createChunaData();
+            ChunaResponse response = Record("", "2024-11-05", Path.Combine(relay.Dir, "missing.pdf")).createChunaData();
             Assert.False(response.Result);
             Assert.Equal("error.chuna.validation", response.ErrorCode);
             Assert.Contains("PAT_JNO(수진자번호), DIAG_DD(진료일), LOCAL_FILE_PTH(", response.ErrorMessage);
