@@ -15,11 +15,16 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    /// <summary>The updater stops every process named belrinex*: it runs alone, not beside the agent's tests.</summary>
+    [CollectionDefinition("Updater processes", DisableParallelization = true)]
+    public class UpdaterProcesses { }
+
     /// <summary>
     /// ElmetroAgentUpdate.exe: the update window in a temporary install folder (it works in its own folder,
     /// Application.StartupPath, so it runs in a program started there) against stubs/RestServer, with stubs/cmd on
     /// the PATH for the COM registration and a stand-in belrinex.exe that notes when it is started.
     /// </summary>
+    [Collection("Updater processes")]
     public class UpdaterTests : IDisposable
     {
         static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(UpdaterTests).Assembly.CodeBase).LocalPath);
