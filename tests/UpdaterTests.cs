@@ -30,7 +30,7 @@ namespace BackEnd.Tests
         static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(UpdaterTests).Assembly.CodeBase).LocalPath);
         readonly string dir = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
         readonly int port;
-        Process server;
+        Process server, updater;
 
         public UpdaterTests()
         {
@@ -68,7 +68,8 @@ namespace BackEnd.Tests
 
         public void Dispose()
         {
-            if (server != null && !server.HasExited) server.Kill();
+            foreach (Process p in new[] { server, updater })
+                if (p != null && !p.HasExited) p.Kill();
             Directory.Delete(dir, true);
         }
 
@@ -100,7 +101,7 @@ namespace BackEnd.Tests
             ProcessStartInfo psi = new ProcessStartInfo("mono", "update.exe") { WorkingDirectory = dir, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["PATH"] = Path.Combine(Path.GetDirectoryName(Bin), "stubs", "cmd") + ":" + Environment.GetEnvironmentVariable("PATH");
-            return Process.Start(psi);
+            return updater = Process.Start(psi);
         }
 
         string Window { get { string f = Path.Combine(dir, "window.txt"); return File.Exists(f) ? File.ReadAllText(f) : ""; } }
@@ -110,8 +111,7 @@ namespace BackEnd.Tests
         {
             StartServer();
             DateTime written = File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll"));
-            using (Process p = StartUpdater())
-                Assert.True(p.WaitForExit(90000), "the window did not close itself");
+            Assert.True(StartUpdater().WaitForExit(90000), "the window did not close itself");
 
             Assert.Equal("", Window);
             Assert.Equal(written, File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll")));
@@ -134,8 +134,7 @@ namespace BackEnd.Tests
             }
             StartServer();
 
-            using (Process p = StartUpdater())
-                Assert.True(p.WaitForExit(90000), "the window was not closed");
+            Assert.True(StartUpdater().WaitForExit(90000), "the window was not closed");
 
             Assert.Equal(dynamic, File.ReadAllBytes(Path.Combine(dir, "Elmetro.Dynamic.dll")));
             Assert.StartsWith("MSFT", File.ReadAllText(Path.Combine(dir, "Elmetro.Dynamic.tlb")));
@@ -156,19 +155,17 @@ namespace BackEnd.Tests
         [Fact]
         public void FailedCheckShowsErrorWithRetryAndDetailAndRetryChecksAgain()
         {
-            using (Process p = StartUpdater())
-            {
-                for (int i = 0; i < 600 && !Window.Contains("Retry=True"); i++) Thread.Sleep(100);
-                string window = Window;
-                Assert.StartsWith("Close=False Retry=True Detail=True\n", window);
-                Assert.Contains("error.agentupdate.update", window);
-                Assert.Contains("[Result Info: Set_GAC_Setting]", window);
-                Assert.False(File.Exists(Path.Combine(dir, "agent.log")));
+            Process p = StartUpdater();
+            for (int i = 0; i < 600 && !Window.Contains("Retry=True"); i++) Thread.Sleep(100);
+            string window = Window;
+            Assert.StartsWith("Close=False Retry=True Detail=True\n", window);
+            Assert.Contains("error.agentupdate.update", window);
+            Assert.Contains("[Result Info: Set_GAC_Setting]", window);
+            Assert.False(File.Exists(Path.Combine(dir, "agent.log")));
 
-                StartServer();
-                File.WriteAllText(Path.Combine(dir, "retry"), "");
-                Assert.True(p.WaitForExit(90000), "the window did not close itself after the retried check");
-            }
+            StartServer();
+            File.WriteAllText(Path.Combine(dir, "retry"), "");
+            Assert.True(p.WaitForExit(90000), "the window did not close itself after the retried check");
             Assert.Contains("다시 업데이트 내역을 조회하고 있습니다.", File.ReadAllText(Path.Combine(dir, "closed.txt")));
             Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
         }
