@@ -40,7 +40,7 @@ namespace BackEnd.Tests
             File.WriteAllText(Path.Combine(dir, "forms.cs"),
                 "class R { [System.STAThread] static void Main(string[] a) { string r; try { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentFormsJobs\").GetMethod(a[0]).Invoke(null, null); r = \"ok\"; } catch (System.Exception e) { r = e.ToString(); } System.IO.File.WriteAllText(\"result.txt\", r); } }");
             Assert.Equal("", Exec("mcs", "-out:forms.exe forms.cs"));
-            File.Copy(Path.Combine(dir, "forms.exe"), Path.Combine(dir, "Elmetro.Di.FileUpload.exe"));
+            File.Copy(Path.Combine(dir, "forms.exe"), Path.Combine(dir, "Elmetro.Di.FileUpload.exe"), true);
         }
 
         public void Dispose()

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Transactions;
 using System.Xml;
 using System.Collections.Generic;
 using System.Reflection;
@@ -107,7 +108,9 @@ namespace BackEnd.Tests
         public DataTable Query(string sql)
         {
             DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(Dir, "data", "fhira.db") };
-            return db.ExecuteReader(sql);
+            // a WCF host opened by an earlier test can leave an ambient transaction on this thread (Mono)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                return db.ExecuteReader(sql);
         }
 
         public int Log(string where)
@@ -138,6 +141,11 @@ namespace BackEnd.Tests
         }
     }
 
+    /// <summary>The agent runs alone, after the other tests: some of them look for a running belrinex.</summary>
+    [CollectionDefinition("Agent", DisableParallelization = true)]
+    public class AgentCollection { }
+
+    [Collection("Agent")]
     public class AgentTests : IClassFixture<AgentFixture>
     {
         readonly AgentFixture agent;
