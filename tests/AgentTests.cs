@@ -36,7 +36,10 @@ namespace BackEnd.Tests
         public readonly int RestPort = FreePort(), RelayPort = FreePort();
         public readonly Process Rest, Agent;
 
-        public AgentFixture()
+        public AgentFixture() : this(null) { }
+
+        /// <summary>prepare: what else the store and the folder hold before the agent starts (given the store folder).</summary>
+        internal AgentFixture(Action<string> prepare)
         {
             Directory.CreateDirectory(Path.Combine(Dir, "data"));
             foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
@@ -75,8 +78,9 @@ namespace BackEnd.Tests
             Process.Start(new ProcessStartInfo("mcs", "-out:AgentJobs.exe run.cs") { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
 
             Rest = Start(Path.Combine(Bin, "RestServer.exe") + " " + RestPort + " \"" + store + "\"");
+            if (prepare != null) prepare(store);
             Agent = Start("belrinex.exe");
-            for (int i = 0; i < 600 && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
+            for (int i = 0; i < 600 && !Agent.HasExited && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
                 Thread.Sleep(100);
         }
 
@@ -164,6 +168,26 @@ namespace BackEnd.Tests
 
             // a second copy does not get the single-instance guard the agent holds
             Assert.Equal("refused", agent.RunJob("Guard"));
+        }
+
+        [Fact]
+        public void NewerComponentOnTheServerStartsTheUpdaterAndTheAgentEnds()
+        {
+            using (AgentFixture updating = new AgentFixture(store =>
+            {
+                string sw = Directory.CreateDirectory(Path.Combine(store, "sw", "AG", "9.9.9.9")).FullName;
+                File.Copy(Path.Combine(AgentFixture.Bin, "belrinex.exe"), Path.Combine(sw, "belrinex.exe"));
+                // the updater is stood in for by a program that says it was started
+                string dir = Path.GetDirectoryName(store);
+                File.WriteAllText(Path.Combine(dir, "u.cs"), "class U { static void Main() { System.IO.File.WriteAllText(\"updater.txt\", \"started\"); } }");
+                File.Delete(Path.Combine(dir, "ElmetroAgentUpdate.exe"));
+                Process.Start(new ProcessStartInfo("mcs", "-out:ElmetroAgentUpdate.exe u.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+            }))
+            {
+                Assert.True(updating.Agent.WaitForExit(30000));
+                Assert.True(AgentFixture.WaitFor(() => File.Exists(Path.Combine(updating.Dir, "updater.txt"))));
+                Assert.Equal(0, updating.Log("Message LIKE '%msg.agent.start%'"));
+            }
         }
 
         [Fact]
