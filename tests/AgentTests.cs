@@ -87,8 +87,10 @@ namespace BackEnd.Tests
         /// <summary>Runs AgentJobs.{job} in a program of this folder (its own config is the agent's) and returns what it answers.</summary>
         public string RunJob(string job)
         {
-            Start("AgentJobs.exe " + job).WaitForExit();
-            return File.ReadAllText(Path.Combine(Dir, "result.txt"));
+            File.Delete(Path.Combine(Dir, "result.txt"));
+            using (Process p = Start("AgentJobs.exe " + job))
+                if (!p.WaitForExit(60000)) p.Kill();
+            return File.Exists(Path.Combine(Dir, "result.txt")) ? File.ReadAllText(Path.Combine(Dir, "result.txt")) : "no answer";
         }
 
         public static int FreePort()
@@ -215,10 +217,14 @@ namespace BackEnd.Tests
         [Fact]
         public void AnErrorLoggedByAnyPartBringsTheErrorPopup()
         {
-            Func<int> popups = () => AgentFixture.Windows().Split('\n').Count(l => l.Contains("건의 로그가 발생하였습니다!"));
-            int before = popups();
-            agent.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
-            Assert.True(AgentFixture.WaitFor(() => popups() > before));
+            // an agent of its own: an open popup holds the watcher until it is closed, and other tests log errors
+            using (AgentFixture watched = new AgentFixture(null))
+            {
+                Func<int> popups = () => AgentFixture.Windows().Split('\n').Count(l => l.Contains("1건의 로그가 발생하였습니다!"));
+                int before = popups();
+                watched.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
+                Assert.True(AgentFixture.WaitFor(() => popups() > before));
+            }
         }
 
         [Fact]
