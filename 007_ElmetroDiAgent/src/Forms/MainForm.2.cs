@@ -1012,7 +1012,10 @@ namespace Elmetro.Di.Agent.Forms
                 cb.Location = pt;
                 cb.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
 
-                ((DataGridView)sender).Controls.Add(cb);
+                cb.Name = "chkHeader";
+                // Added on the first paint only: each added box repaints the grid, and so on.
+                if (!((DataGridView)sender).Controls.ContainsKey(cb.Name))
+                    ((DataGridView)sender).Controls.Add(cb);
                 // Setting Handled stops the default header painting from drawing over the
                 // background painted here.
                 e.Handled = true;

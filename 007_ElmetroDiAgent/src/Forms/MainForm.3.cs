@@ -510,13 +510,14 @@ namespace Elmetro.Di.Agent.Forms
                 int offsety = (e.CellBounds.Height - nChkBoxHeight) / 2;
                 pt.X += offsetx;
                 pt.Y += offsety;
-                // A new CheckBox and a new handler are added on every paint of the header cell,
-                // and none is ever removed.
+                // The box is added on the first paint only: each added box repaints the grid.
                 CheckBox checkBox = new CheckBox();
                 checkBox.Size = new Size(nChkBoxWidth, nChkBoxHeight);
                 checkBox.Location = pt;
                 checkBox.CheckedChanged += new EventHandler(gbSheetListCheckBoxFileUpload_CheckedChanged);
-                ((DataGridView)sender).Controls.Add(checkBox);
+                checkBox.Name = "chkHeader";
+                if (!((DataGridView)sender).Controls.ContainsKey(checkBox.Name))
+                    ((DataGridView)sender).Controls.Add(checkBox);
                 // Handled stops the default header painting, so only the background drawn above
                 // and the added control show.
                 e.Handled = true;

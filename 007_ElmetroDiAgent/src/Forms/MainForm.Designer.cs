@@ -34,7 +34,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnLogList (로그조회)
             // 
-            this.pnLogList = new Panel { Dock = DockStyle.Fill, Name = "pnLogList" };
+            this.pnLogList = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnLogList" };
             this.dtpFrDate = NewDate("dtpFrDate", 10);
             this.btnFrDate = NewCalButton("btnFrDate", 114);
             this.label3 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label3" };
@@ -64,7 +64,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnApplicationSetting (환경설정)
             // 
-            this.pnApplicationSetting = new Panel { Dock = DockStyle.Fill, Name = "pnApplicationSetting" };
+            this.pnApplicationSetting = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnApplicationSetting" };
             this.label30 = NewHeader("label30", "전송서버", 20, 15);
             this.panel4 = new Panel { Location = new Point(20, 40), Size = new Size(420, 30), Name = "panel4" };
             this.rbtOpe = new RadioButton { Location = new Point(0, 5), AutoSize = true, Text = "운영", Name = "rbtOpe" };
@@ -107,7 +107,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnNoticeList (알림메시지조회)
             // 
-            this.pnNoticeList = new Panel { Dock = DockStyle.Fill, Name = "pnNoticeList" };
+            this.pnNoticeList = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnNoticeList" };
             this.dtpFrDateNotice = NewDate("dtpFrDateNotice", 10);
             this.btnFrDateNotice = NewCalButton("btnFrDateNotice", 114);
             this.label11 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label11" };
@@ -145,7 +145,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnPortal (포털바로가기)
             // 
-            this.pnPortal = new Panel { Dock = DockStyle.Fill, Name = "pnPortal" };
+            this.pnPortal = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnPortal" };
             this.tableLayoutPanel1 = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 1, Name = "tableLayoutPanel1" };
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
@@ -179,7 +179,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnFileUpload (업로더조회)
             // 
-            this.pnFileUpload = new Panel { Dock = DockStyle.Fill, Name = "pnFileUpload" };
+            this.pnFileUpload = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnFileUpload" };
             this.dtpFrDateFileUpload = NewDate("dtpFrDateFileUpload", 10);
             this.btnFrDateFileUpload = NewCalButton("btnFrDateFileUpload", 114);
             this.label9 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label9" };

@@ -437,7 +437,10 @@ namespace Elmetro.Di.Agent.Forms
                 chkBox.Size = new Size(chkBoxWidth, chkBoxHeight);
                 chkBox.Location = pt;
                 chkBox.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
-                ((DataGridView)sender).Controls.Add(chkBox);
+                chkBox.Name = "chkHeader";
+                // Added on the first paint only: each added box repaints the grid, and so on.
+                if (!((DataGridView)sender).Controls.ContainsKey(chkBox.Name))
+                    ((DataGridView)sender).Controls.Add(chkBox);
 
                 e.Handled = true;
             }
