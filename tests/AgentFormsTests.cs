@@ -322,7 +322,6 @@ namespace BackEnd.Tests
             Get<ComboBox>(form, "cboNotice").SelectedIndex = 1;               // 업무별 알림메시지
             Call(form, "btnNotice_Click");
             Assert.Equal(new[] { "R1" }, Column(grid, 4));
-            grid.Rows[0].Selected = true;
             Call(form, "grdNotice_CellClick", grid, new DataGridViewCellEventArgs(0, 0));
             Assert.Equal("Y", AgentFormsTests.Query(Fhira, "SELECT READ_CHECK FROM TBIEF101 WHERE REQ_DATA_NO = 'R1'").Single());
 

@@ -115,8 +115,8 @@ namespace Elmetro.Di.Agent.Forms
             // RowIndex -1.
             if (0 != e.ColumnIndex || e.RowIndex < 0)
                 return;
-            // The row is taken from the current selection, while the save below uses e.RowIndex.
-            int iRow = Convert.ToInt32(grdNotice.SelectedCells[0].RowIndex.ToString());
+            // The clicked row: Mono raises CellClick before it selects the cell.
+            int iRow = e.RowIndex;
 
             if (!Convert.ToBoolean(grdNotice[0, iRow].Value))
                 grdNotice[0, iRow].Value = true;

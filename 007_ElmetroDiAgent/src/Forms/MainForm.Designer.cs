@@ -67,10 +67,10 @@ namespace Elmetro.Di.Agent.Forms
             this.pnApplicationSetting = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnApplicationSetting" };
             this.label30 = NewHeader("label30", "전송서버", 20, 15);
             this.panel4 = new Panel { Location = new Point(20, 40), Size = new Size(420, 30), Name = "panel4" };
-            this.rbtOpe = new RadioButton { Location = new Point(0, 5), AutoSize = true, Text = "운영", Name = "rbtOpe" };
-            this.rbtDev = new RadioButton { Location = new Point(80, 5), AutoSize = true, Text = "검증", Name = "rbtDev" };
-            this.rbtBrk = new RadioButton { Location = new Point(160, 5), AutoSize = true, Text = "브로커", Name = "rbtBrk" };
-            this.rbtIntegration = new RadioButton { Location = new Point(250, 5), AutoSize = true, Text = "통합브로커", Name = "rbtIntegration" };
+            this.rbtOpe = new RadioButton { Location = new Point(0, 3), Size = new Size(85, 24), Text = "운영", Name = "rbtOpe" };
+            this.rbtDev = new RadioButton { Location = new Point(90, 3), Size = new Size(85, 24), Text = "검증", Name = "rbtDev" };
+            this.rbtBrk = new RadioButton { Location = new Point(180, 3), Size = new Size(85, 24), Text = "브로커", Name = "rbtBrk" };
+            this.rbtIntegration = new RadioButton { Location = new Point(270, 3), Size = new Size(110, 24), Text = "통합브로커", Name = "rbtIntegration" };
             this.panel4.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtOpe, this.rbtDev, this.rbtBrk, this.rbtIntegration });
             this.panel2 = new Panel { Location = new Point(20, 75), Size = new Size(620, 30), Name = "panel2" };
             this.label2 = new Label { Location = new Point(0, 7), AutoSize = true, Text = "연계서버", Name = "label2" };

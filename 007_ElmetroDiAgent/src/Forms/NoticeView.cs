@@ -523,7 +523,7 @@ namespace Elmetro.Di.Agent.Forms
                 return;
             }
 
-            int curRowIndex = Convert.ToInt32(grdNotice.SelectedCells[0].RowIndex.ToString());
+            int curRowIndex = e.RowIndex;
             // The box is toggled in code; a null value counts as false, so the first click checks
             // it.
             if (!Convert.ToBoolean(grdNotice[0, curRowIndex].Value)) grdNotice[0, curRowIndex].Value = true;
