@@ -123,7 +123,7 @@ namespace Elmetro.Di.Agent.Forms
             this.lblCountNotice = new Label { Location = new Point(90, 44), AutoSize = true, Name = "lblCountNotice" };
             this.grdNotice = NewGrid("grdNotice", new Point(10, 64), new Size(870, 400));
             this.grdNotice.EditMode = DataGridViewEditMode.EditOnKeystroke;
-            this.READ_CHECK = new DataGridViewCheckBoxColumn { DataPropertyName = "READ_CHECK", HeaderText = "확인", Name = "READ_CHECK", Width = 40 };
+            this.READ_CHECK = new DataGridViewCheckBoxColumn { DataPropertyName = "READ_CHECK", HeaderText = "확인", Name = "READ_CHECK", ReadOnly = true, Width = 40 };
             this.CRD_DT = new DataGridViewTextBoxColumn { DataPropertyName = "CRD_DT", HeaderText = "일자", Name = "CRD_DT", ReadOnly = true, Width = 80 };
             this.GUBUN = new DataGridViewTextBoxColumn { DataPropertyName = "GUBUN", HeaderText = "구분", Name = "GUBUN", ReadOnly = true, Width = 120 };
             this.ESS_PARA_DTL_TXT = new DataGridViewTextBoxColumn { DataPropertyName = "ESS_PARA_DTL_TXT", HeaderText = "제목", Name = "ESS_PARA_DTL_TXT", ReadOnly = true, Width = 160 };
