@@ -15,7 +15,7 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// The agent's MainForm tabs through the form's own handlers. The form finds its config, data/*.db, Mymenu.json
-    /// and Elmetro.Di.FileUpload.exe.config in the program's own folder (Application.StartupPath), so each job runs
+    /// and the uploader's Elmetro.Di.FileUpload.exe.config in the program's own folder (Application.StartupPath), so each job runs
     /// in a program started from a temporary copy of bin/ (AgentFormsJobs below); message boxes there are answered
     /// Yes at once and their texts kept.
     /// </summary>
@@ -35,12 +35,9 @@ namespace BackEnd.Tests
             File.Copy(Path.Combine(Bin, "belrinex.exe.config"), Path.Combine(dir, "forms.exe.config"));
             Sql(Path.Combine(dir, "data", "fhira.db"),
                 "CREATE TABLE TBIEF101 (REQ_DATA_NO TEXT, FOM_REF_BIZ_TP_CD TEXT, INSUP_TP_CD TEXT, COUNT TEXT, NTFC_TY_SYM TEXT, ESS_PARA_DTL_TXT TEXT, SHW_PARA_DTL_TXT TEXT, CRD_DT TEXT, READ_CHECK TEXT DEFAULT 'N', SERVER_TYPE TEXT, YKIHO TEXT)");
-            // the uploader's settings, which the upload list reads beside the agent
-            File.WriteAllText(Path.Combine(dir, "Elmetro.Di.FileUpload.exe.config"), "<configuration><appSettings><add key=\"Rolling.Day\" value=\"7\"/></appSettings></configuration>");
             File.WriteAllText(Path.Combine(dir, "forms.cs"),
                 "class R { [System.STAThread] static void Main(string[] a) { string r; try { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentFormsJobs\").GetMethod(a[0]).Invoke(null, null); r = \"ok\"; } catch (System.Exception e) { r = e.ToString(); } System.IO.File.WriteAllText(\"result.txt\", r); } }");
             Assert.Equal("", Exec("mcs", "-out:forms.exe forms.cs"));
-            File.Copy(Path.Combine(dir, "forms.exe"), Path.Combine(dir, "Elmetro.Di.FileUpload.exe"));
         }
 
         public void Dispose()
