@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,7 +36,7 @@ namespace BackEnd.Tests
                 "CREATE TABLE TBIEF101 (REQ_DATA_NO TEXT, FOM_REF_BIZ_TP_CD TEXT, INSUP_TP_CD TEXT, COUNT TEXT, NTFC_TY_SYM TEXT, ESS_PARA_DTL_TXT TEXT, SHW_PARA_DTL_TXT TEXT, CRD_DT TEXT, READ_CHECK TEXT DEFAULT 'N', SERVER_TYPE TEXT, YKIHO TEXT)");
             File.WriteAllText(Path.Combine(dir, "forms.cs"),
                 "class R { [System.STAThread] static void Main(string[] a) { string r; try { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentFormsJobs\").GetMethod(a[0]).Invoke(null, null); r = \"ok\"; } catch (System.Exception e) { r = e.ToString(); } System.IO.File.WriteAllText(\"result.txt\", r); } }");
-            Assert.Equal("", Exec("mcs", "-out:forms.exe forms.cs"));
+            Assert.Equal("", FileUploadTests.Run(dir, "mcs", "-out:forms.exe forms.cs"));
         }
 
         public void Dispose()
@@ -132,23 +131,10 @@ namespace BackEnd.Tests
 
         void Run(string job)
         {
-            Exec("mono", "forms.exe " + job);
+            FileUploadTests.Run(dir, "mono", "forms.exe " + job);
             string result = File.ReadAllText(Path.Combine(dir, "result.txt"));
             if (result != "ok")
                 throw new Xunit.Sdk.XunitException(result);
-        }
-
-        string Exec(string exe, string args)
-        {
-            var psi = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, output);
-                return output.Trim();
-            }
         }
 
         internal static void Sql(string db, params string[] statements)

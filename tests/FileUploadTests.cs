@@ -132,7 +132,7 @@ namespace BackEnd.Tests
             Assert.Equal("FAIL 실패 3", string.Join(" ", fail["STAT_CD"], fail["STAT_TY"], fail["TRY_CNT"]));
         }
 
-        static string Run(string dir, string exe, string args)
+        internal static string Run(string dir, string exe, string args)
         {
             ProcessStartInfo psi = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
