@@ -1,0 +1,202 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using ELMETRO.ChunaEntry.Model;
+using ELMETRO.ChunaEntry.ResponseModel;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The agent (AgentFixture) with the standard validation data of stubs/RestServer/StdVldData.sql as its
+    /// data/{ykiho}.db, and the settings file Elmetro.Ef.Chuna reads (its Windows name, in the working folder)
+    /// pointing at the agent's relay.
+    /// </summary>
+    public class ChunaFixture : AgentFixture, IDisposable
+    {
+        // C:\Temp\ELMETRO\ElmetroIea.config as MONO_IOMAP=all maps it
+        const string ConfigPath = "C:/Temp/ELMETRO/ElmetroIea.config";
+
+        public ChunaFixture()
+        {
+            string sql = File.ReadAllText(Path.Combine(Bin, "..", "stubs", "RestServer", "StdVldData.sql"));
+            File.Delete(Path.Combine(Dir, "data", Ykiho + ".db"));
+            using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Path.Combine(Dir, "data", Ykiho + ".db")))
+            {
+                db.Open();
+                new SQLiteCommand(sql, db).ExecuteNonQuery();
+            }
+
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigPath));
+            string relay = "http://localhost:" + RelayPort;
+            File.WriteAllText(ConfigPath, "<configuration><appSettings><add key=\"ChunaServer.Url\" value=\"" + relay + "/rtsmgr\" />" +
+                "<add key=\"DocServer.Url\" value=\"" + relay + "/emrmgr\" /></appSettings></configuration>");
+        }
+
+        public new void Dispose()
+        {
+            File.Delete(ConfigPath);
+            base.Dispose();
+        }
+    }
+
+    public class ChunaTests : IClassFixture<ChunaFixture>
+    {
+        readonly ChunaFixture agent;
+
+        public ChunaTests(ChunaFixture agent) { this.agent = agent; }
+
+        static ChunaRequest Record(string patJno, string diagDd, string file)
+        {
+            ChunaRequest request = new ChunaRequest();
+            request.Metadata["YKIHO"].Value = AgentFixture.Ykiho;
+            request.Elements.Add("PAT_JNO", patJno);
+            request.Elements.Add("DIAG_DD", diagDd);
+            request.Elements.Add("INSUP_TP_CD", "4");
+
+            Table treatment = new Table();
+            treatment.Columns.AddColumns("TRT_DD", "TRT_CNT");
+            treatment.AddRow();
+            treatment.Rows[0]["TRT_DD"].Value = diagDd;
+            treatment.Rows[0]["TRT_CNT"].Value = "1";
+            request.Tables.AddTable("TBL_TRT", treatment);
+
+            request.ApndDatas.AddRow();
+            request.ApndDatas.Rows[0]["FORM_TYPE"].Value = "PDF";
+            request.ApndDatas.Rows[0]["FILE_NO"].Value = "1";
+            request.ApndDatas.Rows[0]["LOCAL_FILE_PTH"].Value = file;
+            request.ApndDatas.Rows[0]["ROW_STAT"].Value = "C";
+            return request;
+        }
+
+        [Fact]
+        public void RecordIsSentCountedListedAndDeleted()
+        {
+            string file = Path.Combine(agent.Dir, "scan.pdf");
+            File.WriteAllText(file, "scan");
+
+            ChunaResponse sent = Record("C1", "20241105", file).createChunaData();
+            Assert.True(sent.Result, sent.ErrorCode + " " + sent.ErrorMessage);
+            JObject kept = JObject.Parse(File.ReadAllText(Path.Combine(agent.Dir, "store", "chuna", sent.GetDataResult("CHUNA_ID") + ".json")));
+            Assert.Equal("scan.pdf", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_NM"]);
+            Assert.Equal("4", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_SZ"]);
+            Assert.Equal("1", (string)kept["tables"]["TBL_TRT"][0]["TRT_CNT"]);
+            Assert.True(Record("C1", "20241106", file).createChunaData().Result);
+
+            ChunaRequest request = new ChunaRequest();
+            Assert.Equal("2", request.selectPatChunaCnt("C1", AgentFixture.Ykiho, "2024", "4", "").GetDataResult("CNT"));
+
+            ChunaListResponse byPeriod = request.selectYadmChunaList(AgentFixture.Ykiho, "", "", "", "", "1", "4", "", "20241106", "20241130", "1", "10");
+            Assert.Equal(1, byPeriod.GetDataRowCnt());
+            Assert.Equal("C1", byPeriod.GetDataResultByColName(0, "PAT_JNO"));
+            ChunaListResponse byPatient = request.selectYadmChunaList(AgentFixture.Ykiho, "C1", "", "2024", "", "2", "4", "", "", "", "2", "1");
+            Assert.Equal("20241106", byPatient.Datas.Rows[0]["DIAG_DD"].Value);
+
+            Assert.Equal("1", request.deleteChunaData(AgentFixture.Ykiho, "C1", "20241105", "4", "").GetDataResult("CNT"));
+            Assert.Equal("1", request.selectPatChunaCnt("C1", AgentFixture.Ykiho, "2024", "4", "").GetDataResult("CNT"));
+
+            ChunaResponse serverType = request.getServerType();
+            Assert.True(serverType.Result);
+            Assert.Equal("Dev", serverType.GetDataResult("serverType"));
+        }
+
+        [Fact]
+        public void WrongArgumentIsNamedAndLogged()
+        {
+            ChunaResponse response = new ChunaRequest().selectPatChunaCnt("C2", AgentFixture.Ykiho, "", "4", "");
+            AssertArgumentError(response, "diagYr(진료년도)");
+            Assert.True(AgentFixture.WaitFor(() => agent.Log("Logger = 'Chuna' AND Message LIKE 'error.chuna.argument : %diagYr(진료년도)%'") == 1));
+        }
+
+        [Fact]
+        public void RecordFailingTheFormRulesIsNotSent()
+        {
+            string kept = Path.Combine(agent.Dir, "store", "chuna");
+            int before = Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0;
+            ChunaResponse response = Record("", "2024-11-05", Path.Combine(agent.Dir, "missing.pdf")).createChunaData();
+            Assert.False(response.Result);
+            Assert.Equal("error.chuna.validation", response.ErrorCode);
+            Assert.Contains("PAT_JNO(수진자번호), DIAG_DD(진료일), LOCAL_FILE_PTH(", response.ErrorMessage);
+            Assert.Equal(before, Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0);
+        }
+
+        static void AssertArgumentError(Response response, string field)
+        {
+            Assert.False(response.Result);
+            Assert.Equal("error.chuna.argument", response.ErrorCode);
+            Assert.Contains(field, response.ErrorMessage);
+        }
+
+        [Fact]
+        public void RepliesGiveTheirData()
+        {
+            ChunaResponse one = JsonConvert.DeserializeObject<ChunaResponse>(
+                "{\"result\":true,\"errorCode\":\"\",\"errorMessage\":\"\",\"data\":{\"CNT\":\"2\",\"PAT_JNO\":\"12345\"}}");
+            Assert.True(one.Result);
+            Assert.Equal("2", one.GetDataResult("CNT"));
+            Assert.Equal("12345", one.Datas.GetValueByKey("PAT_JNO"));
+
+            ChunaListResponse list = JsonConvert.DeserializeObject<ChunaListResponse>(
+                "{\"result\":true,\"data\":[{\"PAT_JNO\":\"1\",\"DIAG_DD\":\"20240105\"},{\"PAT_JNO\":\"2\",\"DIAG_DD\":\"20240106\"}]}");
+            Assert.Equal(2, list.GetDataRowCnt());
+            Assert.Equal(2, list.GetDataColCnt());
+            Assert.Equal("20240106", list.GetDataResultByColName(1, "DIAG_DD"));
+            Assert.Equal("1", list.GetDataResultByColIndex(0, 0));
+            Assert.Equal("2", list.Datas.Rows[1]["PAT_JNO"].Value);
+        }
+
+        [Fact]
+        public void StoredRecordBecomesARequest()
+        {
+            ChunaDataResponse stored = JsonConvert.DeserializeObject<ChunaDataResponse>(
+                "{\"result\":true,\"data\":{\"metadata\":{\"YKIHO\":\"12345678\"}," +
+                "\"elements\":{\"DIAG_YR\":\"2024\",\"APND_DATA_NO\":[{\"TYPE\":\"F\",\"FILE_NO\":\"1\",\"APND_FILE_NM\":\"x.pdf\"}]}," +
+                "\"tables\":{\"TBL_TRT\":[{\"TRT_DD\":\"20240105\",\"TRT_CNT\":\"1\"},{\"TRT_DD\":\"20240106\",\"TRT_CNT\":\"2\"}]}}}");
+            Assert.Equal("20240106", stored.GetTableResultByColName("TBL_TRT", 1, "TRT_DD"));
+            Assert.Equal(2, stored.GetTableRowCnt("TBL_TRT"));
+
+            ChunaRequest request = stored.DataToChunaData();
+            Assert.Equal("12345678", request.Metadata.GetValueByKey("YKIHO"));
+            Assert.Equal("2024", request.Elements.GetValueByKey("DIAG_YR"));
+            Assert.False(request.Elements.ContainsKey("APND_DATA_NO"));
+            Assert.Equal(1, request.Tables.Count);
+            foreach (Table table in request.Tables)
+            {
+                Assert.Equal("TBL_TRT", table.Key);
+                Assert.Equal("2", table.Rows[1]["TRT_CNT"].Value);
+            }
+            Assert.Equal("x.pdf", request.ApndDatas.Rows[0]["APND_FILE_NM"].Value);
+            Assert.Equal("N", request.ApndDatas.Rows[0]["ROW_STAT"].Value);
+        }
+
+        [Fact]
+        public void CountArgumentRules()
+        {
+            ChunaRequest request = new ChunaRequest();
+            AssertArgumentError(request.selectPatChunaCnt("12345", "12345678", "2024", "9", "123456789"), "diagYr");
+            AssertArgumentError(request.selectPatChunaCnt("12345", "12345678", "", "9", "12345678"), "acdtRcvNo");
+            AssertArgumentError(request.selectPatChunaCnt("12345", "12345678", "2024", "4", "123456789"), "acdtRcvNo");
+        }
+
+        [Fact]
+        public void ListArgumentRules()
+        {
+            ChunaRequest request = new ChunaRequest();
+            AssertArgumentError(request.selectYadmChunaList("12345678", "", "", "", "", "1", "4", "", "20240101", "20241231", "1", "301"), "recordCountPerPage");
+            AssertArgumentError(request.selectYadmChunaList("12345678", "", "", "", "", "1", "4", "", "20240101", "20241231", "x", "10"), "currentPage");
+            AssertArgumentError(request.selectYadmChunaList("12345678", "", "", "2024", "", "1", "4", "", "20240101", "20241231", "1", "10"), "diagYr");
+            AssertArgumentError(request.selectYadmChunaList("12345678", "12345", "홍길동", "2024", "", "2", "4", "", "", "", "1", "10"), "patNm");
+            AssertArgumentError(request.selectYadmChunaList("12345678", "12345", "", "2024", "", "2", "4", "", "20240101", "", "1", "10"), "diagDdFrom");
+        }
+
+        [Fact]
+        public void DeleteArgumentRules()
+        {
+            ChunaRequest request = new ChunaRequest();
+            AssertArgumentError(request.deleteChunaData("12345678", "12345", "20240105", "9", "1234"), "acdtRcvNo");
+            AssertArgumentError(request.deleteChunaData("12345678", "12345", "20240105", "5", "123456789"), "acdtRcvNo");
+        }
+    }
+}
