@@ -437,7 +437,10 @@ namespace Elmetro.Di.Agent.Forms
                 chkBox.Size = new Size(chkBoxWidth, chkBoxHeight);
                 chkBox.Location = pt;
                 chkBox.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
-                ((DataGridView)sender).Controls.Add(chkBox);
+                chkBox.Name = "chkHeader";
+                // Added on the first paint only: each added box repaints the grid, and so on.
+                if (!((DataGridView)sender).Controls.ContainsKey(chkBox.Name))
+                    ((DataGridView)sender).Controls.Add(chkBox);
 
                 e.Handled = true;
             }
@@ -520,7 +523,7 @@ namespace Elmetro.Di.Agent.Forms
                 return;
             }
 
-            int curRowIndex = Convert.ToInt32(grdNotice.SelectedCells[0].RowIndex.ToString());
+            int curRowIndex = e.RowIndex;
             // The box is toggled in code; a null value counts as false, so the first click checks
             // it.
             if (!Convert.ToBoolean(grdNotice[0, curRowIndex].Value)) grdNotice[0, curRowIndex].Value = true;
