@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,7 +14,7 @@ namespace BackEnd.Tests
 {
     /// <summary>
     /// The agent's MainForm tabs through the form's own handlers. The form finds its config, data/*.db, Mymenu.json
-    /// and Elmetro.Di.FileUpload.exe.config in the program's own folder (Application.StartupPath), so each job runs
+    /// and the uploader's Elmetro.Di.FileUpload.exe.config in the program's own folder (Application.StartupPath), so each job runs
     /// in a program started from a temporary copy of bin/ (AgentFormsJobs below); message boxes there are answered
     /// Yes at once and their texts kept.
     /// </summary>
@@ -35,12 +34,9 @@ namespace BackEnd.Tests
             File.Copy(Path.Combine(Bin, "belrinex.exe.config"), Path.Combine(dir, "forms.exe.config"));
             Sql(Path.Combine(dir, "data", "fhira.db"),
                 "CREATE TABLE TBIEF101 (REQ_DATA_NO TEXT, FOM_REF_BIZ_TP_CD TEXT, INSUP_TP_CD TEXT, COUNT TEXT, NTFC_TY_SYM TEXT, ESS_PARA_DTL_TXT TEXT, SHW_PARA_DTL_TXT TEXT, CRD_DT TEXT, READ_CHECK TEXT DEFAULT 'N', SERVER_TYPE TEXT, YKIHO TEXT)");
-            // the uploader's settings, which the upload list reads beside the agent
-            File.WriteAllText(Path.Combine(dir, "Elmetro.Di.FileUpload.exe.config"), "<configuration><appSettings><add key=\"Rolling.Day\" value=\"7\"/></appSettings></configuration>");
             File.WriteAllText(Path.Combine(dir, "forms.cs"),
                 "class R { [System.STAThread] static void Main(string[] a) { string r; try { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.AgentFormsJobs\").GetMethod(a[0]).Invoke(null, null); r = \"ok\"; } catch (System.Exception e) { r = e.ToString(); } System.IO.File.WriteAllText(\"result.txt\", r); } }");
-            Assert.Equal("", Exec("mcs", "-out:forms.exe forms.cs"));
-            File.Copy(Path.Combine(dir, "forms.exe"), Path.Combine(dir, "Elmetro.Di.FileUpload.exe"));
+            Assert.Equal("", FileUploadTests.Run(dir, "mcs", "-out:forms.exe forms.cs"));
         }
 
         public void Dispose()
@@ -135,23 +131,10 @@ namespace BackEnd.Tests
 
         void Run(string job)
         {
-            Exec("mono", "forms.exe " + job);
+            FileUploadTests.Run(dir, "mono", "forms.exe " + job);
             string result = File.ReadAllText(Path.Combine(dir, "result.txt"));
             if (result != "ok")
                 throw new Xunit.Sdk.XunitException(result);
-        }
-
-        string Exec(string exe, string args)
-        {
-            var psi = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, output);
-                return output.Trim();
-            }
         }
 
         internal static void Sql(string db, params string[] statements)
@@ -322,7 +305,6 @@ namespace BackEnd.Tests
             Get<ComboBox>(form, "cboNotice").SelectedIndex = 1;               // 업무별 알림메시지
             Call(form, "btnNotice_Click");
             Assert.Equal(new[] { "R1" }, Column(grid, 4));
-            grid.Rows[0].Selected = true;
             Call(form, "grdNotice_CellClick", grid, new DataGridViewCellEventArgs(0, 0));
             Assert.Equal("Y", AgentFormsTests.Query(Fhira, "SELECT READ_CHECK FROM TBIEF101 WHERE REQ_DATA_NO = 'R1'").Single());
 

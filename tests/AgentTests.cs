@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
+using System.Transactions;
 using System.Xml;
 using System.Collections.Generic;
 using System.Reflection;
@@ -35,7 +36,10 @@ namespace BackEnd.Tests
         public readonly int RestPort = FreePort(), RelayPort = FreePort();
         public readonly Process Rest, Agent;
 
-        public AgentFixture()
+        public AgentFixture() : this(null) { }
+
+        /// <summary>prepare: what else the store and the folder hold before the agent starts (given the store folder).</summary>
+        internal AgentFixture(Action<string> prepare)
         {
             Directory.CreateDirectory(Path.Combine(Dir, "data"));
             foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
@@ -74,16 +78,19 @@ namespace BackEnd.Tests
             Process.Start(new ProcessStartInfo("mcs", "-out:AgentJobs.exe run.cs") { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
 
             Rest = Start(Path.Combine(Bin, "RestServer.exe") + " " + RestPort + " \"" + store + "\"");
+            if (prepare != null) prepare(store);
             Agent = Start("belrinex.exe");
-            for (int i = 0; i < 600 && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
+            for (int i = 0; i < 600 && !Agent.HasExited && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
                 Thread.Sleep(100);
         }
 
         /// <summary>Runs AgentJobs.{job} in a program of this folder (its own config is the agent's) and returns what it answers.</summary>
         public string RunJob(string job)
         {
-            Start("AgentJobs.exe " + job).WaitForExit();
-            return File.ReadAllText(Path.Combine(Dir, "result.txt"));
+            File.Delete(Path.Combine(Dir, "result.txt"));
+            using (Process p = Start("AgentJobs.exe " + job))
+                if (!p.WaitForExit(60000)) p.Kill();
+            return File.Exists(Path.Combine(Dir, "result.txt")) ? File.ReadAllText(Path.Combine(Dir, "result.txt")) : "no answer";
         }
 
         public static int FreePort()
@@ -107,7 +114,9 @@ namespace BackEnd.Tests
         public DataTable Query(string sql)
         {
             DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(Dir, "data", "fhira.db") };
-            return db.ExecuteReader(sql);
+            // a WCF host opened by an earlier test can leave an ambient transaction on this thread (Mono)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                return db.ExecuteReader(sql);
         }
 
         public int Log(string where)
@@ -138,6 +147,11 @@ namespace BackEnd.Tests
         }
     }
 
+    /// <summary>The agent runs alone, after the other tests: some of them look for a running belrinex.</summary>
+    [CollectionDefinition("Agent", DisableParallelization = true)]
+    public class AgentCollection { }
+
+    [Collection("Agent")]
     public class AgentTests : IClassFixture<AgentFixture>
     {
         readonly AgentFixture agent;
@@ -156,6 +170,26 @@ namespace BackEnd.Tests
 
             // a second copy does not get the single-instance guard the agent holds
             Assert.Equal("refused", agent.RunJob("Guard"));
+        }
+
+        [Fact]
+        public void NewerComponentOnTheServerStartsTheUpdaterAndTheAgentEnds()
+        {
+            using (AgentFixture updating = new AgentFixture(store =>
+            {
+                string sw = Directory.CreateDirectory(Path.Combine(store, "sw", "AG", "9.9.9.9")).FullName;
+                File.Copy(Path.Combine(AgentFixture.Bin, "belrinex.exe"), Path.Combine(sw, "belrinex.exe"));
+                // the updater is stood in for by a program that says it was started
+                string dir = Path.GetDirectoryName(store);
+                File.WriteAllText(Path.Combine(dir, "u.cs"), "class U { static void Main() { System.IO.File.WriteAllText(\"updater.txt\", \"started\"); } }");
+                File.Delete(Path.Combine(dir, "ElmetroAgentUpdate.exe"));
+                Process.Start(new ProcessStartInfo("mcs", "-out:ElmetroAgentUpdate.exe u.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+            }))
+            {
+                Assert.True(updating.Agent.WaitForExit(30000));
+                Assert.True(AgentFixture.WaitFor(() => File.Exists(Path.Combine(updating.Dir, "updater.txt"))));
+                Assert.Equal(0, updating.Log("Message LIKE '%msg.agent.start%'"));
+            }
         }
 
         [Fact]
@@ -183,10 +217,14 @@ namespace BackEnd.Tests
         [Fact]
         public void AnErrorLoggedByAnyPartBringsTheErrorPopup()
         {
-            Func<int> popups = () => AgentFixture.Windows().Split('\n').Count(l => l.Contains("건의 로그가 발생하였습니다!"));
-            int before = popups();
-            agent.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
-            Assert.True(AgentFixture.WaitFor(() => popups() > before));
+            // an agent of its own: an open popup holds the watcher until it is closed, and other tests log errors
+            using (AgentFixture watched = new AgentFixture(null))
+            {
+                Func<int> popups = () => AgentFixture.Windows().Split('\n').Count(l => l.Contains("1건의 로그가 발생하였습니다!"));
+                int before = popups();
+                watched.Query("INSERT INTO Log (Date, Level, Logger, Exception, Message) VALUES (datetime('now'), 'ERROR', 'Eform', '', 'failed')");
+                Assert.True(AgentFixture.WaitFor(() => popups() > before));
+            }
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnLogList (로그조회)
             // 
-            this.pnLogList = new Panel { Dock = DockStyle.Fill, Name = "pnLogList" };
+            this.pnLogList = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnLogList" };
             this.dtpFrDate = NewDate("dtpFrDate", 10);
             this.btnFrDate = NewCalButton("btnFrDate", 114);
             this.label3 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label3" };
@@ -64,13 +64,13 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnApplicationSetting (환경설정)
             // 
-            this.pnApplicationSetting = new Panel { Dock = DockStyle.Fill, Name = "pnApplicationSetting" };
+            this.pnApplicationSetting = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnApplicationSetting" };
             this.label30 = NewHeader("label30", "전송서버", 20, 15);
             this.panel4 = new Panel { Location = new Point(20, 40), Size = new Size(420, 30), Name = "panel4" };
-            this.rbtOpe = new RadioButton { Location = new Point(0, 5), AutoSize = true, Text = "운영", Name = "rbtOpe" };
-            this.rbtDev = new RadioButton { Location = new Point(80, 5), AutoSize = true, Text = "검증", Name = "rbtDev" };
-            this.rbtBrk = new RadioButton { Location = new Point(160, 5), AutoSize = true, Text = "브로커", Name = "rbtBrk" };
-            this.rbtIntegration = new RadioButton { Location = new Point(250, 5), AutoSize = true, Text = "통합브로커", Name = "rbtIntegration" };
+            this.rbtOpe = new RadioButton { Location = new Point(0, 3), Size = new Size(85, 24), Text = "운영", Name = "rbtOpe" };
+            this.rbtDev = new RadioButton { Location = new Point(90, 3), Size = new Size(85, 24), Text = "검증", Name = "rbtDev" };
+            this.rbtBrk = new RadioButton { Location = new Point(180, 3), Size = new Size(85, 24), Text = "브로커", Name = "rbtBrk" };
+            this.rbtIntegration = new RadioButton { Location = new Point(270, 3), Size = new Size(110, 24), Text = "통합브로커", Name = "rbtIntegration" };
             this.panel4.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtOpe, this.rbtDev, this.rbtBrk, this.rbtIntegration });
             this.panel2 = new Panel { Location = new Point(20, 75), Size = new Size(620, 30), Name = "panel2" };
             this.label2 = new Label { Location = new Point(0, 7), AutoSize = true, Text = "연계서버", Name = "label2" };
@@ -107,7 +107,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnNoticeList (알림메시지조회)
             // 
-            this.pnNoticeList = new Panel { Dock = DockStyle.Fill, Name = "pnNoticeList" };
+            this.pnNoticeList = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnNoticeList" };
             this.dtpFrDateNotice = NewDate("dtpFrDateNotice", 10);
             this.btnFrDateNotice = NewCalButton("btnFrDateNotice", 114);
             this.label11 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label11" };
@@ -123,7 +123,7 @@ namespace Elmetro.Di.Agent.Forms
             this.lblCountNotice = new Label { Location = new Point(90, 44), AutoSize = true, Name = "lblCountNotice" };
             this.grdNotice = NewGrid("grdNotice", new Point(10, 64), new Size(870, 400));
             this.grdNotice.EditMode = DataGridViewEditMode.EditOnKeystroke;
-            this.READ_CHECK = new DataGridViewCheckBoxColumn { DataPropertyName = "READ_CHECK", HeaderText = "확인", Name = "READ_CHECK", Width = 40 };
+            this.READ_CHECK = new DataGridViewCheckBoxColumn { DataPropertyName = "READ_CHECK", HeaderText = "확인", Name = "READ_CHECK", ReadOnly = true, Width = 40 };
             this.CRD_DT = new DataGridViewTextBoxColumn { DataPropertyName = "CRD_DT", HeaderText = "일자", Name = "CRD_DT", ReadOnly = true, Width = 80 };
             this.GUBUN = new DataGridViewTextBoxColumn { DataPropertyName = "GUBUN", HeaderText = "구분", Name = "GUBUN", ReadOnly = true, Width = 120 };
             this.ESS_PARA_DTL_TXT = new DataGridViewTextBoxColumn { DataPropertyName = "ESS_PARA_DTL_TXT", HeaderText = "제목", Name = "ESS_PARA_DTL_TXT", ReadOnly = true, Width = 160 };
@@ -145,7 +145,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnPortal (포털바로가기)
             // 
-            this.pnPortal = new Panel { Dock = DockStyle.Fill, Name = "pnPortal" };
+            this.pnPortal = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnPortal" };
             this.tableLayoutPanel1 = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 1, Name = "tableLayoutPanel1" };
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60F));
@@ -179,7 +179,7 @@ namespace Elmetro.Di.Agent.Forms
             // 
             // pnFileUpload (업로더조회)
             // 
-            this.pnFileUpload = new Panel { Dock = DockStyle.Fill, Name = "pnFileUpload" };
+            this.pnFileUpload = new Panel { Dock = DockStyle.Fill, Size = new Size(900, 508), Name = "pnFileUpload" };
             this.dtpFrDateFileUpload = NewDate("dtpFrDateFileUpload", 10);
             this.btnFrDateFileUpload = NewCalButton("btnFrDateFileUpload", 114);
             this.label9 = new Label { Location = new Point(136, 14), AutoSize = true, Text = "~", Name = "label9" };
