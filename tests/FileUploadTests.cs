@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Transactions;
 using AlsaLor;
 using Xunit;
 
@@ -77,13 +76,6 @@ namespace BackEnd.Tests
 
         [Fact]
         public void MainFormSendsWaitingFilesAndRetriesMissingOnesUpToThreeTimes()
-        {
-            // an earlier test on this thread can leave a completed ambient TransactionScope, which SQLiteConnection.Open rejects
-            using (new TransactionScope(TransactionScopeOption.Suppress))
-                SendQueue();
-        }
-
-        void SendQueue()
         {
             int port;
             server = StartServer("RestServer.exe", out port);
