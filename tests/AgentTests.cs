@@ -54,8 +54,6 @@ namespace BackEnd.Tests
             Directory.CreateDirectory(Path.Combine(store, "db"));
             File.WriteAllText(Path.Combine(store, "notices.json"), new JArray(
                 new JObject { ["req_data_no"] = "7", ["ntfc_ty_sym"] = "04", ["ess_para_dtl_txt"] = "점검 안내", ["shw_para_dtl_txt"] = "오늘 밤 점검이 있습니다.", ["crd_dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }).ToString());
-            File.WriteAllText(Path.Combine(store, "connNtfc.json"), new JArray(
-                new JObject { ["ykiho"] = Ykiho, ["fom_ref_biz_tp_cd"] = "01", ["insup_tp_cd"] = "4", ["ess_para_dtl_txt"] = "미연계 1건", ["shw_para_dtl_txt"] = "심사 자료요청", ["reg_dt"] = "2026-12-13" }).ToString());
             File.WriteAllText(Path.Combine(store, "db", Ykiho + ".db"), "standard data");
 
             XmlDocument config = new XmlDocument();
@@ -142,7 +140,7 @@ namespace BackEnd.Tests
         public void Dispose()
         {
             foreach (Process p in new[] { Agent, Rest })
-                if (p != null && !p.HasExited) p.Kill();
+                if (p != null && !p.HasExited) { p.Kill(); p.WaitForExit(); }
             Directory.Delete(Dir, true);
         }
     }
@@ -165,11 +163,21 @@ namespace BackEnd.Tests
             Assert.Equal(1, agent.Log("Message LIKE 'PID:" + agent.Agent.Id + " %'"));
             Assert.Equal("점검 안내", agent.Query("SELECT ESS_PARA_DTL_TXT FROM TBIEF101 WHERE REQ_DATA_NO = '7'").Rows[0][0]);
             Assert.Equal("standard data", File.ReadAllText(Path.Combine(agent.Dir, "data", AgentFixture.Ykiho + ".db")));
-            // AgentNoticeForm with the notice, AgentNtfcForm with the document request
-            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("점검 안내") && AgentFixture.Windows().Contains("미연계 1건")));
+            // AgentNoticeForm with the notice
+            Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("점검 안내")));
 
             // a second copy does not get the single-instance guard the agent holds
             Assert.Equal("refused", agent.RunJob("Guard"));
+
+            // AgentNtfcForm with the document request, on an agent of its own: under Mono two start-up popups shown at
+            // once from the thread pool (as the agent shows them) can crash the X11 driver
+            using (AgentFixture requested = new AgentFixture(store =>
+            {
+                File.WriteAllText(Path.Combine(store, "notices.json"), "[]");
+                File.WriteAllText(Path.Combine(store, "connNtfc.json"), new JArray(
+                    new JObject { ["ykiho"] = AgentFixture.Ykiho, ["fom_ref_biz_tp_cd"] = "01", ["insup_tp_cd"] = "4", ["ess_para_dtl_txt"] = "미연계 1건", ["shw_para_dtl_txt"] = "심사 자료요청", ["reg_dt"] = "2026-12-13" }).ToString());
+            }))
+                Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("미연계 1건")));
         }
 
         [Fact]

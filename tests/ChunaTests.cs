@@ -78,7 +78,7 @@ namespace BackEnd.Tests
         {
             File.Delete(ConfigPath);
             foreach (Process p in new[] { relay, rest })
-                if (!p.HasExited) p.Kill();
+                if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
             Directory.Delete(Dir, true);
         }
     }

@@ -69,7 +69,7 @@ namespace BackEnd.Tests
         public void Dispose()
         {
             foreach (Process p in new[] { server, updater })
-                if (p != null && !p.HasExited) p.Kill();
+                if (p != null && !p.HasExited) { p.Kill(); p.WaitForExit(); }
             Directory.Delete(dir, true);
         }
 
