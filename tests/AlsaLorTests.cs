@@ -115,10 +115,7 @@ namespace BackEnd.Tests
         [Fact]
         public void ReferralSentThroughServiceClientIsReadBack()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = AgentFixture.FreePort();
             string dir = Path.Combine(Path.GetTempPath(), "alsalor-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string address = "http://127.0.0.1:" + port + "/rm";

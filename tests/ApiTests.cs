@@ -35,10 +35,7 @@ namespace BackEnd.Tests
 
         void StartServer()
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = AgentFixture.FreePort();
             server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", Path.Combine(Bin, "RestServer.exe"), port, Path.Combine(dir, "store"))) { UseShellExecute = false, RedirectStandardOutput = true });
             url = "http://127.0.0.1:" + port;
             for (int i = 0; i < 100; i++)

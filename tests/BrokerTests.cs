@@ -34,7 +34,7 @@ namespace BackEnd.Tests
                 File.Copy(Path.Combine(Bin, f), Path.Combine(dir, f));
             foreach (string f in Directory.GetFiles(Path.Combine(Bin, "data"), "*.db"))
                 File.Copy(f, Path.Combine(dir, "data", Path.GetFileName(f)));
-            restPort = FreePort();
+            restPort = AgentFixture.FreePort();
             Start(Path.Combine(Bin, "RestServer.exe"), restPort + " store", restPort);
         }
 
@@ -43,15 +43,6 @@ namespace BackEnd.Tests
             foreach (Process p in started)
                 if (!p.HasExited) p.Kill();
             Directory.Delete(dir, true);
-        }
-
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         void Start(string exe, string args, int port)
@@ -72,7 +63,7 @@ namespace BackEnd.Tests
         /// <summary>ElmetroBroker.exe.config as shipped, pointed at this test's REST stand-in and broker port.</summary>
         int BrokerConfig(string useToken)
         {
-            int port = FreePort();
+            int port = AgentFixture.FreePort();
             string file = Path.Combine(dir, "ElmetroBroker.exe.config");
             File.WriteAllText(file, File.ReadAllText(file).Replace("\"9001\"", "\"" + restPort + "\"").Replace(":3334/", ":" + port + "/")
                 .Replace("key=\"Server.UseToken\" value=\"Y\"", "key=\"Server.UseToken\" value=\"" + useToken + "\"").Replace("key=\"gzip.compress\" value=\"N\"", "key=\"gzip.compress\" value=\"Y\""));

@@ -40,10 +40,7 @@ namespace BackEnd.Tests
                 File.Copy(Path.Combine(Bin, "RestServer.exe"), exe);
                 if (!File.Exists(Path.Combine(dir, "Newtonsoft.Json.dll"))) File.Copy(Path.Combine(Bin, "Newtonsoft.Json.dll"), Path.Combine(dir, "Newtonsoft.Json.dll"));
             }
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            port = AgentFixture.FreePort();
             Process p = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" {1} \"{2}\"", exe, port, Path.Combine(dir, "store-" + port))) { UseShellExecute = false, RedirectStandardOutput = true });
             for (int i = 0; i < 100; i++)
             {

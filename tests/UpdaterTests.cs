@@ -45,10 +45,7 @@ namespace BackEnd.Tests
             Process.Start("chmod", "+x \"" + Path.Combine(dir, "belrinex.exe") + "\"").WaitForExit();
             Process.Start(new ProcessStartInfo("mcs", "-out:update.exe update.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
 
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            port = AgentFixture.FreePort();
             string settings = "";
             foreach (string[] kv in new[] { new[] { "Server.Type", "Tst" }, new[] { "Server.Secure", "N" }, new[] { "DocServer.Tst.IPAddress", "127.0.0.1" }, new[] { "DocServer.Tst.Port", port.ToString() },
                                             new[] { "DocServer.Rest", "docrest" }, new[] { "DocServer.File", "docfile" }, new[] { "SelectSwVersion.Timeout", "10000" } })
