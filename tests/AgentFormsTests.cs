@@ -339,6 +339,10 @@ namespace BackEnd.Tests
             myMenu.SelectedNode = myMenu.Nodes[0].Nodes[1];
             Call(form, "btnNodeUp_Click");
             Assert.Equal(new[] { "신청", "조회" }, myMenu.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Call(form, "btnPortalViewConfig_Click");
+            // saved in the order the tree shows
+            string saved = Elmetro.Di.Api.Util.EncryptionUtil.DecryptStringFromBytes(File.ReadAllText(Path.Combine(Application.StartupPath, "Mymenu.json")));
+            Assert.Equal(new[] { "M3", "M2" }, Newtonsoft.Json.Linq.JObject.Parse(saved)["data"].Select(r => (string)r["menuId"]));
             myMenu.SelectedNode = myMenu.Nodes[0].Nodes[1];
             Call(form, "btnRemove_Click");
             Call(form, "btnPortalViewConfig_Click");

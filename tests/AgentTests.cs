@@ -208,6 +208,9 @@ namespace BackEnd.Tests
 
             IDocService doc = new ChannelFactory<IDocService>(binding, relay + "/emrmgr").CreateChannel();
             Assert.True((bool)JObject.Parse(doc.getServerType())["result"]);
+            // the link menu the agent fetched at start (selectLinkUrl), filtered by biztxt
+            JArray links = JArray.Parse((string)JObject.Parse(doc.selectLinkList("DOC"))["data"]);
+            Assert.Equal("M110 문서 조회", string.Join("|", links.Select(l => l["menuId"] + " " + l["menunm"])));
 
             IChunaService chuna = new ChannelFactory<IChunaService>(binding, relay + "/rtsmgr").CreateChannel();
             string json = "{\"metadata\":{\"YKIHO\":\"12345678\"},\"elements\":{\"PAT_JNO\":\"P1\",\"DIAG_DD\":\"20241105\",\"INSUP_TP_CD\":\"4\"},\"tables\":{}}";

@@ -105,8 +105,8 @@ namespace BackEnd.Tests
             request.Tables.AddTable("TBL_TRT", treatment);
 
             request.ApndDatas.AddRow();
+            request.ApndDatas.Rows[0]["TYPE"].Value = "apnd_data";
             request.ApndDatas.Rows[0]["FORM_TYPE"].Value = "PDF";
-            request.ApndDatas.Rows[0]["FILE_NO"].Value = "1";
             request.ApndDatas.Rows[0]["LOCAL_FILE_PTH"].Value = file;
             request.ApndDatas.Rows[0]["ROW_STAT"].Value = "C";
             return request;
@@ -123,6 +123,10 @@ namespace BackEnd.Tests
             JObject kept = JObject.Parse(File.ReadAllText(Path.Combine(relay.Dir, "store", "chuna", sent.GetDataResult("CHUNA_ID") + ".json")));
             Assert.Equal("scan.pdf", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_NM"]);
             Assert.Equal("4", (string)kept["elements"]["APND_DATA_NO"][0]["APND_FILE_SZ"]);
+            // the relay uploaded the file and sent the numbers the server gave it
+            JToken attached = kept["elements"]["APND_DATA_NO"][0];
+            Assert.Equal("1", (string)attached["FILE_NO"]);
+            Assert.Equal("scan", File.ReadAllText(Path.Combine(relay.Dir, "store", "docfiles", (string)attached["APND_DATA_NO"], "1")));
             Assert.Equal("1", (string)kept["tables"]["TBL_TRT"][0]["TRT_CNT"]);
             Assert.True(Record("C1", "20241106", file).createChunaData().Result);
 

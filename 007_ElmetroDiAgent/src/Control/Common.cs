@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Elmetro.Di.Agent.Util;
+using Elmetro.Ef.Broker.Contract.Impl;
 
 namespace Elmetro.Di.Agent.Control
 {
@@ -23,9 +24,9 @@ namespace Elmetro.Di.Agent.Control
         }
 
         /// <summary>
-        /// 동적 메뉴 (selectLinkUrl 응답 JSON)
+        /// 동적 메뉴 (selectLinkUrl 응답 JSON): 에이전트가 호스트하는 DocService가 읽는 값 그대로
         /// </summary>
-        public static string DynamicMenu { get; set; }
+        public static string DynamicMenu { get { return DocService.DynamicMenu; } set { DocService.DynamicMenu = value; } }
 
         public ServiceManager ServiceManager { get; private set; }
 

@@ -1025,9 +1025,17 @@ namespace Elmetro.Di.Agent.Forms
         private void btnPortalViewConfig_Click(object sender, EventArgs e)
         {
             string s = string.Empty;
-            // Saves the my-menu table wrapped as {"data": [...]}, the shape PortalMenu reads back,
-            // encrypted next to the executable.
-            s = JsonConvert.SerializeObject(dtMymenu);
+            // Saves the my-menu rows in the order the tree shows them (▲/▼ move only the nodes), wrapped as
+            // {"data": [...]}, the shape PortalMenu reads back, encrypted next to the executable.
+            DataTable ordered = dtMymenu == null ? null : dtMymenu.Clone();
+            foreach (string menuId in tvMyMenu.Nodes[0].Nodes.Cast<TreeNode>().Select(node => Convert.ToString(node.Tag)).Distinct())
+            {
+                foreach (DataRow item in dtMymenu.Select(string.Format("menuId ='{0}' ", menuId)))
+                {
+                    ordered.ImportRow(item);
+                }
+            }
+            s = JsonConvert.SerializeObject(ordered);
             s = "{\"data\" :" + s + "}";
             s = EncryptionUtil.EncryptStringToBytes(s);
             System.IO.File.WriteAllText(System.Windows.Forms.Application.StartupPath + "\\Mymenu.json", s);

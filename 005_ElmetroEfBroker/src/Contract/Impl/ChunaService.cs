@@ -99,6 +99,12 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         {
             try
             {
+                // 생성 요청(JSON)의 첨부파일은 DocService의 문서 생성과 같이 먼저 올리고, 받은 FILE_NO/APND_DATA_NO로 보낸다.
+                if (json != null)
+                {
+                    docService.FindAndUploadFiles(ykiho, "1", ref json);
+                }
+
                 HttpUtil httpUtil = new HttpUtil();
 
                 httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;

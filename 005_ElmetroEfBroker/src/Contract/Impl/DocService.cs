@@ -2315,7 +2315,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// <param name="ykiho"></param>
         /// <param name="doc_type"></param>
         /// <param name="json"></param>
-        private void FindAndUploadFiles(string ykiho, string doc_type, ref string json)
+        internal void FindAndUploadFiles(string ykiho, string doc_type, ref string json)
         {
             JObject options = JObject.Parse(json);
 
