@@ -47,13 +47,11 @@ namespace BackEnd.Tests
         [Fact]
         public void LogTab_SearchesByDateTypeAndMessage_PagesAndShowsDetails()
         {
-            var rows = new List<string>();
             string today = DateTime.Today.ToString("yyyy-MM-dd");
-            for (int i = 0; i < 120; i++)
-                rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{today} 10:{i / 60:00}:{i % 60:00}', 'INFO', 'Eform', 'alpha {i}')");
-            rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{today} 11:00:00', 'ERROR', 'Chuna', 'beta one')");
-            rows.Add($"INSERT INTO Log (Date, Level, Logger, Message) VALUES ('{DateTime.Today.AddMonths(-3):yyyy-MM-dd} 09:00:00', 'INFO', 'Chuna', 'beta old')");
-            Sql(Path.Combine(dir, "data", "fhira.db"), rows.ToArray());
+            var rows = Enumerable.Range(0, 120).Select(i => new object[] { $"{today} 10:{i / 60:00}:{i % 60:00}", "INFO", "Eform", "alpha " + i }).ToList();
+            rows.Add(new object[] { today + " 11:00:00", "ERROR", "Chuna", "beta one" });
+            rows.Add(new object[] { $"{DateTime.Today.AddMonths(-3):yyyy-MM-dd} 09:00:00", "INFO", "Chuna", "beta old" });
+            Sql(Path.Combine(dir, "data", "fhira.db"), "INSERT INTO Log (Date, Level, Logger, Message) VALUES (@p0, @p1, @p2, @p3)", rows.ToArray());
             Run("Log");
         }
 
@@ -92,13 +90,13 @@ namespace BackEnd.Tests
         public void NoticeTab_FiltersByType_MarksReadAndDeletes()
         {
             string day = DateTime.Today.ToString("yyyy-MM-dd");
-            string insert = "INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE, YKIHO) VALUES ";
             Sql(Path.Combine(dir, "data", "fhira.db"),
-                insert + $"('R1', '01', 'work', 'w', '{day}', 'Tst', NULL)",
-                insert + $"('R2', '03', 'dev', 'd', '{day}', 'Tst', NULL)",
-                insert + $"('R3', '04', 'user', 'u', '{day}', 'Tst', NULL)",
-                insert + $"('R4', '01', 'other', 'o', '{day}', 'Tst', '99999999')",
-                insert + $"('R5', '01', 'ope', 'p', '{day}', 'Ope', NULL)");
+                "INSERT INTO TBIEF101 (REQ_DATA_NO, NTFC_TY_SYM, ESS_PARA_DTL_TXT, SHW_PARA_DTL_TXT, CRD_DT, SERVER_TYPE, YKIHO) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+                new object[] { "R1", "01", "work", "w", day, "Tst", null },
+                new object[] { "R2", "03", "dev", "d", day, "Tst", null },
+                new object[] { "R3", "04", "user", "u", day, "Tst", null },
+                new object[] { "R4", "01", "other", "o", day, "Tst", "99999999" },
+                new object[] { "R5", "01", "ope", "p", day, "Ope", null });
             Run("Notice");
             Assert.Equal(new[] { "R1Y", "R4N", "R5N" }, Query(Path.Combine(dir, "data", "fhira.db"), "SELECT REQ_DATA_NO || READ_CHECK FROM TBIEF101 ORDER BY 1"));
         }
@@ -120,10 +118,8 @@ namespace BackEnd.Tests
         public void FileUploadTab_ListsByStatePagesAndDeletes()
         {
             string db = Path.Combine(dir, "data", "fileup_elmetro.db");
-            var rows = new List<string>();
-            for (int i = 0; i < 201; i++)
-                rows.Add($"INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD, FILE_NAME) VALUES ('{DateTime.Today:yyyyMMdd}1{i:00000}', '{DateTime.Today:yyyy-MM-dd}', '{(i == 7 ? "FAIL" : "READY")}', 'f{i}.pdf')");
-            Sql(db, rows.ToArray());
+            Sql(db, "INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD, FILE_NAME) VALUES (@p0, @p1, @p2, @p3)", Enumerable.Range(0, 201)
+                .Select(i => new object[] { $"{DateTime.Today:yyyyMMdd}1{i:00000}", $"{DateTime.Today:yyyy-MM-dd}", i == 7 ? "FAIL" : "READY", $"f{i}.pdf" }).ToArray());
             Run("FileUpload");
             Assert.Equal(new[] { "200" }, Query(db, "SELECT COUNT(*) FROM TBIEU101 WHERE STAT_CD = 'READY'"));
             Assert.Empty(Query(db, "SELECT CRD_NO FROM TBIEU101 WHERE STAT_CD = 'FAIL'"));
@@ -137,16 +133,21 @@ namespace BackEnd.Tests
                 throw new Xunit.Sdk.XunitException(result);
         }
 
-        internal static void Sql(string db, params string[] statements)
+        /// <summary>Runs sql once for each row of values (@p0, @p1, … in the text), or once where there are none.</summary>
+        internal static void Sql(string db, string sql, params object[][] rows)
         {
             using (var conn = new SQLiteConnection("Data Source=" + db))
             {
                 conn.Open();
                 using (var tx = conn.BeginTransaction())
                 {
-                    foreach (string sql in statements)
+                    foreach (object[] values in rows.Length == 0 ? new[] { new object[0] } : rows)
                         using (var cmd = new SQLiteCommand(sql, conn, tx))
+                        {
+                            for (int i = 0; i < values.Length; i++)
+                                cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
                             cmd.ExecuteNonQuery();
+                        }
                     tx.Commit();
                 }
             }

@@ -41,32 +41,17 @@ namespace BackEnd.Tests
         /// <summary>prepare: what else the store and the folder hold before the agent starts (given the store folder).</summary>
         internal AgentFixture(Action<string> prepare)
         {
-            Directory.CreateDirectory(Path.Combine(Dir, "data"));
-            foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
-                File.Copy(f, Path.Combine(Dir, Path.GetFileName(f)));
-            foreach (string f in Directory.GetFiles(Path.Combine(Bin, "data"), "*.db"))
-                File.Copy(f, Path.Combine(Dir, "data", Path.GetFileName(f)));
-            // the COM registration of the client libraries (written by the updater) is current
-            foreach (string lib in new[] { "AlsaLor", "Elmetro.Ef.Eform", "Elmetro.Ef.Chuna", "Elmetro.Dynamic" })
-                File.WriteAllText(Path.Combine(Dir, lib + ".tlb"), "tlb");
+            Install(Dir, RestPort, RelayPort, add =>
+            {
+                if (add.GetAttribute("key") == "Ykiho") add.SetAttribute("value", EncryptionUtil.EncryptStringToBytes(Ykiho));
+                if (add.GetAttribute("key") == "Doc.TypeSq1Rvd") add.SetAttribute("value", "Y");
+            });
 
             string store = Path.Combine(Dir, "store");
             Directory.CreateDirectory(Path.Combine(store, "db"));
             File.WriteAllText(Path.Combine(store, "notices.json"), new JArray(
                 new JObject { ["req_data_no"] = "7", ["ntfc_ty_sym"] = "04", ["ess_para_dtl_txt"] = "점검 안내", ["shw_para_dtl_txt"] = "오늘 밤 점검이 있습니다.", ["crd_dt"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }).ToString());
             File.WriteAllText(Path.Combine(store, "db", Ykiho + ".db"), "standard data");
-
-            XmlDocument config = new XmlDocument();
-            config.Load(Path.Combine(Dir, "belrinex.exe.config"));
-            foreach (XmlElement add in config.SelectNodes("//appSettings/add"))
-            {
-                string key = add.GetAttribute("key");
-                if (add.GetAttribute("value") == "9001") add.SetAttribute("value", RestPort.ToString());
-                if (key == "DocServer.Url" || key == "ChunaServer.Url") add.SetAttribute("value", add.GetAttribute("value").Replace("3333", RelayPort.ToString()));
-                if (key == "Ykiho") add.SetAttribute("value", EncryptionUtil.EncryptStringToBytes(Ykiho));
-                if (key == "Doc.TypeSq1Rvd") add.SetAttribute("value", "Y");
-            }
-            config.Save(Path.Combine(Dir, "belrinex.exe.config"));
 
             File.WriteAllText(Path.Combine(Dir, "Mymenu.json"), EncryptionUtil.EncryptStringToBytes(
                 "{\"data\":[{\"menuId\":\"MY1\",\"menuNm\":\"내 포털\",\"menuUrlAddr\":\"http://127.0.0.1/my\",\"bizTxt\":\"포털\"}]}"));
@@ -80,6 +65,33 @@ namespace BackEnd.Tests
             Agent = Start("belrinex.exe");
             for (int i = 0; i < 600 && !Agent.HasExited && Log("Message LIKE '%msg.agent.start%' OR Message LIKE '%시작%'") == 0; i++)
                 Thread.Sleep(100);
+        }
+
+        /// <summary>
+        /// A copy of bin/ in dir as installed and updated (the type libraries of the client libraries current), the
+        /// agent's servers the RestServer on restPort and its relay services on relayPort; change edits each setting.
+        /// </summary>
+        internal static void Install(string dir, int restPort, int relayPort, Action<XmlElement> change)
+        {
+            Directory.CreateDirectory(Path.Combine(dir, "data"));
+            foreach (string f in Directory.GetFiles(Bin).Where(f => !f.EndsWith(".pdb")))
+                File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+            foreach (string f in Directory.GetFiles(Path.Combine(Bin, "data"), "*.db"))
+                File.Copy(f, Path.Combine(dir, "data", Path.GetFileName(f)));
+            // the COM registration of the client libraries (written by the updater) is current
+            foreach (string lib in new[] { "AlsaLor", "Elmetro.Ef.Eform", "Elmetro.Ef.Chuna", "Elmetro.Dynamic" })
+                File.WriteAllText(Path.Combine(dir, lib + ".tlb"), "tlb");
+
+            XmlDocument config = new XmlDocument();
+            config.Load(Path.Combine(dir, "belrinex.exe.config"));
+            foreach (XmlElement add in config.SelectNodes("//appSettings/add"))
+            {
+                string key = add.GetAttribute("key");
+                if (add.GetAttribute("value") == "9001") add.SetAttribute("value", restPort.ToString());
+                if (key == "DocServer.Url" || key == "ChunaServer.Url") add.SetAttribute("value", add.GetAttribute("value").Replace("3333", relayPort.ToString()));
+                if (change != null) change(add);
+            }
+            config.Save(Path.Combine(dir, "belrinex.exe.config"));
         }
 
         /// <summary>Runs AgentJobs.{job} in a program of this folder (its own config is the agent's) and returns what it answers.</summary>
@@ -109,17 +121,23 @@ namespace BackEnd.Tests
             return Process.Start(psi);
         }
 
-        public DataTable Query(string sql)
+        public DataTable Query(string sql, params SQLiteParameter[] values)
         {
-            DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(Dir, "data", "fhira.db") };
-            // a WCF host opened by an earlier test can leave an ambient transaction on this thread (Mono)
-            using (new TransactionScope(TransactionScopeOption.Suppress))
-                return db.ExecuteReader(sql);
+            return Query(Dir, sql, values);
         }
 
-        public int Log(string where)
+        /// <summary>A query of dir/data/fhira.db, values as parameters.</summary>
+        public static DataTable Query(string dir, string sql, params SQLiteParameter[] values)
         {
-            return Convert.ToInt32(Query("SELECT COUNT(*) FROM Log WHERE " + where).Rows[0][0]);
+            DBUtil db = new DBUtil { ConnectionString = "Data Source=" + Path.Combine(dir, "data", "fhira.db") };
+            // a WCF host opened by an earlier test can leave an ambient transaction on this thread (Mono)
+            using (new TransactionScope(TransactionScopeOption.Suppress))
+                return db.ExecuteReader(sql, values);
+        }
+
+        public int Log(string where, params SQLiteParameter[] values)
+        {
+            return Convert.ToInt32(Query("SELECT COUNT(*) FROM Log WHERE " + where, values).Rows[0][0]);
         }
 
         /// <summary>Titles of the windows on the display (xwininfo).</summary>
@@ -130,9 +148,9 @@ namespace BackEnd.Tests
                 return p.StandardOutput.ReadToEnd();
         }
 
-        public static bool WaitFor(Func<bool> done)
+        public static bool WaitFor(Func<bool> done, int seconds = 30)
         {
-            for (int i = 0; i < 300 && !done(); i++)
+            for (int i = 0; i < seconds * 10 && !done(); i++)
                 Thread.Sleep(100);
             return done();
         }
@@ -160,7 +178,7 @@ namespace BackEnd.Tests
         public void StartUpStoresNoticesDownloadsStandardDataAndRefusesASecondCopy()
         {
             Assert.False(agent.Agent.HasExited);
-            Assert.Equal(1, agent.Log("Message LIKE 'PID:" + agent.Agent.Id + " %'"));
+            Assert.Equal(1, agent.Log("Message LIKE @pid", new SQLiteParameter("@pid", "PID:" + agent.Agent.Id + " %")));
             Assert.Equal("점검 안내", agent.Query("SELECT ESS_PARA_DTL_TXT FROM TBIEF101 WHERE REQ_DATA_NO = '7'").Rows[0][0]);
             Assert.Equal("standard data", File.ReadAllText(Path.Combine(agent.Dir, "data", AgentFixture.Ykiho + ".db")));
             // AgentNoticeForm with the notice

@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
@@ -20,52 +22,29 @@ namespace BackEnd.Tests
     public class UpdaterProcesses { }
 
     /// <summary>
-    /// ElmetroAgentUpdate.exe: the update window in a temporary install folder (it works in its own folder,
-    /// Application.StartupPath, so it runs in a program started there) against stubs/RestServer, with stubs/cmd on
-    /// the PATH for the COM registration and a stand-in belrinex.exe that notes when it is started.
+    /// ElmetroAgentUpdate.exe: the update window in a temporary install folder (a copy of bin/; it works in its own
+    /// folder, Application.StartupPath, so it runs in a program started there) against stubs/RestServer, with
+    /// stubs/cmd on the PATH for the COM registration. The agent it starts at the end is the real belrinex.exe.
     /// </summary>
     [Collection("Updater processes")]
     public class UpdaterTests : IDisposable
     {
         static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(UpdaterTests).Assembly.CodeBase).LocalPath);
         readonly string dir = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
-        readonly int port;
-        Process server, updater;
+        readonly int port = AgentFixture.FreePort();
+        Process server, updater, agent;
 
         public UpdaterTests()
         {
-            Directory.CreateDirectory(Path.Combine(dir, "data"));
-            foreach (string f in new[] { "ElmetroAgentUpdate.exe", "Elmetro.Di.Api.dll", "Elmetro.Token.dll", "Newtonsoft.Json.dll", "DotNetZip.dll", "System.Data.SQLite.dll",
-                                         "System.Data.SQLite.dll.config", "System.Resources.Extensions.dll", "System.Memory.dll", "System.Buffers.dll",
-                                         "System.Runtime.CompilerServices.Unsafe.dll", "System.Numerics.Vectors.dll", "BackEnd.Tests.dll" })
-                File.Copy(Path.Combine(Bin, f), Path.Combine(dir, f));
+            AgentFixture.Install(dir, port, AgentFixture.FreePort(), null);
             File.Copy(Path.Combine(Bin, "ElmetroAgentUpdate.exe.config"), Path.Combine(dir, "update.exe.config"));
             File.WriteAllText(Path.Combine(dir, "update.cs"), "class R { [System.STAThread] static void Main() { System.Reflection.Assembly.LoadFrom(\"BackEnd.Tests.dll\").GetType(\"BackEnd.Tests.UpdaterJobs\").GetMethod(\"Window\").Invoke(null, null); } }");
-            File.WriteAllText(Path.Combine(dir, "belrinex.exe"), "#!/bin/sh\necho started >> \"$(dirname \"$0\")/agent.log\"\n");
-            Process.Start("chmod", "+x \"" + Path.Combine(dir, "belrinex.exe") + "\"").WaitForExit();
             Process.Start(new ProcessStartInfo("mcs", "-out:update.exe update.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
-
-            port = AgentFixture.FreePort();
-            string settings = "";
-            foreach (string[] kv in new[] { new[] { "Server.Type", "Tst" }, new[] { "Server.Secure", "N" }, new[] { "DocServer.Tst.IPAddress", "127.0.0.1" }, new[] { "DocServer.Tst.Port", port.ToString() },
-                                            new[] { "DocServer.Rest", "docrest" }, new[] { "DocServer.File", "docfile" }, new[] { "SelectSwVersion.Timeout", "10000" } })
-                settings += string.Format("<add key=\"{0}\" value=\"{1}\" />", kv[0], kv[1]);
-
-            // installed and current: the COM libraries with their type libraries
-            foreach (string[] c in new[] { new[] { "EF", "Elmetro.Ef.Eform" }, new[] { "DI", "AlsaLor" }, new[] { "CH", "Elmetro.Ef.Chuna" }, new[] { "DY", "Elmetro.Dynamic" } })
-            {
-                byte[] data = Encoding.UTF8.GetBytes(c[1] + " 1.0.0.1");
-                Hold(c[0], "1.0.0.1", c[1] + ".dll", data);
-                File.WriteAllBytes(Path.Combine(dir, c[1] + ".dll"), data);
-                File.WriteAllText(Path.Combine(dir, c[1] + ".tlb"), "tlb");
-                settings += string.Format("<add key=\"{0}\" value=\"1.0.0.1\" />", c[1]);
-            }
-            File.WriteAllText(Path.Combine(dir, "belrinex.exe.config"), "<configuration><appSettings>" + settings + "</appSettings></configuration>");
         }
 
         public void Dispose()
         {
-            foreach (Process p in new[] { server, updater })
+            foreach (Process p in new[] { server, updater, agent })
                 if (p != null && !p.HasExited) { p.Kill(); p.WaitForExit(); }
             Directory.Delete(dir, true);
         }
@@ -98,7 +77,21 @@ namespace BackEnd.Tests
             ProcessStartInfo psi = new ProcessStartInfo("mono", "update.exe") { WorkingDirectory = dir, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             psi.EnvironmentVariables["PATH"] = Path.Combine(Path.GetDirectoryName(Bin), "stubs", "cmd") + ":" + Environment.GetEnvironmentVariable("PATH");
+            // the single-instance guard of the agent it starts, apart from other runs on this machine
+            psi.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
             return updater = Process.Start(psi);
+        }
+
+        DataTable Started()
+        {
+            return AgentFixture.Query(dir, "SELECT Message FROM Log WHERE Message LIKE @start", new SQLiteParameter("@start", "PID:% msg.agent.start%"));
+        }
+
+        /// <summary>The agent the updater started came up: it logged msg.agent.start with its PID (then it is stopped).</summary>
+        void AssertAgentCameUp()
+        {
+            Assert.True(AgentFixture.WaitFor(() => Started().Rows.Count > 0, 60), "the agent did not come up");
+            agent = Process.GetProcessById(int.Parse(((string)Started().Rows[0][0]).Split(' ')[0].Substring("PID:".Length)));
         }
 
         string Window { get { string f = Path.Combine(dir, "window.txt"); return File.Exists(f) ? File.ReadAllText(f) : ""; } }
@@ -106,21 +99,25 @@ namespace BackEnd.Tests
         [Fact]
         public void NothingNewerClosesItselfAndStartsTheAgent()
         {
+            // held under the version the agent's config names
+            Hold("SD", "1.0.0.0", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")));
             StartServer();
-            DateTime written = File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll"));
+            DateTime written = File.GetLastWriteTime(Path.Combine(dir, "data", "std_vld_elmetro.db"));
             Assert.True(StartUpdater().WaitForExit(90000), "the window did not close itself");
 
             Assert.Equal("", Window);
-            Assert.Equal(written, File.GetLastWriteTime(Path.Combine(dir, "Elmetro.Dynamic.dll")));
-            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
-            Assert.NotNull(Config("Elmetro.Ef.Agent.Update"));
+            Assert.Equal(written, File.GetLastWriteTime(Path.Combine(dir, "data", "std_vld_elmetro.db")));
+            Assert.Equal(FileVersionInfo.GetVersionInfo(Path.Combine(dir, "belrinex.exe")).FileVersion, Config("Elmetro.Di.Agent"));
+            AssertAgentCameUp();
         }
 
         [Fact]
         public void NewerComponentsAreDownloadedRegisteredAndListedThenCloseStartsTheAgent()
         {
             byte[] dynamic = File.ReadAllBytes(Path.Combine(Bin, "Elmetro.Dynamic.dll"));
-            Hold("DY", "1.0.0.2", "Elmetro.Dynamic.dll", dynamic, "동적 서비스 수정");
+            File.WriteAllText(Path.Combine(dir, "Elmetro.Dynamic.dll"), "an older Elmetro.Dynamic");
+            // under its file's own version (not the config's), which the agent then finds current
+            Hold("DY", FileVersionInfo.GetVersionInfo(Path.Combine(Bin, "Elmetro.Dynamic.dll")).FileVersion, "Elmetro.Dynamic.dll", dynamic, "동적 서비스 수정");
             Hold("SD", "1.0.0.1", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")), "표준 데이터");
             using (MemoryStream zip = new MemoryStream())
             {
@@ -145,8 +142,7 @@ namespace BackEnd.Tests
             Assert.StartsWith("Close=True Retry=False Detail=False\n", window);
             foreach (string listed in new[] { "[Elmetro.Dynamic.dll]\r\n동적 서비스 수정", "[etc.zip]\r\n기타", "[std_vld_elmetro.db]\r\n표준 데이터" })
                 Assert.Contains(listed, window);
-            Assert.DoesNotContain("[AlsaLor.dll]", window);
-            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
+            AssertAgentCameUp();
         }
 
         [Fact]
@@ -158,13 +154,13 @@ namespace BackEnd.Tests
             Assert.StartsWith("Close=False Retry=True Detail=True\n", window);
             Assert.Contains("error.agentupdate.update", window);
             Assert.Contains("[Result Info: Set_GAC_Setting]", window);
-            Assert.False(File.Exists(Path.Combine(dir, "agent.log")));
+            Assert.Equal(0, Started().Rows.Count);
 
             StartServer();
             File.WriteAllText(Path.Combine(dir, "retry"), "");
             Assert.True(p.WaitForExit(90000), "the window did not close itself after the retried check");
             Assert.Contains("다시 업데이트 내역을 조회하고 있습니다.", File.ReadAllText(Path.Combine(dir, "closed.txt")));
-            Assert.Equal("started\n", File.ReadAllText(Path.Combine(dir, "agent.log")));
+            AssertAgentCameUp();
         }
     }
 

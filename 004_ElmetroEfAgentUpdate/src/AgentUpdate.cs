@@ -1276,7 +1276,7 @@ namespace Elmetro.Ef.Agent.Update
             try
             {
                 Thread.Sleep(2000);
-                Process.Start(currentPath + "\\belrinex.exe");
+                Process.Start(Path.Combine(currentPath, "belrinex.exe"));
             }
             catch (Win32Exception)
             {
