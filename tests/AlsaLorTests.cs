@@ -52,7 +52,7 @@ namespace BackEnd.Tests
             Assert.Equal(ReqSdbkStatEnum.Draft, back.ReqSdbkStat);
             back.Dispose();
 
-            var sdbk = new Sdbk { FomVer = "100", SdbkYadmTp = SdbkYadmTpEnum.Return };
+            var sdbk = new Sdbk { FomVer = "100", SdbkYadmTp = SdbkYadmTpEnum.Return, DiagRcdApndYn = true, DscSumApndYn = true };
             sdbk.AddPtnt(new Ptnt { Name = "홍길동" });
             sdbk.AddRcvYadm(new Yadm { Code = "11100011" });
             sdbk.AddRcvYadm(new Yadm { Code = "11100022" });
@@ -62,6 +62,8 @@ namespace BackEnd.Tests
             Assert.Equal(2, sback.LenRcvYadms());
             Assert.Equal(SdbkReasonEnum.Rehabilitation, sback.GetSdbkReasons(0));
             Assert.Equal(SdbkYadmTpEnum.Return, sback.SdbkYadmTp);
+            Assert.True(sback.DiagRcdApndYn);
+            Assert.True(sback.DscSumApndYn);
         }
 
         [Fact]

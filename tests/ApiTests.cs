@@ -23,7 +23,7 @@ namespace BackEnd.Tests
         static readonly string Bin = Path.GetDirectoryName(new Uri(typeof(ApiTests).Assembly.CodeBase).LocalPath);
         readonly string dir = Path.Combine(Path.GetTempPath(), "apitests-" + Guid.NewGuid().ToString("N"));
         Process server;
-        string url;
+        string url, home;
 
         public ApiTests() { Directory.CreateDirectory(dir); }
 
@@ -86,8 +86,23 @@ namespace BackEnd.Tests
 
             HResp missing = down.DownloadbyId("none", Path.Combine(dir, "none.txt"));
             Assert.False(missing.Success);
+            Assert.False(down.Download("1.0", "2.0", Path.Combine(dir, "update.zip")).Success);   // a version the server does not hold
             Assert.Equal("Validate_Error", down.Download(null, byPath).ErrorCode);
             Assert.Throws<Exception>(() => new FileUpDownloader { Url = url + "/file/upload" }.Upload(new HFileInfo { FileName = "a", FilePath = Path.Combine(dir, "absent") }));
+        }
+
+        [Fact]
+        public void HttpsRequestsReachATls12ServerWithTheClientCertificate()
+        {
+            StartServer();
+            // the request with the client certificate goes through a front of its own, on a new connection
+            using (TlsFront front = new TlsFront(new Uri(url).Port), certFront = new TlsFront(new Uri(url).Port))
+            {
+                home = TlsFront.Home(dir);
+                Assert.Equal("uploaded True, downloaded True tls, listed 1",
+                    RunInProgramFolder("Https", "https://localhost:" + front.Port, "https://localhost:" + certFront.Port, TlsFront.PfxPath));
+                Assert.Equal("CN=localhost", certFront.ClientCertificate);
+            }
         }
 
         [Fact]
@@ -101,6 +116,7 @@ namespace BackEnd.Tests
             Assert.Equal("updated FAIL 실패 2 cache/a.txt srv/a.txt", rows[2]);
             Assert.Equal("rolled OK-old gone, FAIL-old kept", rows[3]);
             Assert.Equal("left 2", rows[4]);
+            Assert.Equal("no Rolling.Day: OK-old gone, left 2", rows[5]);
         }
 
         [Fact]
@@ -137,6 +153,7 @@ namespace BackEnd.Tests
         {
             ProcessStartInfo psi = new ProcessStartInfo(exe, args) { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (home != null) psi.EnvironmentVariables["HOME"] = home;
             using (Process p = Process.Start(psi))
             {
                 string output = p.StandardOutput.ReadToEnd();
@@ -176,13 +193,31 @@ namespace BackEnd.Tests
             DataRow r = db.ExecuteReader("SELECT * FROM TBIEU101 WHERE CRD_NO = @no", new SQLiteParameter("@no", crdNo)).Rows[0];
             DataTable oldRows = db.ExecuteReader("SELECT STAT_CD FROM TBIEU101 WHERE CRD_NO < @no", new SQLiteParameter("@no", today));
             bool deleted = fu.DeleteFileUploadList("'" + today + "090000','" + today + "110000'");
+            int left = fu.SelectAllRowsUseDataTable().Rows.Count;
+
+            // without Rolling.Day in the settings, rows sent more than 7 days ago are removed
+            File.WriteAllText(Path.Combine(System.Windows.Forms.Application.StartupPath, "Elmetro.Di.FileUpload.exe.config"), "<configuration><appSettings/></configuration>");
+            db.ExecuteReader("INSERT INTO TBIEU101 (CRD_NO, CRD_DT, STAT_CD) VALUES (@no, @no, 'OK')", new SQLiteParameter("@no", old + "110000"));
+            int leftByDefault = new FileUpListUtil(Db("fileup_elmetro.db")).SelectAllRowsUseDataTable().Rows.Count;
 
             return string.Join("\n",
                 string.Format("page1 {0} of {1} {2}", page.Rows.Count, page.Rows[0]["totCnt"], page.Rows[1]["STAT_CD"]),
                 "fail " + fail.Rows.Count,
                 string.Format("updated {0} {1} {2} {3} {4}", r["STAT_CD"], r["STAT_TY"], r["TRY_CNT"], r["FILE_CASH"], r["FILE_SVR"]),
                 oldRows.Rows.Count == 1 && (string)oldRows.Rows[0][0] == "FAIL" ? "rolled OK-old gone, FAIL-old kept" : "rolled wrong",
-                deleted ? "left " + fu.SelectAllRowsUseDataTable().Rows.Count : "delete failed");
+                deleted ? "left " + left : "delete failed",
+                "no Rolling.Day: OK-old " + (leftByDefault == left ? "gone" : "kept") + ", left " + leftByDefault);
+        }
+
+        /// <summary>Upload, download by id and a request with the client certificate (SecurityType BASIC), over HTTPS.</summary>
+        public static string Https(string[] a)
+        {
+            File.WriteAllText("up.txt", "tls");
+            HResp up = new FileUpDownloader { Url = a[1] + "/file/upload" }.Upload<HResp>(new HFileInfo { FileName = "up.txt", FilePath = Path.GetFullPath("up.txt") });
+            bool down = new FileUpDownloader { Url = a[1] + "/file" }.DownloadbyId(up.StringValue.Split('/')[0], "down.txt").Success;
+            HttpUtil http = new HttpUtil { Url = a[2] + "/file/list", SecurityType = HSecurityTypeEnum.BASIC, CertFilePath = a[3], Password = "test" };
+            return string.Format("uploaded {0}, downloaded {1} {2}, listed {3}", up.Success, down, File.ReadAllText("down.txt"),
+                JArray.Parse(http.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson, "{}")).Count);
         }
 
         public static string Log(string[] a)

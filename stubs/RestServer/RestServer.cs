@@ -1,6 +1,6 @@
 // Stand-in for the outside REST servers that the code reaches through its DocServer.*, ChunaServer.* and
 // DynamicServer.* settings (documents, files, versions and downloads, notices, menus, Chuna records).
-// It listens on http://127.0.0.1:{port}/ and keeps what it is sent in a folder (files) and answers from it.
+// It listens on http://127.0.0.1:{port}/ (also addressed as localhost) and keeps what it is sent in a folder (files) and answers from it.
 //
 //   mono RestServer.exe [port] [store folder]      (defaults: 9001, ./RestServerData)
 //
@@ -53,6 +53,7 @@ namespace RestServer
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Prefixes.Add(string.Format("http://localhost:{0}/", port));
             listener.Start();
             Console.WriteLine("RestServer listening on http://127.0.0.1:{0}/ store {1}", port, Store);
             while (true)

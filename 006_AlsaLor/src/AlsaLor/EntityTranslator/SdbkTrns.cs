@@ -67,9 +67,7 @@ namespace AlsaLor.EntityTranslator {
             hsdbk.TretExmHistTxt = value.TretExmHistTxt;
             hsdbk.AnmnHotmTxt = value.AnmnHotmTxt;
             hsdbk.FamHistAlrgTxt = value.FamHistAlrgTxt;
-            // This repeats the assignment on the "090" line above with the same value, so the
-            // later line decides the result.
-            hsdbk.DiagRcdApndYn = value.DiagRcdApndYn;
+            hsdbk.DscSumApndYn = value.DscSumApndYn;
             hsdbk.OutInitApndYn = value.OutInitApndYn;
             hsdbk.OutProgApndYn = value.OutProgApndYn;
             hsdbk.Insured = InsuredTrns.ConvertToApi(value.Insured);
@@ -285,14 +283,12 @@ namespace AlsaLor.EntityTranslator {
 				sdbk.ComuDisease = value.ComuDisease;
 				sdbk.ComuDiseaseTxt = value.ComuDiseaseTxt;
 				sdbk.RpyReq = ConvertToCom(value.RpyReq);
-				// DiagRcdApndYn is not read in this branch, though ConvertToApi always writes it,
-				// so it does not survive a round trip for these versions.
+				sdbk.DiagRcdApndYn = value.DiagRcdApndYn;
 				sdbk.TstRstApndYn = value.TstRstApndYn;
 				sdbk.ImgApndYn = value.ImgApndYn;						
 				sdbk.EtcApndYn = value.EtcApndYn;				
 				sdbk.EtcApndTxt = value.EtcApndTxt;
 				sdbk.EForms = EFormsTrns.ConvertToCom(value.EForms);
-				// DscSumApndYn is read back here, but ConvertToApi never sets it on HSdbk.
 				sdbk.DscSumApndYn = value.DscSumApndYn;
 				sdbk.OutInitApndYn = value.OutInitApndYn;
 				sdbk.OutProgApndYn = value.OutProgApndYn;

@@ -165,7 +165,10 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 conn.Open();
-                return new SQLiteCommand(sql, conn).ExecuteNonQuery();
+                using (SQLiteCommand command = new SQLiteCommand(sql, conn))
+                {
+                    return command.ExecuteNonQuery();
+                }
             }
             catch (Exception ex)
             {
@@ -193,9 +196,11 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 conn.Open();
-                SQLiteCommand command = new SQLiteCommand(sql, conn);
                 object result = 0;
-                result = command.ExecuteScalar();
+                using (SQLiteCommand command = new SQLiteCommand(sql, conn))
+                {
+                    result = command.ExecuteScalar();
+                }
                 if (result == null)
                 {
                     result = 0;

@@ -124,9 +124,9 @@ namespace Elmetro.Di.Api.Util
                     string serverUrl = string.Format("{0}/id/{1}", Url, id);
                     //SSL 채택 
                     
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
+                    using (WebClient webClient = new WebClient())
                     {
-                        WebClient webClient = new WebClient();
 
                         //토큰정보를 헤더에 담아서 전달 
                         if (this.TokenHeader != null)
@@ -207,8 +207,10 @@ namespace Elmetro.Di.Api.Util
                         return result;
                     }
                     string serverUrl = string.Format("{0}/download/comVer/{1}/swVer/{2}", Url,comVersion,agentVersion);
-                    WebClient webClient = new WebClient();
-                    webClient.DownloadFileAsync(new Uri(serverUrl), downloadPath);
+                    using (WebClient webClient = new WebClient())
+                    {
+                        webClient.DownloadFile(new Uri(serverUrl), downloadPath);
+                    }
                     result.Success = true;
                     return result;
                 }
@@ -260,6 +262,11 @@ namespace Elmetro.Di.Api.Util
 
                 //요청정보  초기화 & 바운더리 설정 
                 this.HttpRequest = (HttpWebRequest)WebRequest.Create(this.Url);
+                //BASIC 인 경우 인증서를 요청에 담는다
+                if (HSecurityTypeEnum.BASIC == SecurityType)
+                {
+                    HttpRequest.ClientCertificates.Add(new X509Certificate2(CertFilePath, Password));
+                }
                 HttpRequest.Method = EnumExtension.ToStringValue(HHttpRequestMethodEnum.POST);
                 HttpRequest.Accept = "multipart/form-data,text/html,application/xhtml+xml,application/xml,application/json;q=0.9,*/*;q=0.8";
                 HttpRequest.AllowAutoRedirect = false;
@@ -268,7 +275,7 @@ namespace Elmetro.Di.Api.Util
                 //요청 해더에 토큰정보 세팅
                 SetTokenHeader();
                 //SSL 채택 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
                 //업로드를 위해 처리할 멀티파트에 헤더 바운더리 푸터 정보를 셋팅 
                 foreach (var mpt in this.MimeMultipartList)
                 {

@@ -174,7 +174,8 @@ namespace Elmetro.Di.Api.Util
         public void SetConnectionString()
         {
             string connectionString = GetConnectionString();
-            this.ConnectionString = connectionString;
+            if (string.IsNullOrEmpty(this.ConnectionString))
+                this.ConnectionString = connectionString;
         }
 
         /// <summary>
@@ -213,8 +214,8 @@ namespace Elmetro.Di.Api.Util
         {
             if (rollingDay == null || rollingDay == string.Empty)
             {
-                string rollingDayTemp = ConfigurationManager.OpenExeConfiguration(string.Format(@"{0}\{1}", Application.StartupPath, @"Elmetro.Di.FileUpload.exe")).AppSettings.Settings["Rolling.Day"].Value;
-                if (rollingDayTemp != string.Empty)
+                string rollingDayTemp = ConfigurationManager.OpenExeConfiguration(string.Format(@"{0}\{1}", Application.StartupPath, @"Elmetro.Di.FileUpload.exe")).AppSettings.Settings["Rolling.Day"]?.Value;
+                if (!string.IsNullOrEmpty(rollingDayTemp))
                 {
                     rollingDay = rollingDayTemp.ToString();
                 }

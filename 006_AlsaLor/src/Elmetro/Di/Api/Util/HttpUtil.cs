@@ -154,7 +154,7 @@ namespace Elmetro.Di.Api.Util
         /// </summary>
         public HttpUtil()
         {
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.SystemDefault;
             System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback((sender, certificate, chain, sslPolicyErrors) =>
             {
                 return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
@@ -312,13 +312,17 @@ namespace Elmetro.Di.Api.Util
                 Validate();
                 //httpRequest 생성
                 HttpRequest = (HttpWebRequest)WebRequest.Create(url);
-
+                //BASIC 인 경우 인증서를 요청에 담는다
+                if (HSecurityTypeEnum.BASIC == SecurityType)
+                {
+                    HttpRequest.ClientCertificates.Add(new X509Certificate2(CertFilePath, Password));
+                }
 
                 _logUtil.SaveErrorLog(TimeLogUtil.SetLog("[after create http request]"), logger, "DEBUG");
                 HttpRequest.Method = method.ToStringValue();
                 HttpRequest.ContentType = String.Format("{0};charset=UTF-8", contentType.ToStringValue());
                 HttpRequest.Accept = "*/*";
-                HttpRequest.Headers["Accept-Languge"] = "ko-KR";
+                HttpRequest.Headers["Accept-Language"] = "ko-KR";
 
                 HttpRequest.Headers["Pragma"] = "no-cache";
                 //client가 server로 접속하는 ip

@@ -353,13 +353,14 @@ namespace Elmetro.Di.Api.Util
                     for (int j = 0; j < lstCnt[i]; j++)
                     {
 
-                        lstErrMsg[j + 500 * i] = lstErrMsg[j + 500 * i].Replace("\\0", "");
-                        lstErrMsg[j + 500 * i] = lstErrMsg[j + 500 * i].Replace("\0", "");
-                        lstErrMsg[j + 500 * i] = lstErrMsg[j + 500 * i].Replace("'", "''");
+                        string errMsg = lstErrMsg[j + 500 * i].Replace("\\0", "");
+                        errMsg = errMsg.Replace("\0", "");
+                        errMsg = errMsg.Replace("'", "''");
 
-                        string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                        DateTime now = DateTime.Now;
+                        string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond);
 
-                        sb.Append("select '" + date + "', '" + level + "', '" + logger + "', '', '" + lstErrMsg[j + 500 * i] + "'");
+                        sb.Append("select '" + date + "', '" + level + "', '" + logger + "', '', '" + errMsg + "'");
                         if (!j.Equals(lstCnt[i] - 1))
                         {
                             sb.AppendLine("union all");
@@ -377,7 +378,8 @@ namespace Elmetro.Di.Api.Util
                 sb.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 sb.Append(string.Format("select '{0}', '{1}', '{2}', '', '{3}' ", date, "ERROR", logger, "로그 레벨 설정(ALL, DEBUG, INFO, WARN, ERROR, FATAL, OFF)이 올바르지 않습니다."));
 
@@ -436,7 +438,8 @@ namespace Elmetro.Di.Api.Util
 
                 sb.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 string msgConvert = errMsg.Replace("\\0", "");
                 msgConvert = msgConvert.Replace("\0", "");
@@ -454,7 +457,8 @@ namespace Elmetro.Di.Api.Util
                 sb.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}", now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 sb.Append(string.Format("select '{0}', '{1}', '{2}', '', '{3}' ", date, "ERROR", logger, "로그 레벨 설정(ALL, DEBUG, INFO, WARN, ERROR, FATAL, OFF)이 올바르지 않습니다."));
 

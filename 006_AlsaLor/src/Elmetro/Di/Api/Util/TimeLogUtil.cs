@@ -14,9 +14,10 @@ namespace Elmetro.Di.Api.Util
             get
             {
 
-                string res = string.Format("{0:00}:{1:00}:{2:00}.{3:00}",
+                DateTime now = DateTime.Now;
+                string res = string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
 
-                DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 return res;
 
@@ -47,7 +48,7 @@ namespace Elmetro.Di.Api.Util
 
             ProcessStartInfo info = new ProcessStartInfo();
 
-            info.Arguments = @"\Log_" + gYMNTime + ".txt";
+            info.FileName = @"\Log_" + gYMNTime + ".txt";
 
             Process Proc = new Process();
 
