@@ -8,6 +8,6 @@ namespace Elmetro.Ef.Broker.Constant
     [Guid("82DD6F10-47C7-4500-98DE-6697DA708200")]
     public class DatePattern
     {
-        public const string YYYYMMDD = @"(((19|20)\d\d)((0|1)[0-9]|2[0-9]|3[0-1])(0[1-9]|1[0-2]))$";
+        public const string YYYYMMDD = @"^(((19|20)\d\d)(0[1-9]|1[0-2])(0[1-9]|[12][0-9]|3[0-1]))$";
     }
 }
