@@ -2098,7 +2098,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     }
 
                     // 특정 컬럼만 선택하기
-                    dataTable = drTemp.CopyToDataTable<DataRow>().DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
+                    dataTable = (drTemp.Length > 0 ? drTemp.CopyToDataTable<DataRow>() : cliTbl.Clone()).DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
 
                 }
 

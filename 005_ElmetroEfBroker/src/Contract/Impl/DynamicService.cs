@@ -812,9 +812,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                         drrow = selDataTable.Select(strCondition);
                     }
 
-                    // CopyToDataTable throws when no rows match, so an empty result comes back as
-                    // error.agent.wrongurl and not as an empty list.
-                    selectMenu = drrow.CopyToDataTable().DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
+                    selectMenu = (drrow.Length > 0 ? drrow.CopyToDataTable() : selDataTable.Clone()).DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
 
                 }
                 JObject responseObject = new JObject();
