@@ -86,9 +86,8 @@ namespace Elmetro.Ef.Broker.Contract.Impl
             _logUtil.SaveErrorLog("selectStdFomList(request): ", logger, "DEBUG");
             _logUtil.SaveErrorLog("selectStdFomList(response): " + responseMsg.Replace("\\", ""), logger, "DEBUG");
            
-             // Every backslash is removed from the response before it is parsed. Escaped quotes
-             // inside string values therefore lose their escape too.
-             stdFomList = responseMsg.Replace("\\", "");
+             // Escaped slashes (\/) are unescaped before the response is parsed; other escapes stay.
+             stdFomList = responseMsg.Replace("\\/", "/");
 
 
             JsonResponse jsonResponse = JsonConvert.DeserializeObject<JsonResponse>(stdFomList);
@@ -112,7 +111,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
             _logUtil.SaveErrorLog("selectLink(request): ", logger, "DEBUG");
             _logUtil.SaveErrorLog("selectLink(response): " + responseMsg.Replace("\\", ""), logger, "DEBUG");
-            responseMsg = responseMsg.Replace("\\", "");
+            responseMsg = responseMsg.Replace("\\/", "/");
 
             // The raw link menu JSON is kept as a string and parsed again on every selectLinkList
             // call.
@@ -692,9 +691,9 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 string responseMsg = httpUtil.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson, json);
                 _logUtil.SaveErrorLog("requestData(response): " + responseMsg, logger, "DEBUG");
 
-                // Backslashes are stripped from forwarded responses, but not from the local
+                // Escaped slashes (\/) are unescaped in forwarded responses, but not in the local
                 // branches above.
-                responseMsg = responseMsg.Replace("\\", "");
+                responseMsg = responseMsg.Replace("\\/", "/");
 
                 return responseMsg;
             }

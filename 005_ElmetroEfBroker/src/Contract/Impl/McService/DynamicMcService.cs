@@ -427,7 +427,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
 
             _logUtil.SaveErrorLog($"requestData(response): {result}", logger, "DEBUG");
 
-            result = result.Replace("\\", "");
+            result = result.Replace("\\/", "/");
 
             JObject jo = JObject.Parse(result);
 
