@@ -17,7 +17,7 @@ namespace Elmetro.Di.Agent.Forms
     {
         // 전역변수 선언
         private static ConfigurationMethod ConfigDataTable = new ConfigurationMethod();
-        private static DataTable ConfigDataResponse = ConfigDataTable.ConfigurationDataTable();
+        private DataTable ConfigDataResponse = ConfigDataTable.ConfigurationDataTable();
         private System.ComponentModel.IContainer components;
 
         private System.Windows.Forms.Button btmRemoveAll;
