@@ -996,7 +996,7 @@ namespace Elmetro.Di.Agent.Forms
             if (e.ColumnIndex == 0 && e.RowIndex == -1)
             {
                 e.PaintBackground(e.ClipBounds, false);
-                Point pt = e.ClipBounds.Location;
+                Point pt = e.CellBounds.Location;
 
                 int chkWidth = 15;
                 int chkHeight = 15;
@@ -1007,15 +1007,17 @@ namespace Elmetro.Di.Agent.Forms
                 pt.X += offsetx;
                 pt.Y += offsety;
 
-                CheckBox cb = new CheckBox();
-                cb.Size = new Size(chkWidth, chkHeight);
-                cb.Location = pt;
-                cb.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
+                // Made and added on the first paint only: each added box repaints the grid, and so on.
+                if (!((DataGridView)sender).Controls.ContainsKey("chkHeader"))
+                {
+                    CheckBox cb = new CheckBox();
+                    cb.Size = new Size(chkWidth, chkHeight);
+                    cb.Location = pt;
+                    cb.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
 
-                cb.Name = "chkHeader";
-                // Added on the first paint only: each added box repaints the grid, and so on.
-                if (!((DataGridView)sender).Controls.ContainsKey(cb.Name))
+                    cb.Name = "chkHeader";
                     ((DataGridView)sender).Controls.Add(cb);
+                }
                 // Setting Handled stops the default header painting from drawing over the
                 // background painted here.
                 e.Handled = true;

@@ -503,21 +503,23 @@ namespace Elmetro.Di.Agent.Forms
 
                 // The box is centred in the cell: for a 40x22 cell with a 15x15 box the offsets
                 // are (40-15)/2 = 12 and (22-15)/2 = 3.
-                Point pt = e.ClipBounds.Location;
+                Point pt = e.CellBounds.Location;
                 int nChkBoxWidth = 15;
                 int nChkBoxHeight = 15;
                 int offsetx = (e.CellBounds.Width - nChkBoxWidth) / 2;
                 int offsety = (e.CellBounds.Height - nChkBoxHeight) / 2;
                 pt.X += offsetx;
                 pt.Y += offsety;
-                // The box is added on the first paint only: each added box repaints the grid.
-                CheckBox checkBox = new CheckBox();
-                checkBox.Size = new Size(nChkBoxWidth, nChkBoxHeight);
-                checkBox.Location = pt;
-                checkBox.CheckedChanged += new EventHandler(gbSheetListCheckBoxFileUpload_CheckedChanged);
-                checkBox.Name = "chkHeader";
-                if (!((DataGridView)sender).Controls.ContainsKey(checkBox.Name))
+                // The box is made and added on the first paint only: each added box repaints the grid.
+                if (!((DataGridView)sender).Controls.ContainsKey("chkHeader"))
+                {
+                    CheckBox checkBox = new CheckBox();
+                    checkBox.Size = new Size(nChkBoxWidth, nChkBoxHeight);
+                    checkBox.Location = pt;
+                    checkBox.CheckedChanged += new EventHandler(gbSheetListCheckBoxFileUpload_CheckedChanged);
+                    checkBox.Name = "chkHeader";
                     ((DataGridView)sender).Controls.Add(checkBox);
+                }
                 // Handled stops the default header painting, so only the background drawn above
                 // and the added control show.
                 e.Handled = true;

@@ -422,7 +422,7 @@ namespace Elmetro.Di.Agent.Forms
                 // drawing, so the header text is not drawn under the box.
                 e.PaintBackground(e.ClipBounds, false);
 
-                System.Drawing.Point pt = e.ClipBounds.Location;
+                System.Drawing.Point pt = e.CellBounds.Location;
                 int chkBoxWidth = 15;
                 int chkBoxHeight = 15;
                 // Centres the 15x15 box, e.g. a 40-pixel-wide cell gives an offset of (40 - 15) /
@@ -433,14 +433,16 @@ namespace Elmetro.Di.Agent.Forms
                 pt.X += offsetx;
                 pt.Y += offsety;
 
-                CheckBox chkBox = new CheckBox();
-                chkBox.Size = new Size(chkBoxWidth, chkBoxHeight);
-                chkBox.Location = pt;
-                chkBox.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
-                chkBox.Name = "chkHeader";
-                // Added on the first paint only: each added box repaints the grid, and so on.
-                if (!((DataGridView)sender).Controls.ContainsKey(chkBox.Name))
+                // Made and added on the first paint only: each added box repaints the grid, and so on.
+                if (!((DataGridView)sender).Controls.ContainsKey("chkHeader"))
+                {
+                    CheckBox chkBox = new CheckBox();
+                    chkBox.Size = new Size(chkBoxWidth, chkBoxHeight);
+                    chkBox.Location = pt;
+                    chkBox.CheckedChanged += gbSheetListCheckBox_CheckedChanged;
+                    chkBox.Name = "chkHeader";
                     ((DataGridView)sender).Controls.Add(chkBox);
+                }
 
                 e.Handled = true;
             }
