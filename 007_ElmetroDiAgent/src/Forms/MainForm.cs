@@ -548,25 +548,23 @@ namespace Elmetro.Di.Agent.Forms
             else if (sectionName.Equals("Brk"))
             {
                 rbtBrk.Checked = true;
-                // These branches run when the IP key is empty, so they fill the boxes with an
-                // empty IP and port under that broker's label. They only set cmbBrk.Text. They run
-                // after MainForm_Load has already chosen a broker, and MainForm_Load then
-                // overrides the selection by SelectedIndex from whichever IP is present.
-                if (string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "DocServer.Brk.IPAddress")))
+                // The first broker whose IP is set fills the boxes under its label (cmbBrk.Text);
+                // MainForm_Load then makes the same choice by SelectedIndex.
+                if (!string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "DocServer.Brk.IPAddress")))
                 {
                     cmbBrk.Text = "심사평가정보";
                     txtIpAddress.Text = GetValueBySectionNameAndKey("appSettings", "DocServer.Brk.IPAddress");
                     txtPort.Text = GetValueBySectionNameAndKey("appSettings", "DocServer.Brk.Port");
                 }
 
-                else if (string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "Server.Brk.IPAddress")))
+                else if (!string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "Server.Brk.IPAddress")))
                 {
                     cmbBrk.Text = "진료의뢰회송";
                     txtIpAddress.Text = GetValueBySectionNameAndKey("appSettings", "Server.Brk.IPAddress");
                     txtPort.Text = GetValueBySectionNameAndKey("appSettings", "Server.Brk.Port");
                 }
 
-                else if (string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "ChunaServer.Brk.IPAddress")))
+                else if (!string.IsNullOrEmpty(GetValueBySectionNameAndKey("appSettings", "ChunaServer.Brk.IPAddress")))
                 {
                     cmbBrk.Text = "추나요법";
                     txtIpAddress.Text = GetValueBySectionNameAndKey("appSettings", "ChunaServer.Brk.IPAddress");
@@ -838,19 +836,17 @@ namespace Elmetro.Di.Agent.Forms
                     RK.Close();
                     RK = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(rkName, Status);
                     RK.SetValue("belrinex", _currentPath + "\\belrinex.exe");
-                    RK.Close();
                 }
+                RK.Close();
             }
             else
             {
                 Microsoft.Win32.RegistryKey RK = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(rkName, true);
-                // The key is closed only when a value was deleted. Otherwise the handle is left
-                // for the finalizer.
                 if (RK.GetValue("belrinex") != null)
                 {
                     RK.DeleteValue("belrinex");
-                    RK.Close();
                 }
+                RK.Close();
             }
         }
 
