@@ -1196,9 +1196,9 @@ namespace Elmetro.Di.Agent.Forms
                     for (int i = 0; i < resultResponse.LenOfData(); i++)
                     {
                         MasterDataJson masterData = resultResponse.Data[i];
-                        // Each node uses the URL as key, the menu name as text and the menuId as
-                        // tag, the same tag btnAdd_Click checks.
-                        tvMyMenu.Nodes[0].Nodes.Add(masterData.menuUrlAddr, masterData.menuNm).Tag = masterData.menuId;
+                        // Each node uses the menuId as key and tag and the menu name as text, the
+                        // key btnAdd_Click looks for.
+                        tvMyMenu.Nodes[0].Nodes.Add(masterData.menuId, masterData.menuNm).Tag = masterData.menuId;
                     }
 
                     tvMyMenu.ExpandAll();
