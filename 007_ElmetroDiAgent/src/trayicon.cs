@@ -858,6 +858,7 @@ namespace Elmetro.Di.Agent
                     && server_tst_ip.Equals(server_aTst_ip)
                     && server_tst_port.Equals(server_aTst_port)
                     && notice_rcv.Equals(notice_aRcv)
+                    && ssonouse_yn.Equals(ssonouse_aYn)
                     && docErrPopup.Equals(docAErrPopup)
                     && doc_all.Equals(doc_aLLType)
                     && docSq1Rvd.Equals(doc_aSq1RvdType)
@@ -873,6 +874,7 @@ namespace Elmetro.Di.Agent
                     && doc_asm.Equals(doc_aNdrgAsmType)
                     && userCode.Equals(u_aCode)
                     && reStartValue.Equals(reStart)
+                    && reStartToken.Equals(reStartTokenArg)
                     && logLevel.Equals(logLvl)))
                 {
                     //설정값 백업
