@@ -1797,8 +1797,9 @@ namespace Elmetro.Di.Agent
                 string message = messageUtil.SetMessage("error.agent.agentUpdateError");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                _logUtil.SaveErrorLog(ex.Message, logger, "ERROR");
             }
         }
 
@@ -2287,6 +2288,7 @@ namespace Elmetro.Di.Agent
                 }
             }
 
+            conn.Close();
         }
 
         /// <summary>
@@ -2482,10 +2484,14 @@ namespace Elmetro.Di.Agent
 
             foreach (Form form in Application.OpenForms)
             {
+                if (form.Name != "MainForm")
+                    continue;
+
                 if (form.WindowState == FormWindowState.Minimized)
                     form.WindowState = FormWindowState.Normal;
 
                 form.Activate();
+                frm.Dispose();
 
                 return;
             }

@@ -183,19 +183,19 @@ namespace Elmetro.Di.Agent.Util
         }
 
         /// <summary>
-        /// Close may throw if a host is faulted; the reference is cleared only after Close returns.
+        /// A faulted host cannot be closed: it is aborted.
         /// </summary>
         public void ShutdownService()
         {
             if (ServiceHost != null)
             {
-                ServiceHost.Close();
+                if (ServiceHost.State == CommunicationState.Faulted) ServiceHost.Abort(); else ServiceHost.Close();
                 ServiceHost = null;
             }
 
             if (DocServiceHost != null)
             {
-                DocServiceHost.Close();
+                if (DocServiceHost.State == CommunicationState.Faulted) DocServiceHost.Abort(); else DocServiceHost.Close();
                 DocServiceHost = null;
             }
         }
