@@ -858,6 +858,7 @@ namespace Elmetro.Di.Agent
                     && server_tst_ip.Equals(server_aTst_ip)
                     && server_tst_port.Equals(server_aTst_port)
                     && notice_rcv.Equals(notice_aRcv)
+                    && ssonouse_yn.Equals(ssonouse_aYn)
                     && docErrPopup.Equals(docAErrPopup)
                     && doc_all.Equals(doc_aLLType)
                     && docSq1Rvd.Equals(doc_aSq1RvdType)
@@ -873,6 +874,7 @@ namespace Elmetro.Di.Agent
                     && doc_asm.Equals(doc_aNdrgAsmType)
                     && userCode.Equals(u_aCode)
                     && reStartValue.Equals(reStart)
+                    && reStartToken.Equals(reStartTokenArg)
                     && logLevel.Equals(logLvl)))
                 {
                     //설정값 백업
@@ -1795,8 +1797,9 @@ namespace Elmetro.Di.Agent
                 string message = messageUtil.SetMessage("error.agent.agentUpdateError");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                _logUtil.SaveErrorLog(ex.Message, logger, "ERROR");
             }
         }
 
@@ -2285,6 +2288,7 @@ namespace Elmetro.Di.Agent
                 }
             }
 
+            conn.Close();
         }
 
         /// <summary>
@@ -2480,10 +2484,14 @@ namespace Elmetro.Di.Agent
 
             foreach (Form form in Application.OpenForms)
             {
+                if (form.Name != "MainForm")
+                    continue;
+
                 if (form.WindowState == FormWindowState.Minimized)
                     form.WindowState = FormWindowState.Normal;
 
                 form.Activate();
+                frm.Dispose();
 
                 return;
             }
