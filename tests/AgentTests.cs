@@ -35,16 +35,23 @@ namespace BackEnd.Tests
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "agenttests-" + Guid.NewGuid().ToString("N"));
         public readonly int RestPort = FreePort(), RelayPort = FreePort();
         public readonly Process Rest, Agent;
+        readonly TlsFront front;
 
         public AgentFixture() : this(null) { }
 
-        /// <summary>prepare: what else the store and the folder hold before the agent starts (given the store folder).</summary>
-        internal AgentFixture(Action<string> prepare)
+        /// <summary>
+        /// prepare: what else the store and the folder hold before the agent starts (given the store folder);
+        /// https: the agent reaches the server as https://localhost through a TlsFront (Server.Secure=Y).
+        /// </summary>
+        internal AgentFixture(Action<string> prepare, bool https = false)
         {
-            Install(Dir, RestPort, RelayPort, add =>
+            if (https) front = new TlsFront(RestPort);
+            Install(Dir, https ? front.Port : RestPort, RelayPort, add =>
             {
                 if (add.GetAttribute("key") == "Ykiho") add.SetAttribute("value", EncryptionUtil.EncryptStringToBytes(Ykiho));
                 if (add.GetAttribute("key") == "Doc.TypeSq1Rvd") add.SetAttribute("value", "Y");
+                if (https && add.GetAttribute("key") == "Server.Secure") add.SetAttribute("value", "Y");
+                if (https && add.GetAttribute("value") == "127.0.0.1") add.SetAttribute("value", "localhost");
             });
 
             string store = Path.Combine(Dir, "store");
@@ -118,6 +125,7 @@ namespace BackEnd.Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             // the single-instance guard of this folder's programs, apart from other runs on this machine
             psi.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(Dir, "tmp")).FullName;
+            if (front != null) psi.EnvironmentVariables["HOME"] = TlsFront.Home(Dir);
             return Process.Start(psi);
         }
 
@@ -159,6 +167,7 @@ namespace BackEnd.Tests
         {
             foreach (Process p in new[] { Agent, Rest })
                 if (p != null && !p.HasExited) { p.Kill(); p.WaitForExit(); }
+            if (front != null) front.Dispose();
             Directory.Delete(Dir, true);
         }
     }
@@ -196,6 +205,22 @@ namespace BackEnd.Tests
                     new JObject { ["ykiho"] = AgentFixture.Ykiho, ["fom_ref_biz_tp_cd"] = "01", ["insup_tp_cd"] = "4", ["ess_para_dtl_txt"] = "미연계 1건", ["shw_para_dtl_txt"] = "심사 자료요청", ["reg_dt"] = "2026-12-13" }).ToString());
             }))
                 Assert.True(AgentFixture.WaitFor(() => AgentFixture.Windows().Contains("미연계 1건")));
+        }
+
+        [Fact]
+        public void NewerUpdaterIsDownloadedOverHttpsFromATls12ServerAndStarted()
+        {
+            using (AgentFixture updating = new AgentFixture(store =>
+            {
+                // the newer updater on the server is a program that says it was started
+                string dir = Path.GetDirectoryName(store), sw = Directory.CreateDirectory(Path.Combine(store, "sw", "AU", "9.9.9.9")).FullName;
+                File.WriteAllText(Path.Combine(dir, "u.cs"), "class U { static void Main() { System.IO.File.WriteAllText(\"updater.txt\", \"started\"); } }");
+                Process.Start(new ProcessStartInfo("mcs", "-out:\"" + Path.Combine(sw, "ElmetroAgentUpdate.exe") + "\" u.cs") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+            }, https: true))
+            {
+                Assert.True(updating.Agent.WaitForExit(30000));
+                Assert.True(AgentFixture.WaitFor(() => File.Exists(Path.Combine(updating.Dir, "updater.txt"))));
+            }
         }
 
         [Fact]

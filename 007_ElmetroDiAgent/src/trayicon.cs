@@ -1742,7 +1742,7 @@ namespace Elmetro.Di.Agent
             string URL = string.Format(@"{0}/downloadDbFile?ykiho={1}", url, chkYkiho);
 
             client = new WebClient();
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
 
             File.Delete(savedFilePath);
@@ -1774,7 +1774,7 @@ namespace Elmetro.Di.Agent
                 string URL = string.Format(@"{0}/agentDownload?sw_biz_tp_cd={1}&compo_ver={2}", url, sw_biz_tp_cd, compo_ver);
 
                 client = new System.Net.WebClient();
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
                 ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
 
                 File.Delete("ElmetroAgentUpdate.exe");

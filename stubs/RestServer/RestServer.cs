@@ -66,6 +66,8 @@ namespace RestServer
         static void Handle(HttpListenerContext c)
         {
             string path = c.Request.Url.AbsolutePath;
+            // every answer closes its connection: each request of a client opens one of its own
+            c.Response.KeepAlive = false;
             try
             {
                 var route = routes.Where(r => r.Key.Method == c.Request.HttpMethod && (path == r.Key.Prefix || path.StartsWith(r.Key.Prefix.TrimEnd('/') + "/")))
