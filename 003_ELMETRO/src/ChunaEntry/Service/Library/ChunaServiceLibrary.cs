@@ -138,6 +138,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (EndpointNotFoundException endpointEx)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -147,6 +148,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -181,6 +183,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (EndpointNotFoundException endpointEx)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -190,6 +193,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -220,6 +224,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (EndpointNotFoundException endpointEx)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -229,6 +234,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return new ChunaResponse()
                     {
                         Result = false,
@@ -270,6 +276,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (EndpointNotFoundException endpointEx)
                 {
+                    service.Abort();
                     return    new ChunaListResponse()
                     {
                         Result = false,
@@ -279,6 +286,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return    new ChunaListResponse()
                     {
                         Result = false,
@@ -303,6 +311,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (EndpointNotFoundException endpointEx)
                 {
+                    service.Abort();
                     return    new ChunaResponse()
                     {
                         Result = false,
@@ -312,6 +321,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return    new ChunaResponse()
                     {
                         Result = false,
@@ -339,6 +349,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     strErrMsg = ex.Message;
                 }
                 
@@ -360,6 +371,7 @@ namespace ELMETRO.ChunaEntry.Service.Library
                 }
                 catch (Exception ex)
                 {
+                    service.Abort();
                     return;
                 }
             }
