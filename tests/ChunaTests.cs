@@ -219,6 +219,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CopiedAttachmentsFollowTheRowsThere()
+        {
+            ApndDatas kept = new ApndDatas(), added = new ApndDatas();
+            kept.AddRow();
+            kept.Rows[0]["APND_FILE_NM"].Value = "a.pdf";
+            added.AddRow();
+            added.Rows[0]["APND_FILE_NM"].Value = "b.pdf";
+            kept.Copy(added);
+            Assert.Equal(2, kept.Rows.Count);
+            Assert.Equal("a.pdf", kept.Rows[0]["APND_FILE_NM"].Value);
+            Assert.Equal("b.pdf", kept.Rows[1]["APND_FILE_NM"].Value);
+        }
+
+        [Fact]
         public void CountArgumentRules()
         {
             ChunaRequest request = new ChunaRequest();

@@ -39,7 +39,7 @@ namespace ELMETRO.ChunaEntry.Model
 
                 for (int j = 0; j < copyApndData.Columns.Count; j++)
                 {
-                    this.Rows[i][j].Value = copyApndData.Rows[i][j].Value;
+                    this.Rows[this.Rows.Count - 1][j].Value = copyApndData.Rows[i][j].Value;
                 }
             }
         }
