@@ -61,7 +61,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
                 {
                     string value = jProperty.Value.ToString();
 
-                    if(!value.Substring(0, 1).Equals("["))
+                    if(!value.StartsWith("["))
                     {
                         StringBuilder sb = new StringBuilder();
                         sb.Append("[");
@@ -83,7 +83,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
             {
                 string apndStr = jo["APND_DATA_NO"].ToString();
 
-                if (!apndStr.Substring(0, 1).Equals("["))
+                if (!apndStr.StartsWith("["))
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.Append("[");

@@ -44,7 +44,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
             }
         }
         //JSON QUERY KEY
-        protected JObject jObject;
+        protected JObject jObject = new JObject();
 
         public string GetJsonResult()
         {

@@ -58,7 +58,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
         {
             string rtnVal = string.Empty;
 
-            if (this._data == null || this._data.ToString().Equals("[]"))
+            if (this._data == null || this._data.ToString().Equals("[]") || this._data.ToString().Equals(string.Empty))
             {
                 return string.Empty;
             }
@@ -81,7 +81,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
         {
             string rtnVal = string.Empty;
 
-            if (this._data == null || this._data.ToString().Equals("[]"))
+            if (this._data == null || this._data.ToString().Equals("[]") || this._data.ToString().Equals(string.Empty))
             {
                 return string.Empty;
             }
@@ -102,7 +102,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
 
         public int GetDataColCnt()
         {
-            if (this._data == null || this._data.ToString().Equals("[]"))
+            if (this._data == null || this._data.ToString().Equals("[]") || this._data.ToString().Equals(string.Empty))
             {
                 return 0;
             }
@@ -114,7 +114,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
 
         public int GetDataRowCnt()
         {
-            if (this._data == null || this._data.ToString().Equals("[]"))
+            if (this._data == null || this._data.ToString().Equals("[]") || this._data.ToString().Equals(string.Empty))
             {
                 return 0;
             }

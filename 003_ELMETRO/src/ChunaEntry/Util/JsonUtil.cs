@@ -186,9 +186,9 @@ namespace ELMETRO.ChunaEntry.Util
             {
                 string data = jObject[key].ToString();
 
-                // A single object is wrapped in brackets so it converts to a one-row table. An
-                // empty string here would make Substring throw.
-                if (!data.Substring(0, 1).Equals("["))
+                // A single object is wrapped in brackets so it converts to a one-row table; an
+                // empty value (null or "") becomes an empty table.
+                if (!data.StartsWith("["))
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.Append("[");
@@ -212,9 +212,9 @@ namespace ELMETRO.ChunaEntry.Util
 
             JArray tableData = JArray.Parse(json);
 
-            // Columns come only from the first element, so an empty array throws here, and a later
+            // Columns come only from the first element (an empty array gives none), and a later
             // row with an extra property may fail when its cell is looked up.
-            foreach (JProperty data in ((JObject)(tableData[0])).Properties())
+            foreach (JProperty data in tableData.Count > 0 ? ((JObject)(tableData[0])).Properties() : Enumerable.Empty<JProperty>())
             {
                 result.Columns.Add(data.Name);
             }
