@@ -169,6 +169,24 @@ namespace BackEnd.Tests
             Assert.Equal(before, Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0);
         }
 
+        [Fact]
+        public void ListOfRecordsWithAndWithoutAttachmentsIsRead()
+        {
+            ChunaRequest first = Record("C3", "20231105", "");
+            first.ApndDatas.Clear();
+            Assert.True(first.createChunaData().Result);
+            string file = Path.Combine(relay.Dir, "scan3.pdf");
+            File.WriteAllText(file, "scan");
+            Assert.True(Record("C3", "20231106", file).createChunaData().Result);
+
+            // only the second row has APND_DATA_NO
+            ChunaListResponse list = new ChunaRequest().selectYadmChunaList(AgentFixture.Ykiho, "C3", "", "2023", "", "2", "4", "", "", "", "1", "10");
+            Assert.True(list.Result, list.ErrorCode + " " + list.ErrorMessage);
+            Assert.Equal(2, list.Datas.Rows.Count);
+            Assert.Equal("20231106", list.Datas.Rows[1]["DIAG_DD"].Value);
+            Assert.Equal("", list.Datas.Rows[0]["APND_DATA_NO"].Value);
+        }
+
         static void AssertArgumentError(Response response, string field)
         {
             Assert.False(response.Result);

@@ -212,8 +212,8 @@ namespace ELMETRO.ChunaEntry.Util
 
             JArray tableData = JArray.Parse(json);
 
-            // Columns come only from the first element (an empty array gives none), and a later
-            // row with an extra property may fail when its cell is looked up.
+            // Columns come from the first element (an empty array gives none); a later row's extra
+            // property is added as a column when its cell is set.
             foreach (JProperty data in tableData.Count > 0 ? ((JObject)(tableData[0])).Properties() : Enumerable.Empty<JProperty>())
             {
                 result.Columns.Add(data.Name);
@@ -226,6 +226,7 @@ namespace ELMETRO.ChunaEntry.Util
                 {
                     // Row i was added just above, so Rows[i] always exists; every value is stored
                     // as text.
+                    result.Columns.Add(data.Name);
                     result.Rows[i][data.Name].Value = data.Value.ToString();
                 }
             }
