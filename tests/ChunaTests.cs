@@ -169,6 +169,24 @@ namespace BackEnd.Tests
             Assert.Equal(before, Directory.Exists(kept) ? Directory.GetFiles(kept).Length : 0);
         }
 
+        [Fact]
+        public void ListOfRecordsWithAndWithoutAttachmentsIsRead()
+        {
+            ChunaRequest first = Record("C3", "20231105", "");
+            first.ApndDatas.Clear();
+            Assert.True(first.createChunaData().Result);
+            string file = Path.Combine(relay.Dir, "scan3.pdf");
+            File.WriteAllText(file, "scan");
+            Assert.True(Record("C3", "20231106", file).createChunaData().Result);
+
+            // only the second row has APND_DATA_NO
+            ChunaListResponse list = new ChunaRequest().selectYadmChunaList(AgentFixture.Ykiho, "C3", "", "2023", "", "2", "4", "", "", "", "1", "10");
+            Assert.True(list.Result, list.ErrorCode + " " + list.ErrorMessage);
+            Assert.Equal(2, list.Datas.Rows.Count);
+            Assert.Equal("20231106", list.Datas.Rows[1]["DIAG_DD"].Value);
+            Assert.Equal("", list.Datas.Rows[0]["APND_DATA_NO"].Value);
+        }
+
         static void AssertArgumentError(Response response, string field)
         {
             Assert.False(response.Result);
@@ -216,6 +234,45 @@ namespace BackEnd.Tests
             }
             Assert.Equal("x.pdf", request.ApndDatas.Rows[0]["APND_FILE_NM"].Value);
             Assert.Equal("N", request.ApndDatas.Rows[0]["ROW_STAT"].Value);
+        }
+
+        [Fact]
+        public void ReplyWithoutDataGivesEmptyResults()
+        {
+            ChunaDataResponse failed = JsonConvert.DeserializeObject<ChunaDataResponse>("{\"result\":false,\"errorCode\":\"error.chuna.selectError\"}");
+            Assert.Equal(0, failed.GetTableRowCnt("TBL_TRT"));
+            Assert.Equal("", failed.GetElementsResult("DIAG_YR"));
+        }
+
+        [Fact]
+        public void EmptyTableOfAStoredRecordHasNoRows()
+        {
+            ChunaDataResponse stored = JsonConvert.DeserializeObject<ChunaDataResponse>(
+                "{\"result\":true,\"data\":{\"tables\":{\"TBL_TRT\":null,\"TBL_ETC\":\"\"}}}");
+            Assert.Equal(0, stored.GetTableRowCnt("TBL_TRT"));
+            Assert.Equal("", stored.GetTableResultByColName("TBL_ETC", 0, "TRT_DD"));
+        }
+
+        [Fact]
+        public void EmptyListDataHasNoRows()
+        {
+            ChunaListResponse list = JsonConvert.DeserializeObject<ChunaListResponse>("{\"result\":true,\"data\":\"\"}");
+            Assert.Equal(0, list.GetDataRowCnt());
+            Assert.Equal("", list.GetDataResultByColName(0, "PAT_JNO"));
+        }
+
+        [Fact]
+        public void CopiedAttachmentsFollowTheRowsThere()
+        {
+            ApndDatas kept = new ApndDatas(), added = new ApndDatas();
+            kept.AddRow();
+            kept.Rows[0]["APND_FILE_NM"].Value = "a.pdf";
+            added.AddRow();
+            added.Rows[0]["APND_FILE_NM"].Value = "b.pdf";
+            kept.Copy(added);
+            Assert.Equal(2, kept.Rows.Count);
+            Assert.Equal("a.pdf", kept.Rows[0]["APND_FILE_NM"].Value);
+            Assert.Equal("b.pdf", kept.Rows[1]["APND_FILE_NM"].Value);
         }
 
         [Fact]
