@@ -237,25 +237,20 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ReplyWithoutDataGivesEmptyResults()
+        public void EmptyRepliesGiveNoRows()
         {
+            // a reply without data
             ChunaDataResponse failed = JsonConvert.DeserializeObject<ChunaDataResponse>("{\"result\":false,\"errorCode\":\"error.chuna.selectError\"}");
             Assert.Equal(0, failed.GetTableRowCnt("TBL_TRT"));
             Assert.Equal("", failed.GetElementsResult("DIAG_YR"));
-        }
 
-        [Fact]
-        public void EmptyTableOfAStoredRecordHasNoRows()
-        {
+            // a stored record's empty tables
             ChunaDataResponse stored = JsonConvert.DeserializeObject<ChunaDataResponse>(
                 "{\"result\":true,\"data\":{\"tables\":{\"TBL_TRT\":null,\"TBL_ETC\":\"\"}}}");
             Assert.Equal(0, stored.GetTableRowCnt("TBL_TRT"));
             Assert.Equal("", stored.GetTableResultByColName("TBL_ETC", 0, "TRT_DD"));
-        }
 
-        [Fact]
-        public void EmptyListDataHasNoRows()
-        {
+            // a list whose data is ""
             ChunaListResponse list = JsonConvert.DeserializeObject<ChunaListResponse>("{\"result\":true,\"data\":\"\"}");
             Assert.Equal(0, list.GetDataRowCnt());
             Assert.Equal("", list.GetDataResultByColName(0, "PAT_JNO"));
