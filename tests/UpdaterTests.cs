@@ -145,6 +145,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FailedDownloadShowsErrorWithRetryAndKeepsTheVersion()
+        {
+            Hold("SD", "1.0.0.1", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")));
+            // a file server that does not have it (404)
+            string config = Path.Combine(dir, "belrinex.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("key=\"DocServer.File\" value=\"docfile\"", "key=\"DocServer.File\" value=\"nofile\""));
+            StartServer();
+            StartUpdater();
+
+            Assert.True(AgentFixture.WaitFor(() => Window != "", 60), "the window showed no result");
+            Assert.StartsWith("Close=False Retry=True Detail=True\n", Window);
+            Assert.Contains("error.agentupdate.update", Window);
+            Assert.Equal("1.0.0.0", Config("Std_Vld_Elmetro"));
+            Assert.Equal(0, AgentFixture.Query(dir, "SELECT Message FROM Log WHERE Message = 'msg.agentupdate.completed'").Rows.Count);
+        }
+
+        [Fact]
         public void FailedCheckShowsErrorWithRetryAndDetailAndRetryChecksAgain()
         {
             Process p = StartUpdater();

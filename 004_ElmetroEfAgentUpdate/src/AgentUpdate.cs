@@ -567,23 +567,23 @@ namespace Elmetro.Ef.Agent.Update
 
             if (sw_biz_tp_cd == "SD")
             {
-                client.DownloadFileAsync(new Uri(fileurl), dbSavedFilePath);
+                client.DownloadFile(new Uri(fileurl), dbSavedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Std_Vld_Elmetro", compo_ver);
             }
             else if (sw_biz_tp_cd == "ET")
             {                
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Etc", compo_ver);
             }
             else if (sw_biz_tp_cd == "MS")
             {                
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Msc", compo_ver);
 
             }
             else
             {
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
 
             }
 
