@@ -111,6 +111,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void EmptyTypeLibraryIsRegisteredThenTheWindowClosesItself()
+        {
+            // an empty type library (the agent runs the updater for it); its registration writes it again
+            File.WriteAllText(Path.Combine(dir, "Elmetro.Ef.Chuna.tlb"), "");
+            StartServer();
+            Assert.True(StartUpdater().WaitForExit(90000), "the window did not close itself");
+
+            Assert.Equal("", Window);
+            Assert.StartsWith("MSFT", File.ReadAllText(Path.Combine(dir, "Elmetro.Ef.Chuna.tlb")));
+            AssertAgentCameUp();
+        }
+
+        [Fact]
         public void NewerComponentsAreDownloadedRegisteredAndListedThenCloseStartsTheAgent()
         {
             byte[] dynamic = File.ReadAllBytes(Path.Combine(Bin, "Elmetro.Dynamic.dll"));

@@ -185,6 +185,9 @@ namespace Elmetro.Ef.Agent.Update
                 Set_GAC_Registry(Filenm);
             }
             
+            // 등록 후의 .tlb 를 다시 읽음
+            fileInfo2.Refresh();
+            fileInfo3.Refresh();
             if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
                 updateErrlog = messageUtil.SetMessage("error.agentupdate.update : " + Filenm + ".tlb GAC 및 Registry 등록에 오류가 발생하였습니다. 실행되고 있는 프로그램(OCS/EMR 등) 종료 이후 재시도 버튼을 클릭해주세요.");
                 _logUtil.SaveErrorLog(updateErrlog ,logger , "ERROR");
