@@ -278,11 +278,12 @@ namespace Elmetro.Ef.Agent.Update.Util
 
                     for (int j = 0; j < lstSliceNum[i]; j++)
                     {
-                        // The {6:00} format gives at least two digits, so 5 ms shows as ".05" and
-                        // 50 ms as ".50"; the fraction part does not sort as a true time.
-                        string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}"
-                            , DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day
-                            , DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                        // The clock is read once and {6:000} gives three digits (5 ms shows as ".005"),
+                        // so the text sorts as a true time.
+                        DateTime now = DateTime.Now;
+                        string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}"
+                            , now.Year, now.Month, now.Day
+                            , now.Hour, now.Minute, now.Second, now.Millisecond);
 
                         // j + 500 * i maps a row in slice i back to its index in the full list.
                         sbCommand.Append(string.Format("select '{0}', '{1}', '{2}', '', '{3}' ", date, level, EscapeSqlText(logger), EscapeSqlText(lstErrMsg[j + (500 * i)])));
@@ -304,9 +305,10 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 sbCommand.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}"
-                    , DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day
-                    , DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}"
+                    , now.Year, now.Month, now.Day
+                    , now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 sbCommand.Append(string.Format("select '{0}', '{1}', '{2}', '', '{3}' ", date, LogLevel.ERROR.ToString(), EscapeSqlText(logger), "로그 레벨 설정(ALL, DEBUG, INFO, WARN, ERROR, FATAL, OFF)이 올바르지 않습니다."));
                 sbCommand.AppendLine(";");
@@ -358,9 +360,10 @@ namespace Elmetro.Ef.Agent.Update.Util
 
                 sbCommand.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}"
-                    , DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day
-                    , DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}"
+                    , now.Year, now.Month, now.Day
+                    , now.Hour, now.Minute, now.Second, now.Millisecond);
                 // Same quote doubling as EscapeSqlText, but errMsg must not be null: a null throws
                 // here and is handled by the bad-level branch.
                 string strMsg = errMsg.Replace("'", "''");
@@ -373,9 +376,10 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 sbCommand.AppendLine("insert into Log (Date, Level, Logger, Exception, Message)");
 
-                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:00}"
-                    , DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day
-                    , DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, DateTime.Now.Millisecond);
+                DateTime now = DateTime.Now;
+                string date = string.Format("{0:00}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}.{6:000}"
+                    , now.Year, now.Month, now.Day
+                    , now.Hour, now.Minute, now.Second, now.Millisecond);
 
                 sbCommand.Append(string.Format("select '{0}', '{1}', '{2}', '', '{3}' ", date, LogLevel.ERROR.ToString(), EscapeSqlText(logger), "로그 레벨 설정(ALL, DEBUG, INFO, WARN, ERROR, FATAL, OFF)이 올바르지 않습니다."));
                 sbCommand.AppendLine(";");

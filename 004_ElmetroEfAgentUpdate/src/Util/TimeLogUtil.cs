@@ -9,17 +9,18 @@ namespace Elmetro.Ef.Agent.Update.Util
         private static string gHMStime 
         {
             get {
-               // The {3:00} format gives at least two digits, so 7 ms shows as ".07".
-               return string.Format("{0:00}:{1:00}:{2:00}.{3:00}"
-                                       , DateTime.Now.Hour
-                                       , DateTime.Now.Minute
-                                       , DateTime.Now.Second
-                                       , DateTime.Now.Millisecond);
+               // The clock is read once; {3:000} gives three digits, so 7 ms shows as ".007".
+               DateTime now = DateTime.Now;
+               return string.Format("{0:00}:{1:00}:{2:00}.{3:000}"
+                                       , now.Hour
+                                       , now.Minute
+                                       , now.Second
+                                       , now.Millisecond);
             }
         }
         private static string gYMNTime 
         {
-            get { return string.Format("{0:00}-{1:00}-{2:00}", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day); }
+            get { DateTime now = DateTime.Now; return string.Format("{0:00}-{1:00}-{2:00}", now.Year, now.Month, now.Day); }
         }
 
         /// <summary>
