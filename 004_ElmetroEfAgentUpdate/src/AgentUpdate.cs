@@ -387,6 +387,7 @@ namespace Elmetro.Ef.Agent.Update
             TcpClient tcpClient = handler;
 
             NetworkStream networkStream = tcpClient.GetStream();
+            FileStream f = null;
 
             try
             {
@@ -413,7 +414,7 @@ namespace Elmetro.Ef.Agent.Update
                     networkStream.Write(Ready, 0, Ready.Length);
 
                     // 파일 쓰기
-                    FileStream f = new FileStream(receivePath, FileMode.Create, FileAccess.Write, FileShare.None);
+                    f = new FileStream(receivePath, FileMode.Create, FileAccess.Write, FileShare.None);
 
                     if (Filenm != string.Empty)
                     {
@@ -453,6 +454,7 @@ namespace Elmetro.Ef.Agent.Update
             {
 
                 // 모두 쓴 스트림 저장, 스트림 파일 닫기
+                if (f != null) f.Close();
                 networkStream.Flush();
                 networkStream.Close();
 
@@ -594,6 +596,7 @@ namespace Elmetro.Ef.Agent.Update
             {
             }
             while (client.IsBusy);
+            client.Dispose();
 
             try
             {
@@ -1445,6 +1448,8 @@ namespace Elmetro.Ef.Agent.Update
                     regKey.SetValue("belrinex", value);
                     regKey.Close();
                     _logUtil.SaveErrorLog("Registry 변경(시작프로그램)이 완료되었습니다." , logger ,"INFO");
+                } else {
+                    regKey.Close();
                 }
             }
             catch (Exception ex)
