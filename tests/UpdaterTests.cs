@@ -111,6 +111,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void EmptyTypeLibraryIsRegisteredThenTheWindowClosesItself()
+        {
+            // an empty type library (the agent runs the updater for it); its registration writes it again
+            File.WriteAllText(Path.Combine(dir, "Elmetro.Ef.Chuna.tlb"), "");
+            StartServer();
+            Assert.True(StartUpdater().WaitForExit(90000), "the window did not close itself");
+
+            Assert.Equal("", Window);
+            Assert.StartsWith("MSFT", File.ReadAllText(Path.Combine(dir, "Elmetro.Ef.Chuna.tlb")));
+            AssertAgentCameUp();
+        }
+
+        [Fact]
         public void NewerComponentsAreDownloadedRegisteredAndListedThenCloseStartsTheAgent()
         {
             byte[] dynamic = File.ReadAllBytes(Path.Combine(Bin, "Elmetro.Dynamic.dll"));
@@ -142,6 +155,23 @@ namespace BackEnd.Tests
             foreach (string listed in new[] { "[Elmetro.Dynamic.dll]\r\n동적 서비스 수정", "[etc.zip]\r\n기타", "[std_vld_elmetro.db]\r\n표준 데이터" })
                 Assert.Contains(listed, window);
             AssertAgentCameUp();
+        }
+
+        [Fact]
+        public void FailedDownloadShowsErrorWithRetryAndKeepsTheVersion()
+        {
+            Hold("SD", "1.0.0.1", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")));
+            // a file server that does not have it (404)
+            string config = Path.Combine(dir, "belrinex.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("key=\"DocServer.File\" value=\"docfile\"", "key=\"DocServer.File\" value=\"nofile\""));
+            StartServer();
+            StartUpdater();
+
+            Assert.True(AgentFixture.WaitFor(() => Window != "", 60), "the window showed no result");
+            Assert.StartsWith("Close=False Retry=True Detail=True\n", Window);
+            Assert.Contains("error.agentupdate.update", Window);
+            Assert.Equal("1.0.0.0", Config("Std_Vld_Elmetro"));
+            Assert.Equal(0, AgentFixture.Query(dir, "SELECT Message FROM Log WHERE Message = 'msg.agentupdate.completed'").Rows.Count);
         }
 
         [Fact]

@@ -185,6 +185,9 @@ namespace Elmetro.Ef.Agent.Update
                 Set_GAC_Registry(Filenm);
             }
             
+            // 등록 후의 .tlb 를 다시 읽음
+            fileInfo2.Refresh();
+            fileInfo3.Refresh();
             if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
                 updateErrlog = messageUtil.SetMessage("error.agentupdate.update : " + Filenm + ".tlb GAC 및 Registry 등록에 오류가 발생하였습니다. 실행되고 있는 프로그램(OCS/EMR 등) 종료 이후 재시도 버튼을 클릭해주세요.");
                 _logUtil.SaveErrorLog(updateErrlog ,logger , "ERROR");
@@ -384,6 +387,7 @@ namespace Elmetro.Ef.Agent.Update
             TcpClient tcpClient = handler;
 
             NetworkStream networkStream = tcpClient.GetStream();
+            FileStream f = null;
 
             try
             {
@@ -410,7 +414,7 @@ namespace Elmetro.Ef.Agent.Update
                     networkStream.Write(Ready, 0, Ready.Length);
 
                     // 파일 쓰기
-                    FileStream f = new FileStream(receivePath, FileMode.Create, FileAccess.Write, FileShare.None);
+                    f = new FileStream(receivePath, FileMode.Create, FileAccess.Write, FileShare.None);
 
                     if (Filenm != string.Empty)
                     {
@@ -450,6 +454,7 @@ namespace Elmetro.Ef.Agent.Update
             {
 
                 // 모두 쓴 스트림 저장, 스트림 파일 닫기
+                if (f != null) f.Close();
                 networkStream.Flush();
                 networkStream.Close();
 
@@ -567,23 +572,23 @@ namespace Elmetro.Ef.Agent.Update
 
             if (sw_biz_tp_cd == "SD")
             {
-                client.DownloadFileAsync(new Uri(fileurl), dbSavedFilePath);
+                client.DownloadFile(new Uri(fileurl), dbSavedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Std_Vld_Elmetro", compo_ver);
             }
             else if (sw_biz_tp_cd == "ET")
             {                
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Etc", compo_ver);
             }
             else if (sw_biz_tp_cd == "MS")
             {                
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
                 SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Msc", compo_ver);
 
             }
             else
             {
-                client.DownloadFileAsync(new Uri(fileurl), savedFilePath);
+                client.DownloadFile(new Uri(fileurl), savedFilePath);
 
             }
 
@@ -591,6 +596,7 @@ namespace Elmetro.Ef.Agent.Update
             {
             }
             while (client.IsBusy);
+            client.Dispose();
 
             try
             {
@@ -1442,6 +1448,8 @@ namespace Elmetro.Ef.Agent.Update
                     regKey.SetValue("belrinex", value);
                     regKey.Close();
                     _logUtil.SaveErrorLog("Registry 변경(시작프로그램)이 완료되었습니다." , logger ,"INFO");
+                } else {
+                    regKey.Close();
                 }
             }
             catch (Exception ex)
