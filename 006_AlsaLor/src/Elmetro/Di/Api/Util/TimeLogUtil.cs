@@ -32,9 +32,10 @@ namespace Elmetro.Di.Api.Util
             get
             {
 
+                DateTime now = DateTime.Now;
                 string res = string.Format("{0:00}-{1:00}-{2:00}",
 
-                DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                now.Year, now.Month, now.Day);
 
                 return res;
 
