@@ -32,6 +32,7 @@ namespace BackEnd.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "updater-" + Guid.NewGuid().ToString("N"));
         readonly int port = AgentFixture.FreePort();
         Process server, updater, agent;
+        string home;
 
         public UpdaterTests()
         {
@@ -78,6 +79,7 @@ namespace BackEnd.Tests
             psi.EnvironmentVariables["PATH"] = Path.Combine(Path.GetDirectoryName(Bin), "stubs", "cmd") + ":" + Environment.GetEnvironmentVariable("PATH");
             // the single-instance guard of the agent it starts, apart from other runs on this machine
             psi.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
+            if (home != null) psi.EnvironmentVariables["HOME"] = home;
             return updater = Process.Start(psi);
         }
 
@@ -172,6 +174,26 @@ namespace BackEnd.Tests
             Assert.Contains("error.agentupdate.update", Window);
             Assert.Equal("1.0.0.0", Config("Std_Vld_Elmetro"));
             Assert.Equal(0, AgentFixture.Query(dir, "SELECT Message FROM Log WHERE Message = 'msg.agentupdate.completed'").Rows.Count);
+        }
+
+        [Fact]
+        public void NewerComponentIsDownloadedOverHttpsFromATls12Server()
+        {
+            Hold("SD", "1.0.0.1", "std_vld_elmetro.db", File.ReadAllBytes(Path.Combine(Bin, "data", "std_vld_elmetro.db")));
+            StartServer();
+            using (TlsFront front = new TlsFront(port))
+            {
+                string config = Path.Combine(dir, "belrinex.exe.config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("\"" + port + "\"", "\"" + front.Port + "\"").Replace("\"127.0.0.1\"", "\"localhost\"")
+                    .Replace("key=\"Server.Secure\" value=\"N\"", "key=\"Server.Secure\" value=\"Y\""));
+                home = TlsFront.Home(dir);
+                StartUpdater();
+
+                Assert.True(AgentFixture.WaitFor(() => Window != "", 60), "the window showed no result");
+                Assert.StartsWith("Close=True", Window);
+                Assert.Equal("1.0.0.1", Config("Std_Vld_Elmetro"));
+                AssertAgentCameUp();
+            }
         }
 
         [Fact]

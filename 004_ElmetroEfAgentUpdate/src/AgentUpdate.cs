@@ -568,7 +568,7 @@ namespace Elmetro.Ef.Agent.Update
             }
 
             client = new WebClient();
-            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls;
+            System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.SystemDefault;
 
             if (sw_biz_tp_cd == "SD")
             {
