@@ -262,11 +262,8 @@ namespace Elmetro.Di.Api.Util
 
                 //요청정보  초기화 & 바운더리 설정 
                 this.HttpRequest = (HttpWebRequest)WebRequest.Create(this.Url);
-                //BASIC 인 경우 인증서를 요청에 담는다
-                if (HSecurityTypeEnum.BASIC == SecurityType)
-                {
-                    HttpRequest.ClientCertificates.Add(new X509Certificate2(CertFilePath, Password));
-                }
+                //BASIC 인 경우 인증서 설정
+                SetCertificate();
                 HttpRequest.Method = EnumExtension.ToStringValue(HHttpRequestMethodEnum.POST);
                 HttpRequest.Accept = "multipart/form-data,text/html,application/xhtml+xml,application/xml,application/json;q=0.9,*/*;q=0.8";
                 HttpRequest.AllowAutoRedirect = false;

@@ -166,6 +166,17 @@ namespace Elmetro.Di.Api.Util
         #region Header Setting
 
         /// <summary>
+        /// 보안유형이 BASIC 이면 인증서를 요청에 담는다
+        /// </summary>
+        public void SetCertificate()
+        {
+            if (HSecurityTypeEnum.BASIC == SecurityType)
+            {
+                HttpRequest.ClientCertificates.Add(new X509Certificate2(CertFilePath, Password));
+            }
+        }
+
+        /// <summary>
         /// 사용자 식별 정보 설정
         /// </summary>
         public void SetTokenHeader()
@@ -312,11 +323,8 @@ namespace Elmetro.Di.Api.Util
                 Validate();
                 //httpRequest 생성
                 HttpRequest = (HttpWebRequest)WebRequest.Create(url);
-                //BASIC 인 경우 인증서를 요청에 담는다
-                if (HSecurityTypeEnum.BASIC == SecurityType)
-                {
-                    HttpRequest.ClientCertificates.Add(new X509Certificate2(CertFilePath, Password));
-                }
+                //BASIC 인 경우 인증서 설정
+                SetCertificate();
 
                 _logUtil.SaveErrorLog(TimeLogUtil.SetLog("[after create http request]"), logger, "DEBUG");
                 HttpRequest.Method = method.ToStringValue();
