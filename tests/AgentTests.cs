@@ -45,14 +45,12 @@ namespace BackEnd.Tests
         /// </summary>
         internal AgentFixture(Action<string> prepare, bool https = false)
         {
-            if (https) front = new TlsFront(RestPort);
-            Install(Dir, https ? front.Port : RestPort, RelayPort, add =>
+            Install(Dir, RestPort, RelayPort, add =>
             {
                 if (add.GetAttribute("key") == "Ykiho") add.SetAttribute("value", EncryptionUtil.EncryptStringToBytes(Ykiho));
                 if (add.GetAttribute("key") == "Doc.TypeSq1Rvd") add.SetAttribute("value", "Y");
-                if (https && add.GetAttribute("key") == "Server.Secure") add.SetAttribute("value", "Y");
-                if (https && add.GetAttribute("value") == "127.0.0.1") add.SetAttribute("value", "localhost");
             });
+            if (https) (front = new TlsFront(RestPort)).Serve(Path.Combine(Dir, "belrinex.exe.config"), RestPort);
 
             string store = Path.Combine(Dir, "store");
             Directory.CreateDirectory(Path.Combine(store, "db"));

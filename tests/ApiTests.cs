@@ -95,13 +95,11 @@ namespace BackEnd.Tests
         public void HttpsRequestsReachATls12ServerWithTheClientCertificate()
         {
             StartServer();
-            // the request with the client certificate goes through a front of its own, on a new connection
-            using (TlsFront front = new TlsFront(new Uri(url).Port), certFront = new TlsFront(new Uri(url).Port))
+            using (TlsFront front = new TlsFront(new Uri(url).Port))
             {
                 home = TlsFront.Home(dir);
-                Assert.Equal("uploaded True, downloaded True tls, listed 1",
-                    RunInProgramFolder("Https", "https://localhost:" + front.Port, "https://localhost:" + certFront.Port, TlsFront.PfxPath));
-                Assert.Equal("CN=localhost", certFront.ClientCertificate);
+                Assert.Equal("uploaded True, downloaded True tls, listed 1", RunInProgramFolder("Https", "https://localhost:" + front.Port, TlsFront.PfxPath));
+                Assert.Equal("CN=localhost", front.ClientCertificate);
             }
         }
 
@@ -215,7 +213,7 @@ namespace BackEnd.Tests
             File.WriteAllText("up.txt", "tls");
             HResp up = new FileUpDownloader { Url = a[1] + "/file/upload" }.Upload<HResp>(new HFileInfo { FileName = "up.txt", FilePath = Path.GetFullPath("up.txt") });
             bool down = new FileUpDownloader { Url = a[1] + "/file" }.DownloadbyId(up.StringValue.Split('/')[0], "down.txt").Success;
-            HttpUtil http = new HttpUtil { Url = a[2] + "/file/list", SecurityType = HSecurityTypeEnum.BASIC, CertFilePath = a[3], Password = "test" };
+            HttpUtil http = new HttpUtil { Url = a[1] + "/file/list", SecurityType = HSecurityTypeEnum.BASIC, CertFilePath = a[2], Password = "test" };
             return string.Format("uploaded {0}, downloaded {1} {2}, listed {3}", up.Success, down, File.ReadAllText("down.txt"),
                 JArray.Parse(http.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson, "{}")).Count);
         }

@@ -34,6 +34,13 @@ namespace BackEnd.Tests
 
         public static string PfxPath { get { return Path.Combine(Data, "localhost.pfx"); } }
 
+        /// <summary>Points an installed belrinex.exe.config from the server on restPort to this front: https://localhost (Server.Secure=Y).</summary>
+        public void Serve(string config, int restPort)
+        {
+            File.WriteAllText(config, File.ReadAllText(config).Replace("\"" + restPort + "\"", "\"" + Port + "\"").Replace("\"127.0.0.1\"", "\"localhost\"")
+                .Replace("key=\"Server.Secure\" value=\"N\"", "key=\"Server.Secure\" value=\"Y\""));
+        }
+
         /// <summary>A home folder under dir whose Mono user store trusts the test certificate.</summary>
         public static string Home(string dir)
         {

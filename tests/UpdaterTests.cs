@@ -183,14 +183,14 @@ namespace BackEnd.Tests
             StartServer();
             using (TlsFront front = new TlsFront(port))
             {
-                string config = Path.Combine(dir, "belrinex.exe.config");
-                File.WriteAllText(config, File.ReadAllText(config).Replace("\"" + port + "\"", "\"" + front.Port + "\"").Replace("\"127.0.0.1\"", "\"localhost\"")
-                    .Replace("key=\"Server.Secure\" value=\"N\"", "key=\"Server.Secure\" value=\"Y\""));
+                front.Serve(Path.Combine(dir, "belrinex.exe.config"), port);
                 home = TlsFront.Home(dir);
                 StartUpdater();
 
                 Assert.True(AgentFixture.WaitFor(() => Window != "", 60), "the window showed no result");
                 Assert.StartsWith("Close=True", Window);
+                // the config is read once the window has closed: it writes the config as it closes
+                Assert.True(updater.WaitForExit(90000), "the window was not closed");
                 Assert.Equal("1.0.0.1", Config("Std_Vld_Elmetro"));
                 AssertAgentCameUp();
             }
