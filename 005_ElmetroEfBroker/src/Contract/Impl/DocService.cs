@@ -230,7 +230,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
                 }
             }
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64((PublicTokenService._publicToken.ExpiredDate)) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64((PublicTokenService._publicToken.ExpiredDate)) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 hr = UpdateToken();
                 if (!hr.Success)
@@ -297,7 +297,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     throw new Exception(string.Format(hr.ErrorMessage));
                 }
             }
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64((PublicTokenService._publicToken.ExpiredDate)) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64((PublicTokenService._publicToken.ExpiredDate)) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 HResp hr = UpdateToken();
                 if (!hr.Success)

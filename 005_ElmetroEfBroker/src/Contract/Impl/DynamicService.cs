@@ -183,7 +183,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     return hResp;
                 }
             }
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 hResp = UpdateToken();
                 if (!hResp.Success)
@@ -270,7 +270,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     throw new System.Exception(string.Format(hResp.ErrorMessage));
                 }
             }
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 HResp hResp = UpdateToken();
                 if (!hResp.Success)

@@ -117,7 +117,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                 if (!resp.Success)
                     return resp;
             }
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 // Token Update
                 resp = UpdateToken();
@@ -189,7 +189,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                     throw new Exception(string.Format(resp.ErrorMessage));
             }
             // Check Token Create & Save Settings
-            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) + 100000 > Convert.ToInt64(_tokenService.GetTimeStamp()))
+            else if (PublicTokenService._publicToken != null && Convert.ToInt64(PublicTokenService._publicToken.ExpiredDate) - 100000 < Convert.ToInt64(_tokenService.GetTimeStamp()))
             {
                 // Token Update
                 var resp = UpdateToken();
