@@ -394,16 +394,17 @@ namespace AlsaLor.EntityTranslator
         }
 
         /// <summary>
-        /// Unlike the other mappers, this one has no None result. Every value other than FastTrack,
-        /// the service's None included, becomes Other, so a local None sent out and read back
-        /// returns as Other.
+        /// The local enum has no None member: the service's None becomes the unset value 0, as
+        /// ConvertToApi reads it.
         /// </summary>
         private static AlsaLor.Enum.ReqYadmTpEnum ConvertToCom(
             Elmetro.Di.Api.Enum.HReqYadmTpEnum value)
         {
             if (value == Api.Enum.HReqYadmTpEnum.FastTrack)
                 return Com.Enum.ReqYadmTpEnum.FastTrack;
+            if (value == Api.Enum.HReqYadmTpEnum.Other)
                 return Com.Enum.ReqYadmTpEnum.Other;
+                return 0;
         }
 
         /// <summary>

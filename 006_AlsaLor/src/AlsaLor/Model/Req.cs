@@ -979,10 +979,7 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public ReqReasonEnum GetReqReasons(int pIndex)
         {
-            // The check uses Length < pIndex, so pIndex == Length passes the guard. Reading
-            // element Length then throws IndexOutOfRangeException from the array itself. With
-            // Length 3, index 3 passes the check and fails on the read.
-            if (ReqReasons == null || ReqReasons.Length < pIndex)
+            if (ReqReasons == null || ReqReasons.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }
@@ -996,9 +993,8 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public EForm GetEForm(int pIndex)
         {
-            // Same bound as GetReqReasons: an index equal to Length gets past the guard and throws
-            // from the array access. Negative indexes also throw from the array access.
-            if (EForms == null || EForms.Length < pIndex)
+            // Negative indexes throw from the array access.
+            if (EForms == null || EForms.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }

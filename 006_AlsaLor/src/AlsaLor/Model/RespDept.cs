@@ -143,9 +143,7 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public Dept GetDept(int pIndex)
         {
-            // The bound Length < pIndex admits pIndex == Length, which then throws from the array
-            // read. With two departments, index 2 fails at the read.
-            if (Depts == null || Depts.Length < pIndex)
+            if (Depts == null || Depts.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }

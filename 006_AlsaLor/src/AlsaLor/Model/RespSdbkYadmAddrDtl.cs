@@ -146,10 +146,8 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public SdbkYadmAddrDtl GetSdbkYadmAddrDtl(int pIndex)
         {
-            // The guard is Length < pIndex, so pIndex == Length is caught by the array access
-            // rather than here. The exception type is the same either way. Negative indexes also
-            // reach the array access.
-            if (SdbkYadmAddrDtls == null || SdbkYadmAddrDtls.Length < pIndex)
+            // Negative indexes reach the array access, which throws the same exception type.
+            if (SdbkYadmAddrDtls == null || SdbkYadmAddrDtls.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }

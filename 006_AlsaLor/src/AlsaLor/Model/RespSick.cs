@@ -142,9 +142,8 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public Sick GetSick(int pIndex)
         {
-            // The guard is Length < pIndex, so the last-plus-one index is caught only by the array
-            // access. The exception type is the same as the explicit throw.
-            if (Sicks == null || Sicks.Length < pIndex)
+            // Negative indexes are caught by the array access, with the same exception type.
+            if (Sicks == null || Sicks.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }

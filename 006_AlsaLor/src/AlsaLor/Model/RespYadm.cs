@@ -142,10 +142,7 @@ namespace AlsaLor.Model
         /// <returns></returns>
         public Yadm GetYadm(int pIndex)
         {
-            // The bound Length < pIndex lets pIndex == Length through to the array read, which
-            // throws IndexOutOfRangeException itself. For three institutions, index 3 fails at the
-            // read.
-            if (Yadms == null || Yadms.Length < pIndex)
+            if (Yadms == null || Yadms.Length - 1 < pIndex)
             {
                 throw new IndexOutOfRangeException();
             }

@@ -1058,7 +1058,7 @@ namespace AlsaLor.Model
         {
             // Any index outside the array, negative or too large, ends in
             // IndexOutOfRangeException, either from this check or from the array access below.
-            if (RcvYadms == null || RcvYadms.Length < pIndex)
+            if (RcvYadms == null || RcvYadms.Length - 1 < pIndex)
             {
                 throw new System.IndexOutOfRangeException();
             }
@@ -1075,7 +1075,7 @@ namespace AlsaLor.Model
         {
             // Out-of-range indexes end in IndexOutOfRangeException, thrown by this check or by the
             // array access.
-            if (SdbkReasons == null || SdbkReasons.Length < pIndex)
+            if (SdbkReasons == null || SdbkReasons.Length - 1 < pIndex)
             {
                 throw new System.IndexOutOfRangeException();
             }
@@ -1091,7 +1091,7 @@ namespace AlsaLor.Model
         {
             // Out-of-range indexes end in IndexOutOfRangeException, thrown by this check or by the
             // array access.
-            if (EForms == null || EForms.Length < pIndex)
+            if (EForms == null || EForms.Length - 1 < pIndex)
             {
                 throw new System.IndexOutOfRangeException();
             }
@@ -1174,7 +1174,7 @@ namespace AlsaLor.Model
         {
             // Out-of-range indexes end in IndexOutOfRangeException, thrown by this check or by the
             // array access.
-            if (ApndFiles == null || ApndFiles.Length < pIndex)
+            if (ApndFiles == null || ApndFiles.Length - 1 < pIndex)
             {
                 throw new System.IndexOutOfRangeException();
             }
