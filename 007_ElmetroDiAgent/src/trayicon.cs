@@ -24,6 +24,7 @@ using System.IO;
 using System.Net;
 using System.Net.Security;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
@@ -350,12 +351,19 @@ namespace Elmetro.Di.Agent
         {
             if (this.chkError == "Y")
             {
-                this.ErrorLogPopupSelect();
-                if (this.message != string.Empty)
+                // one write raises both watchers, each event on a pool thread of its own: the query and the message
+                // it leaves are taken under the lock Log_TokenAlram holds, the popup is shown outside it
+                string message;
+                lock (this)
+                {
+                    this.ErrorLogPopupSelect();
+                    message = this.message;
+                }
+                if (message != string.Empty)
                 {
                     AgentPopUp notice = new AgentPopUp("Error");
 
-                    notice.Value = this.message;
+                    notice.Value = message;
 
                     notice.ShowDialog();
                 }
@@ -365,6 +373,7 @@ namespace Elmetro.Di.Agent
         /// <summary>
         /// 토그인이 성공하였을 때 감지
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void Log_TokenAlram(object sender, FileSystemEventArgs e)
         {
             FileSystemWatcher watcher = new FileSystemWatcher();
