@@ -3,6 +3,7 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Transactions;
 using Elmetro.Di.Api.Util;
 using ELMETRO.ChunaEntry.Model;
@@ -47,6 +48,9 @@ namespace BackEnd.Tests
             Process.Start(new ProcessStartInfo("mcs", "-r:belrinex.exe -r:System.ServiceModel -out:RelayHost.exe RelayHost.cs") { WorkingDirectory = Dir, UseShellExecute = false }).WaitForExit();
 
             rest = Start("RestServer.exe " + restPort + " store", false);
+            // the first test's call reaches the server through the relay at once: the server listens first
+            for (int i = 0; i < 100; i++)
+                try { using (new TcpClient("127.0.0.1", restPort)) break; } catch (SocketException) { System.Threading.Thread.Sleep(100); }
             relay = Start("RelayHost.exe", true);
             relay.StandardOutput.ReadLine();
 
