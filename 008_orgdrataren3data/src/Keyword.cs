@@ -15,7 +15,7 @@ namespace org.drataren3.data
 		/// Public no-argument constructor; it adds no state beyond what java.lang.Object sets up.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[LineNumberTable((ushort) 46)]
+		[LineNumberTable(46)]
 		public Keyword()
 			: base()
 		{
