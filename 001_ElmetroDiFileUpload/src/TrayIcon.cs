@@ -140,29 +140,29 @@ namespace Elmetro.Di.FileUpload
         {
 
             ContextMenuStrip m = new ContextMenuStrip();
-            var mnuTest = new ToolStripMenuItem();
+            var mnuItem = new ToolStripMenuItem();
             // Menu 1
-            mnuTest.Name = "mnuAbout";
+            mnuItem.Name = "mnuAbout";
             // Fixed text, not read from the assembly version.
-            mnuTest.Text = "버전: 1.0.0";
-            mnuTest.Click += new EventHandler(About_Click);
-            m.Items.Add(mnuTest);
+            mnuItem.Text = "버전: 1.0.0";
+            mnuItem.Click += new EventHandler(About_Click);
+            m.Items.Add(mnuItem);
             ToolStripSeparator mnuSepara = new ToolStripSeparator();
             m.Items.Add(mnuSepara);
 
             // Menu 2
-            mnuTest = new ToolStripMenuItem();
-            mnuTest.Name = "mnuOpen";
-            mnuTest.Text = @"열기";
-            mnuTest.Click += new EventHandler(Open_Click);
-            m.Items.Add(mnuTest);
+            mnuItem = new ToolStripMenuItem();
+            mnuItem.Name = "mnuOpen";
+            mnuItem.Text = @"열기";
+            mnuItem.Click += new EventHandler(Open_Click);
+            m.Items.Add(mnuItem);
 
             // Menu 3
-            mnuTest = new ToolStripMenuItem();
-            mnuTest.Name = "mnuExit";
-            mnuTest.Text = @"종료";
-            mnuTest.Click += new EventHandler(Exit_Click);
-            m.Items.Add(mnuTest);
+            mnuItem = new ToolStripMenuItem();
+            mnuItem.Name = "mnuExit";
+            mnuItem.Text = @"종료";
+            mnuItem.Click += new EventHandler(Exit_Click);
+            m.Items.Add(mnuItem);
 
             return m;
         }
