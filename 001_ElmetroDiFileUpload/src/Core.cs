@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace AlsaLor
 {
     /// <summary>
-    /// 시작 점검(설정, Agent 실행, 중복 실행)과 트레이 아이콘 상태 (Program 과 TrayIcon 이 using AlsaLor 로 찾습니다)
+    /// 시작 점검(설정, Agent 실행, 중복 실행)과 트레이 아이콘 상태
     /// </summary>
     public static class Core
     {
