@@ -41,7 +41,7 @@ namespace ELMETRO.ChunaEntry.Model
         {
             // The payload is built from this object's Metadata, Elements and Tables only after
             // validation passes.
-            string fOM_XML_CNTS = string.Empty;
+            string json = string.Empty;
 
             // SetValueData rewrites the name and size of attachment rows with ROW_STAT "C" before
             // validation sees them.
@@ -66,18 +66,18 @@ namespace ELMETRO.ChunaEntry.Model
                 };
             }
 
-            Newtonsoft.Json.Linq.JObject jSetResuList = new Newtonsoft.Json.Linq.JObject();
+            Newtonsoft.Json.Linq.JObject jRequest = new Newtonsoft.Json.Linq.JObject();
 
-            Util.JsonUtil.SetMetadataToJson(this, jSetResuList);
-            Util.JsonUtil.SetElementsToJson(this, jSetResuList);
-            Util.JsonUtil.SetTablesToJson(this, jSetResuList);
+            Util.JsonUtil.SetMetadataToJson(this, jRequest);
+            Util.JsonUtil.SetElementsToJson(this, jRequest);
+            Util.JsonUtil.SetTablesToJson(this, jRequest);
 
-            fOM_XML_CNTS = jSetResuList.ToString();
+            json = jRequest.ToString();
 
             Service.Library.ChunaServiceLibrary chunaService = new Service.Library.ChunaServiceLibrary();
             // Ykiho is read from Metadata["YKIHO"] and is an empty string when that key was never
             // set.
-            return chunaService.createChunaData(Ykiho, fOM_XML_CNTS);
+            return chunaService.createChunaData(Ykiho, json);
         }
 
         /// <summary>
@@ -333,10 +333,10 @@ namespace ELMETRO.ChunaEntry.Model
                 }
             }
 
-            int cnt1 = 0;
+            int parsed = 0;
             // currentPage only has to parse as an int, and zero or negative values are passed on.
-            // cnt1 is reused for the next check.
-            if (!int.TryParse(currentPage, out cnt1))
+            // parsed is reused for the next check.
+            if (!int.TryParse(currentPage, out parsed))
             {
                 Util.UtilMethods.SetResponseFalse("currentPage(현재 페이지)", typeof(ResponseModel.ChunaListResponse), ref response, ref logData);
                 serviceLibrary.SaveErrorLog(logData);
@@ -344,7 +344,7 @@ namespace ELMETRO.ChunaEntry.Model
             }
 
             // The page size must be from 1 to 300.
-            if (!int.TryParse(recordCountPerPage, out cnt1) || cnt1 <= 0 || cnt1 > 300)
+            if (!int.TryParse(recordCountPerPage, out parsed) || parsed <= 0 || parsed > 300)
             {
                 Util.UtilMethods.SetResponseFalse("recordCountPerPage(요청목록건수)", typeof(ResponseModel.ChunaListResponse), ref response, ref logData);
                 serviceLibrary.SaveErrorLog(logData);
@@ -510,8 +510,8 @@ namespace ELMETRO.ChunaEntry.Model
             if (_table.Key.Equals("APND_DATA_NO"))
                 return;
 
-            foreach (string attr in colNames)
-                Add(attr);
+            foreach (string colName in colNames)
+                Add(colName);
         }
 
         /// <summary>
@@ -801,16 +801,16 @@ namespace ELMETRO.ChunaEntry.Model
         {
             get
             {
-                string attr = string.Empty;
+                string ykiho = string.Empty;
 
                 // Without the check, the string indexer would add an empty YKIHO to Metadata, and
                 // that entry would then be sent as a metadata row by SetValueData.
                 if (this.Metadata.ContainsKey("YKIHO"))
                 {
-                    attr = this.Metadata["YKIHO"].Value;
+                    ykiho = this.Metadata["YKIHO"].Value;
                 }
 
-                return attr;
+                return ykiho;
             }
         }
 

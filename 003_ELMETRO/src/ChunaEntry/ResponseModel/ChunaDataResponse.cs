@@ -23,7 +23,7 @@ namespace ELMETRO.ChunaEntry.ResponseModel
         {
             ChunaRequest rqModel = new ChunaRequest();
             
-            JObject jo = null;
+            JObject elements = null;
 
             #region setRequestModel
             /*
@@ -42,8 +42,8 @@ namespace ELMETRO.ChunaEntry.ResponseModel
              */
             if (this.jObject.ContainsKey("elements"))
             {
-                jo = this.jObject["elements"] as JObject;
-                foreach (JProperty jProperty in jo.Properties())
+                elements = this.jObject["elements"] as JObject;
+                foreach (JProperty jProperty in elements.Properties())
                 {
                     if (!jProperty.Name.Equals("APND_DATA_NO"))
                     {
@@ -79,9 +79,9 @@ namespace ELMETRO.ChunaEntry.ResponseModel
             /*
              * JSON RetVal.DATA.elements 문자열의 apnd_data_no 를 httpRq model로 이관
              */
-            if (jo != null && jo.ContainsKey("APND_DATA_NO"))
+            if (elements != null && elements.ContainsKey("APND_DATA_NO"))
             {
-                string apndStr = jo["APND_DATA_NO"].ToString();
+                string apndStr = elements["APND_DATA_NO"].ToString();
 
                 if (!apndStr.StartsWith("["))
                 {
@@ -94,20 +94,20 @@ namespace ELMETRO.ChunaEntry.ResponseModel
                 }
                 foreach (JToken jToken in JArray.Parse(apndStr).Children())
                 {
-                    JObject jo2 = jToken as JObject;
+                    JObject apndRow = jToken as JObject;
 
                     rqModel.ApndDatas.Rows.Add(new string[]{
-                        (jo2.ContainsKey("TYPE")?                       jo2["TYPE"].ToString() : ""),                           //DevTypeTable
-                        (jo2.ContainsKey("FORM_TYPE")?                  jo2["FORM_TYPE"].ToString():""),
-                        (jo2.ContainsKey("APND_DATA_NO")?               jo2["APND_DATA_NO"].ToString() : ""),                   //apnd_data_no
-                        (jo2.ContainsKey("FILE_NO")?                    jo2["FILE_NO"].ToString():""),
-                        (jo2.ContainsKey("APND_FILE_NM")?               jo2["APND_FILE_NM"].ToString():""),                     //apnd_file_nm
-                        (jo2.ContainsKey("APND_FILE_SZ")?               jo2["APND_FILE_SZ"].ToString():""),                     //apnd_file_sz
-                        (jo2.ContainsKey("LOCAL_FILE_PTH")?             jo2["LOCAL_FILE_PTH"].ToString():""),                   //local_file_pth
-                        (jo2.ContainsKey("INSUP_TP_CD")?                jo2["INSUP_TP_CD"].ToString():""),
-                        (jo2.ContainsKey("FOM_REF_BIZ_TP_CD")?          jo2["FOM_REF_BIZ_TP_CD"].ToString():""),
-                        (jo2.ContainsKey("APND_FILE_TBL_CZITM_CD")?     jo2["APND_FILE_TBL_CZITM_CD"].ToString():""),
-                        (jo2.ContainsKey("APND_FILE_FOM_CZITM_CD")?     jo2["APND_FILE_FOM_CZITM_CD"].ToString():""),
+                        (apndRow.ContainsKey("TYPE")?                       apndRow["TYPE"].ToString() : ""),                           //DevTypeTable
+                        (apndRow.ContainsKey("FORM_TYPE")?                  apndRow["FORM_TYPE"].ToString():""),
+                        (apndRow.ContainsKey("APND_DATA_NO")?               apndRow["APND_DATA_NO"].ToString() : ""),                   //apnd_data_no
+                        (apndRow.ContainsKey("FILE_NO")?                    apndRow["FILE_NO"].ToString():""),
+                        (apndRow.ContainsKey("APND_FILE_NM")?               apndRow["APND_FILE_NM"].ToString():""),                     //apnd_file_nm
+                        (apndRow.ContainsKey("APND_FILE_SZ")?               apndRow["APND_FILE_SZ"].ToString():""),                     //apnd_file_sz
+                        (apndRow.ContainsKey("LOCAL_FILE_PTH")?             apndRow["LOCAL_FILE_PTH"].ToString():""),                   //local_file_pth
+                        (apndRow.ContainsKey("INSUP_TP_CD")?                apndRow["INSUP_TP_CD"].ToString():""),
+                        (apndRow.ContainsKey("FOM_REF_BIZ_TP_CD")?          apndRow["FOM_REF_BIZ_TP_CD"].ToString():""),
+                        (apndRow.ContainsKey("APND_FILE_TBL_CZITM_CD")?     apndRow["APND_FILE_TBL_CZITM_CD"].ToString():""),
+                        (apndRow.ContainsKey("APND_FILE_FOM_CZITM_CD")?     apndRow["APND_FILE_FOM_CZITM_CD"].ToString():""),
                         "N"                                                                                                     //ROW_STAT
                     });
                 }

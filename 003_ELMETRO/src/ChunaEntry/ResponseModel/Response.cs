@@ -42,10 +42,10 @@ namespace ELMETRO.ChunaEntry.ResponseModel
 
                 if (StdVldData.IsConnected)
                 {
-                    string tmp = StdVldData.SetErrorMessage(this._errorCode, new string[] { _errorMessage });
-                    if (!string.IsNullOrEmpty(tmp))
+                    string message = StdVldData.SetErrorMessage(this._errorCode, new string[] { _errorMessage });
+                    if (!string.IsNullOrEmpty(message))
                     {
-                        this._errorMessage = tmp;
+                        this._errorMessage = message;
                     }
                 }
             }

@@ -111,10 +111,10 @@ namespace ELMETRO.ChunaEntry.Util
 
             // For an unknown parameter the pattern is "", which matches any string, so only a null
             // value fails.
-            string regix = _dicParameter.ContainsKey(parameter) ? _dicParameter[parameter][1] : string.Empty;
+            string pattern = _dicParameter.ContainsKey(parameter) ? _dicParameter[parameter][1] : string.Empty;
             paramVarName = string.Format("{0}{1}", parameter, _dicParameter.ContainsKey(parameter) ? _dicParameter[parameter][0] : string.Empty);
 
-            bool chk = IsMatch(regix, value);
+            bool chk = IsMatch(pattern, value);
 
             if (!chk)
             {
