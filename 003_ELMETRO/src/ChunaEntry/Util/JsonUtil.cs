@@ -214,7 +214,7 @@ namespace ELMETRO.ChunaEntry.Util
 
             // Columns come from the first element (an empty array gives none); a later row's extra
             // property is added as a column when its cell is set.
-            foreach (JProperty data in tableData.Count > 0 ? ((JObject)(tableData[0])).Properties() : Enumerable.Empty<JProperty>())
+            foreach (JProperty data in tableData.Count > 0 ? ((JObject)tableData[0]).Properties() : Enumerable.Empty<JProperty>())
             {
                 result.Columns.Add(data.Name);
             }
@@ -222,7 +222,7 @@ namespace ELMETRO.ChunaEntry.Util
             for (int i = 0; i < tableData.Count; i++)
             {
                 result.Rows.AddRow();
-                foreach (JProperty data in ((JObject)(tableData[i])).Properties())
+                foreach (JProperty data in ((JObject)tableData[i]).Properties())
                 {
                     // Row i was added just above, so Rows[i] always exists; every value is stored
                     // as text.

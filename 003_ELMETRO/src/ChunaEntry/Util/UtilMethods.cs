@@ -160,7 +160,7 @@ namespace ELMETRO.ChunaEntry.Util
             type.GetProperty("ErrorMessage").SetValue(response, parameterName);
             type.GetProperty("ErrorCode").SetValue(response, "error.chuna.argument");
 
-            lstErrMsg.Add($"{"error.chuna.argument"} : {type.GetProperty("ErrorMessage").GetValue(response)}");
+            lstErrMsg.Add($"error.chuna.argument : {type.GetProperty("ErrorMessage").GetValue(response)}");
         }
     }
 }
