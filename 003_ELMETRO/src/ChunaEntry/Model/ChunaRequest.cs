@@ -186,9 +186,6 @@ namespace ELMETRO.ChunaEntry.Model
                 return response as ResponseModel.ChunaListResponse;
             }
 
-            // The string indexer on Data creates and stores an empty entry for any unknown key, so
-            // reading a key can change the collection. ContainsKey is checked first here so that
-            // reading YKIHO never adds it.
             if (searchGubun.Equals("1"))
             {
                 if (!string.IsNullOrEmpty(patJno))
