@@ -175,20 +175,18 @@ namespace Elmetro.Ef.Agent.Update
         private void tlb_ReCheck(string Filenm)
         {
 
-            string filePath1 = currentPath + "\\" + Filenm + ".dll";
-            string filePath2 = currentPath + "\\" + Filenm + ".tlb";
-            FileInfo fileInfo1 = new FileInfo(filePath1);
-            FileInfo fileInfo2 = new FileInfo(filePath2);
-            FileInfo fileInfo3 = new FileInfo(filePath2);
+            string dllPath = currentPath + "\\" + Filenm + ".dll";
+            string tlbPath = currentPath + "\\" + Filenm + ".tlb";
+            FileInfo dllInfo = new FileInfo(dllPath);
+            FileInfo tlbInfo = new FileInfo(tlbPath);
 
-            if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
+            if ( dllInfo.LastWriteTime > tlbInfo.LastWriteTime || (!tlbInfo.Exists) || (tlbInfo.Length == 0) ) {
                 Set_GAC_Registry(Filenm);
             }
             
             // 등록 후의 .tlb 를 다시 읽음
-            fileInfo2.Refresh();
-            fileInfo3.Refresh();
-            if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
+            tlbInfo.Refresh();
+            if ( dllInfo.LastWriteTime > tlbInfo.LastWriteTime || (!tlbInfo.Exists) || (tlbInfo.Length == 0) ) {
                 updateErrlog = messageUtil.SetMessage("error.agentupdate.update : " + Filenm + ".tlb GAC 및 Registry 등록에 오류가 발생하였습니다. 실행되고 있는 프로그램(OCS/EMR 등) 종료 이후 재시도 버튼을 클릭해주세요.");
                 _logUtil.SaveErrorLog(updateErrlog ,logger , "ERROR");
             }
@@ -1313,12 +1311,12 @@ namespace Elmetro.Ef.Agent.Update
 
         private void reset_GAC_Registry(string Filenm)
         {
-            string filePath1 = currentPath + "\\" + Filenm + ".dll";
-            string filePath2 = currentPath + "\\" + Filenm + ".tlb";
-            FileInfo fileInfo1 = new FileInfo(filePath1);
-            FileInfo fileInfo2 = new FileInfo(filePath2);
+            string dllPath = currentPath + "\\" + Filenm + ".dll";
+            string tlbPath = currentPath + "\\" + Filenm + ".tlb";
+            FileInfo dllInfo = new FileInfo(dllPath);
+            FileInfo tlbInfo = new FileInfo(tlbPath);
 
-            if (fileInfo1.LastWriteTime > fileInfo2.LastWriteTime)
+            if (dllInfo.LastWriteTime > tlbInfo.LastWriteTime)
             {
                 Remove_GAC_Registry(Filenm);
                 Set_GAC_Registry(Filenm);
