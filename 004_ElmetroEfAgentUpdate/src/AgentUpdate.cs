@@ -337,13 +337,13 @@ namespace Elmetro.Ef.Agent.Update
 
                 while (true)
                 {
-                    TcpClient cHn = server.AcceptTcpClient();
-                    if (cHn != null)
+                    TcpClient tcpClient = server.AcceptTcpClient();
+                    if (tcpClient != null)
                     {
                         //파일 클라이언트 핸들 정보.
                         try
                         {
-                            ClientHandle(cHn);
+                            ClientHandle(tcpClient);
                         }
 
                         catch
@@ -393,18 +393,18 @@ namespace Elmetro.Ef.Agent.Update
                 {
                     // 저장할 파일명 수신
                     byte[] FilenmData = new byte[tcpClient.ReceiveBufferSize];
-                    int rcvStream = networkStream.Read(FilenmData, 0, FilenmData.Length);
-                    string Filenm = Encoding.UTF8.GetString(FilenmData, 0, rcvStream);
+                    int nameLength = networkStream.Read(FilenmData, 0, FilenmData.Length);
+                    string Filenm = Encoding.UTF8.GetString(FilenmData, 0, nameLength);
                     string receivePath = GetReceivePath(Filenm);
 
                     byte[] fpath = Encoding.UTF8.GetBytes(_Path + "\\" + Filenm);
                     networkStream.Write(fpath, 0, fpath.Length);
 
                     // 파일 길이 수신                
-                    int filesize = 0;
+                    int sizeTextLength = 0;
                     byte[] bufSize = new byte[tcpClient.ReceiveBufferSize];
-                    filesize = networkStream.Read(bufSize, 0, bufSize.Length);
-                    int leng = Convert.ToInt32(Encoding.ASCII.GetString(bufSize, 0, filesize));
+                    sizeTextLength = networkStream.Read(bufSize, 0, bufSize.Length);
+                    int fileSize = Convert.ToInt32(Encoding.ASCII.GetString(bufSize, 0, sizeTextLength));
 
                     // 파일 수신 준비 완료 메시지 발송
                     byte[] Ready = new byte[tcpClient.ReceiveBufferSize];
@@ -417,20 +417,20 @@ namespace Elmetro.Ef.Agent.Update
                     if (Filenm != string.Empty)
                     {
                         byte[] fmData = new byte[1024];
-                        int fround = 0;
+                        int readCount = 0;
 
                         do
                         {
                             // 파일 읽어오기
-                            fround = networkStream.Read(fmData, 0, fmData.Length);
-                            if (fround <= 0)
+                            readCount = networkStream.Read(fmData, 0, fmData.Length);
+                            if (readCount <= 0)
                             {
                                 break;
                             }
                             // 읽어온 파일을 writing...
-                            f.Write(fmData, 0, fround);
+                            f.Write(fmData, 0, readCount);
 
-                        } while (f.Length < leng);
+                        } while (f.Length < fileSize);
 
                     }
 
