@@ -103,10 +103,10 @@ namespace Elmetro.Ef.Agent.Update
             pgbUpdate.Style = ProgressBarStyle.Marquee;
 
             backAgentUpdate.DoWork += new DoWorkEventHandler(BackAgentUpdate_DoWork);
-            backAgentUpdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackHide_RunWorkerCompleted);
+            backAgentUpdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackAgentUpdate_RunWorkerCompleted);
         }
 
-        private void BackHide_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void BackAgentUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tlb_ReCheck("Elmetro.Ef.Chuna");
             tlb_ReCheck("Elmetro.Ef.Eform");
