@@ -1493,15 +1493,15 @@ namespace Elmetro.Ef.Agent.Update
         /// <returns>Key 값</returns>
         public string GetAppConfig(string key, string configfile)
         {
-            System.Configuration.Configuration configFile = Openconfigurtion(configfile);
-            string chKey = string.Empty;
+            System.Configuration.Configuration config = Openconfigurtion(configfile);
+            string configValue = string.Empty;
 
-            if (configFile.AppSettings.Settings.AllKeys.Contains(key))
+            if (config.AppSettings.Settings.AllKeys.Contains(key))
             {
-                chKey = configFile.AppSettings.Settings[key].Value;
+                configValue = config.AppSettings.Settings[key].Value;
             }
 
-            return chKey;
+            return configValue;
         }
 
         /// <summary>
