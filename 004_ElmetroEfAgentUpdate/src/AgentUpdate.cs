@@ -1164,8 +1164,7 @@ namespace Elmetro.Ef.Agent.Update
 
         private string GetAssemblyVerSion(string AssemblyVersion)
         {
-            char c = '.';
-            var versionTokens = AssemblyVersion.Split(c);
+            var versionTokens = AssemblyVersion.Split('.');
             return versionTokens[0] + "." + versionTokens[1] + "." + versionTokens[2] + "." + versionTokens[3].PadLeft(3, '0');
         }
 
@@ -1205,7 +1204,7 @@ namespace Elmetro.Ef.Agent.Update
             {
                 var val = section[key];
                 if (val != null)
-                    result = val.ToString();
+                    result = val;
             }
 
             return result;
@@ -1221,7 +1220,7 @@ namespace Elmetro.Ef.Agent.Update
             {
                 var val = section[key];
                 if (val != null)
-                    result = val.ToString();
+                    result = val;
             }
 
             return result;

@@ -232,7 +232,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             List<int> lstSliceNum = new List<int>();
 
-            LogLevel writeLogLevel = (LogLevel)LogLevel.INFO;
+            LogLevel writeLogLevel = LogLevel.INFO;
 
             // The level is read from belrinex.exe.config on every call; when it is missing or
             // empty, INFO is used.
@@ -242,7 +242,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    writeLogLevel = (LogLevel)LogLevel.INFO;
+                    writeLogLevel = LogLevel.INFO;
                 }
                 else
                 {
@@ -322,7 +322,7 @@ namespace Elmetro.Ef.Agent.Update.Util
                 // ConnectionString. A failed write is swallowed, so logging never throws to the
                 // caller.
                 dbutil.ConnectionString = string.Format("Data Source={0}{1}", db_path, @"\data\fhira.db; Version = 3;");
-                dbutil.ExecuteNonQuery(commandText.ToString());
+                dbutil.ExecuteNonQuery(commandText);
             }
             catch
             {
@@ -338,7 +338,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             string db_path = System.Windows.Forms.Application.StartupPath;
 
-            LogLevel writeLogLevel = (LogLevel)LogLevel.INFO;
+            LogLevel writeLogLevel = LogLevel.INFO;
 
             baseLevel = GetAppConfig("WriteLogLevel");
 
@@ -346,7 +346,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    writeLogLevel = (LogLevel)LogLevel.INFO;
+                    writeLogLevel = LogLevel.INFO;
                 }
                 else
                 {
@@ -390,7 +390,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             try
             {
                 dbutil.ConnectionString = string.Format("Data Source={0}{1}", db_path, @"\data\fhira.db; Version = 3;");
-                dbutil.ExecuteNonQuery(commandText.ToString());
+                dbutil.ExecuteNonQuery(commandText);
             }
             catch
             {
