@@ -259,10 +259,10 @@ namespace Elmetro.Ef.Agent.Update.Util
                 int count = lstErrMsg.Count;
                 // Messages are written in batches of 500 rows, one insert ... select ... union all
                 // statement each. For example, 1234 messages give slices 500, 500, 234.
-                int num = count / 500;
+                int fullSlices = count / 500;
                 int left = count % 500;
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < fullSlices; i++)
                 {
                     lstSliceNum.Add(500);
                 }
