@@ -645,7 +645,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -670,15 +670,15 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append( standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError)) {
+            if (!string.IsNullOrEmpty(standardError)) {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -697,16 +697,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_Registry]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  Registry 등록에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -729,7 +729,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -754,16 +754,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -782,16 +782,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_Registry]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  Registry 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -815,7 +815,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -840,16 +840,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_GAC_Setting]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
             }
 
             this.sbCmd.Append("\r\n");
@@ -863,7 +863,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -888,16 +888,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
