@@ -379,10 +379,9 @@ namespace Elmetro.Ef.Agent.Update
         /// <ul><li>작성일자 : 2017-01-18</li></ul>
         /// Agent로 소켓데이터(파일)을 받는 프로세스
         /// </summary> 
-        public bool ClientHandle(TcpClient handler)
+        public bool ClientHandle(TcpClient tcpClient)
         {
-            handler.ReceiveTimeout = 100;
-            TcpClient tcpClient = handler;
+            tcpClient.ReceiveTimeout = 100;
 
             NetworkStream networkStream = tcpClient.GetStream();
             FileStream f = null;
@@ -407,8 +406,7 @@ namespace Elmetro.Ef.Agent.Update
                     int fileSize = Convert.ToInt32(Encoding.ASCII.GetString(bufSize, 0, sizeTextLength));
 
                     // 파일 수신 준비 완료 메시지 발송
-                    byte[] Ready = new byte[tcpClient.ReceiveBufferSize];
-                    Ready = Encoding.ASCII.GetBytes("READY");
+                    byte[] Ready = Encoding.ASCII.GetBytes("READY");
                     networkStream.Write(Ready, 0, Ready.Length);
 
                     // 파일 쓰기
