@@ -1036,8 +1036,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.Agent");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.Agent");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", storedVersion);
             }
 
             try
@@ -1047,8 +1047,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.Api");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Api", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.Api");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Api", storedVersion);
             }
 
             try
@@ -1058,8 +1058,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Eform");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Eform", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Eform");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Eform", storedVersion);
             }
 
             try
@@ -1069,8 +1069,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Token");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Token", file);
+                var storedVersion = GetAppConfig("Elmetro.Token");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Token", storedVersion);
             }
 
             try
@@ -1080,8 +1080,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("AlsaLor");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "AlsaLor", file);
+                var storedVersion = GetAppConfig("AlsaLor");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "AlsaLor", storedVersion);
             }
 
             try
@@ -1091,8 +1091,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Agent.Update");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Agent.Update");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", storedVersion);
             }
 
             try
@@ -1102,8 +1102,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Chuna");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Chuna", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Chuna");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Chuna", storedVersion);
             }
 
             var versionSdVld = GetAppConfig("Std_Vld_Elmetro");
@@ -1116,8 +1116,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.View");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.View", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.View");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.View", storedVersion);
             }
 
             try
@@ -1127,8 +1127,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.WebSocket");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.WebSocket", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.WebSocket");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.WebSocket", storedVersion);
             }
 
             try
@@ -1138,8 +1138,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.FileUpload");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.FileUpload", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.FileUpload");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.FileUpload", storedVersion);
             }
 
             var versionEtc = GetAppConfig("Elmetro.Ef.Etc");
@@ -1155,8 +1155,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Dynamic");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Dynamic", file);
+                var storedVersion = GetAppConfig("Elmetro.Dynamic");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Dynamic", storedVersion);
             }
         }
 
