@@ -210,7 +210,7 @@ namespace Elmetro.Ef.Agent.Update
                 try
                 {
                     httpUtil = new HttpUtil();
-                    httpUtil.Url = string.Format("{0}", GetRestUrl("selectSwVersion"));
+                    httpUtil.Url = GetRestUrl("selectSwVersion");
                     httpUtil.Timeout = _timeout;
                     httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
                     string updateResult = httpUtil.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson, null);
@@ -289,8 +289,7 @@ namespace Elmetro.Ef.Agent.Update
                                 FileInfo tdbfileInfo = new FileInfo(Path.Combine(targetPath, Path.GetFileName(dbfile)));
                                 if (!tdbfileInfo.Exists)
                                 {
-                                    FileInfo DB = new FileInfo(dbfile);
-                                    DB.CopyTo(tdbfileInfo.FullName, true);
+                                    dbfileInfo.CopyTo(tdbfileInfo.FullName, true);
                                     dbfileInfo.Delete();
 
                                 } else {

@@ -67,9 +67,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             string commandText = "select *  from Log";
             
-            DataTable dt = dbutil.ExecuteReader(commandText);
-
-            return dt;
+            return dbutil.ExecuteReader(commandText);
         }
 
         /// <summary>
