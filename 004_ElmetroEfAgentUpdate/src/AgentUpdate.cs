@@ -103,10 +103,10 @@ namespace Elmetro.Ef.Agent.Update
             pgbUpdate.Style = ProgressBarStyle.Marquee;
 
             backAgentUpdate.DoWork += new DoWorkEventHandler(BackAgentUpdate_DoWork);
-            backAgentUpdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackHide_RunWorkerCompleted);
+            backAgentUpdate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackAgentUpdate_RunWorkerCompleted);
         }
 
-        private void BackHide_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void BackAgentUpdate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tlb_ReCheck("Elmetro.Ef.Chuna");
             tlb_ReCheck("Elmetro.Ef.Eform");
@@ -175,20 +175,18 @@ namespace Elmetro.Ef.Agent.Update
         private void tlb_ReCheck(string Filenm)
         {
 
-            string filePath1 = currentPath + "\\" + Filenm + ".dll";
-            string filePath2 = currentPath + "\\" + Filenm + ".tlb";
-            FileInfo fileInfo1 = new FileInfo(filePath1);
-            FileInfo fileInfo2 = new FileInfo(filePath2);
-            FileInfo fileInfo3 = new FileInfo(filePath2);
+            string dllPath = currentPath + "\\" + Filenm + ".dll";
+            string tlbPath = currentPath + "\\" + Filenm + ".tlb";
+            FileInfo dllInfo = new FileInfo(dllPath);
+            FileInfo tlbInfo = new FileInfo(tlbPath);
 
-            if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
+            if ( dllInfo.LastWriteTime > tlbInfo.LastWriteTime || (!tlbInfo.Exists) || (tlbInfo.Length == 0) ) {
                 Set_GAC_Registry(Filenm);
             }
             
             // 등록 후의 .tlb 를 다시 읽음
-            fileInfo2.Refresh();
-            fileInfo3.Refresh();
-            if ( fileInfo1.LastWriteTime > fileInfo2.LastWriteTime || (!fileInfo3.Exists) || (fileInfo3.Length == 0) ) {
+            tlbInfo.Refresh();
+            if ( dllInfo.LastWriteTime > tlbInfo.LastWriteTime || (!tlbInfo.Exists) || (tlbInfo.Length == 0) ) {
                 updateErrlog = messageUtil.SetMessage("error.agentupdate.update : " + Filenm + ".tlb GAC 및 Registry 등록에 오류가 발생하였습니다. 실행되고 있는 프로그램(OCS/EMR 등) 종료 이후 재시도 버튼을 클릭해주세요.");
                 _logUtil.SaveErrorLog(updateErrlog ,logger , "ERROR");
             }
@@ -212,7 +210,7 @@ namespace Elmetro.Ef.Agent.Update
                 try
                 {
                     httpUtil = new HttpUtil();
-                    httpUtil.Url = string.Format("{0}", GetRestUrl("selectSwVersion"));
+                    httpUtil.Url = GetRestUrl("selectSwVersion");
                     httpUtil.Timeout = _timeout;
                     httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
                     string updateResult = httpUtil.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson, null);
@@ -291,8 +289,7 @@ namespace Elmetro.Ef.Agent.Update
                                 FileInfo tdbfileInfo = new FileInfo(Path.Combine(targetPath, Path.GetFileName(dbfile)));
                                 if (!tdbfileInfo.Exists)
                                 {
-                                    FileInfo DB = new FileInfo(dbfile);
-                                    DB.CopyTo(tdbfileInfo.FullName, true);
+                                    dbfileInfo.CopyTo(tdbfileInfo.FullName, true);
                                     dbfileInfo.Delete();
 
                                 } else {
@@ -339,13 +336,13 @@ namespace Elmetro.Ef.Agent.Update
 
                 while (true)
                 {
-                    TcpClient cHn = server.AcceptTcpClient();
-                    if (cHn != null)
+                    TcpClient tcpClient = server.AcceptTcpClient();
+                    if (tcpClient != null)
                     {
                         //파일 클라이언트 핸들 정보.
                         try
                         {
-                            ClientHandle(cHn);
+                            ClientHandle(tcpClient);
                         }
 
                         catch
@@ -381,10 +378,9 @@ namespace Elmetro.Ef.Agent.Update
         /// <ul><li>작성일자 : 2017-01-18</li></ul>
         /// Agent로 소켓데이터(파일)을 받는 프로세스
         /// </summary> 
-        public bool ClientHandle(TcpClient handler)
+        public bool ClientHandle(TcpClient tcpClient)
         {
-            handler.ReceiveTimeout = 100;
-            TcpClient tcpClient = handler;
+            tcpClient.ReceiveTimeout = 100;
 
             NetworkStream networkStream = tcpClient.GetStream();
             FileStream f = null;
@@ -395,22 +391,21 @@ namespace Elmetro.Ef.Agent.Update
                 {
                     // 저장할 파일명 수신
                     byte[] FilenmData = new byte[tcpClient.ReceiveBufferSize];
-                    int rcvStream = networkStream.Read(FilenmData, 0, FilenmData.Length);
-                    string Filenm = Encoding.UTF8.GetString(FilenmData, 0, rcvStream);
+                    int nameLength = networkStream.Read(FilenmData, 0, FilenmData.Length);
+                    string Filenm = Encoding.UTF8.GetString(FilenmData, 0, nameLength);
                     string receivePath = GetReceivePath(Filenm);
 
                     byte[] fpath = Encoding.UTF8.GetBytes(_Path + "\\" + Filenm);
                     networkStream.Write(fpath, 0, fpath.Length);
 
                     // 파일 길이 수신                
-                    int filesize = 0;
+                    int sizeTextLength = 0;
                     byte[] bufSize = new byte[tcpClient.ReceiveBufferSize];
-                    filesize = networkStream.Read(bufSize, 0, bufSize.Length);
-                    int leng = Convert.ToInt32(Encoding.ASCII.GetString(bufSize, 0, filesize));
+                    sizeTextLength = networkStream.Read(bufSize, 0, bufSize.Length);
+                    int fileSize = Convert.ToInt32(Encoding.ASCII.GetString(bufSize, 0, sizeTextLength));
 
                     // 파일 수신 준비 완료 메시지 발송
-                    byte[] Ready = new byte[tcpClient.ReceiveBufferSize];
-                    Ready = Encoding.ASCII.GetBytes("READY");
+                    byte[] Ready = Encoding.ASCII.GetBytes("READY");
                     networkStream.Write(Ready, 0, Ready.Length);
 
                     // 파일 쓰기
@@ -419,20 +414,20 @@ namespace Elmetro.Ef.Agent.Update
                     if (Filenm != string.Empty)
                     {
                         byte[] fmData = new byte[1024];
-                        int fround = 0;
+                        int readCount = 0;
 
                         do
                         {
                             // 파일 읽어오기
-                            fround = networkStream.Read(fmData, 0, fmData.Length);
-                            if (fround <= 0)
+                            readCount = networkStream.Read(fmData, 0, fmData.Length);
+                            if (readCount <= 0)
                             {
                                 break;
                             }
                             // 읽어온 파일을 writing...
-                            f.Write(fmData, 0, fround);
+                            f.Write(fmData, 0, readCount);
 
-                        } while (f.Length < leng);
+                        } while (f.Length < fileSize);
 
                     }
 
@@ -647,7 +642,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -672,15 +667,15 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append( standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError)) {
+            if (!string.IsNullOrEmpty(standardError)) {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -699,16 +694,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_Registry]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  Registry 등록에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -731,7 +726,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -756,16 +751,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -784,16 +779,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_Registry]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  Registry 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -817,7 +812,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -842,16 +837,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Set_GAC_Setting]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
             }
 
             this.sbCmd.Append("\r\n");
@@ -865,7 +860,7 @@ namespace Elmetro.Ef.Agent.Update
             var pc = new Process();
             var apPath = Path.Combine(Application.StartupPath);
             var standardOutput = string.Empty;
-            var standartError = string.Empty;
+            var standardError = string.Empty;
             psi.FileName = "cmd";
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.CreateNoWindow = true;
@@ -890,16 +885,16 @@ namespace Elmetro.Ef.Agent.Update
             pc.StandardInput.Close();
 
             standardOutput = pc.StandardOutput.ReadToEnd();
-            standartError = pc.StandardError.ReadToEnd();
+            standardError = pc.StandardError.ReadToEnd();
 
             this.sbCmd.Append("\r\n" + "[Result Info: Remove_GAC]" + " " + DateTime.Now + "\r\n");
             this.sbCmd.Append("\r\n" + "*** Standard Output ***" + "\r\n");
             this.sbCmd.Append(standardOutput);
 
-            if (!string.IsNullOrEmpty(standartError))
+            if (!string.IsNullOrEmpty(standardError))
             {
                 this.sbCmd.Append("\r\n" + "*** Standard Error ***" + "\r\n");
-                this.sbCmd.Append(standartError);
+                this.sbCmd.Append(standardError);
                 var message = messageUtil.SetMessage("error.agentupdate.update : " + fileNm + "  GAC 등록 취소에 실패하였습니다.");
                 _logUtil.SaveErrorLog(message, logger, "ERROR");
             }
@@ -1040,8 +1035,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.Agent");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.Agent");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Agent", storedVersion);
             }
 
             try
@@ -1051,8 +1046,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.Api");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Api", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.Api");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.Api", storedVersion);
             }
 
             try
@@ -1062,8 +1057,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Eform");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Eform", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Eform");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Eform", storedVersion);
             }
 
             try
@@ -1073,8 +1068,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Token");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Token", file);
+                var storedVersion = GetAppConfig("Elmetro.Token");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Token", storedVersion);
             }
 
             try
@@ -1084,8 +1079,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("AlsaLor");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "AlsaLor", file);
+                var storedVersion = GetAppConfig("AlsaLor");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "AlsaLor", storedVersion);
             }
 
             try
@@ -1095,8 +1090,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Agent.Update");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Agent.Update");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Agent.Update", storedVersion);
             }
 
             try
@@ -1106,8 +1101,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.Chuna");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Chuna", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.Chuna");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.Chuna", storedVersion);
             }
 
             var versionSdVld = GetAppConfig("Std_Vld_Elmetro");
@@ -1120,8 +1115,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.View");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.View", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.View");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.View", storedVersion);
             }
 
             try
@@ -1131,8 +1126,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Ef.WebSocket");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.WebSocket", file);
+                var storedVersion = GetAppConfig("Elmetro.Ef.WebSocket");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Ef.WebSocket", storedVersion);
             }
 
             try
@@ -1142,8 +1137,8 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Di.FileUpload");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.FileUpload", file);
+                var storedVersion = GetAppConfig("Elmetro.Di.FileUpload");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Di.FileUpload", storedVersion);
             }
 
             var versionEtc = GetAppConfig("Elmetro.Ef.Etc");
@@ -1159,15 +1154,14 @@ namespace Elmetro.Ef.Agent.Update
             }
             catch
             {
-                var file = GetAppConfig("Elmetro.Dynamic");
-                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Dynamic", file);
+                var storedVersion = GetAppConfig("Elmetro.Dynamic");
+                SetValueBySectionNameAndKeyAgentUpdate("appSettings", "Elmetro.Dynamic", storedVersion);
             }
         }
 
         private string GetAssemblyVerSion(string AssemblyVersion)
         {
-            char c = '.';
-            var versionTokens = AssemblyVersion.Split(c);
+            var versionTokens = AssemblyVersion.Split('.');
             return versionTokens[0] + "." + versionTokens[1] + "." + versionTokens[2] + "." + versionTokens[3].PadLeft(3, '0');
         }
 
@@ -1207,7 +1201,7 @@ namespace Elmetro.Ef.Agent.Update
             {
                 var val = section[key];
                 if (val != null)
-                    result = val.ToString();
+                    result = val;
             }
 
             return result;
@@ -1223,7 +1217,7 @@ namespace Elmetro.Ef.Agent.Update
             {
                 var val = section[key];
                 if (val != null)
-                    result = val.ToString();
+                    result = val;
             }
 
             return result;
@@ -1313,12 +1307,12 @@ namespace Elmetro.Ef.Agent.Update
 
         private void reset_GAC_Registry(string Filenm)
         {
-            string filePath1 = currentPath + "\\" + Filenm + ".dll";
-            string filePath2 = currentPath + "\\" + Filenm + ".tlb";
-            FileInfo fileInfo1 = new FileInfo(filePath1);
-            FileInfo fileInfo2 = new FileInfo(filePath2);
+            string dllPath = currentPath + "\\" + Filenm + ".dll";
+            string tlbPath = currentPath + "\\" + Filenm + ".tlb";
+            FileInfo dllInfo = new FileInfo(dllPath);
+            FileInfo tlbInfo = new FileInfo(tlbPath);
 
-            if (fileInfo1.LastWriteTime > fileInfo2.LastWriteTime)
+            if (dllInfo.LastWriteTime > tlbInfo.LastWriteTime)
             {
                 Remove_GAC_Registry(Filenm);
                 Set_GAC_Registry(Filenm);
@@ -1495,15 +1489,15 @@ namespace Elmetro.Ef.Agent.Update
         /// <returns>Key 값</returns>
         public string GetAppConfig(string key, string configfile)
         {
-            System.Configuration.Configuration configFile = Openconfigurtion(configfile);
-            string chKey = string.Empty;
+            System.Configuration.Configuration config = Openconfigurtion(configfile);
+            string configValue = string.Empty;
 
-            if (configFile.AppSettings.Settings.AllKeys.Contains(key))
+            if (config.AppSettings.Settings.AllKeys.Contains(key))
             {
-                chKey = configFile.AppSettings.Settings[key].Value;
+                configValue = config.AppSettings.Settings[key].Value;
             }
 
-            return chKey;
+            return configValue;
         }
 
         /// <summary>

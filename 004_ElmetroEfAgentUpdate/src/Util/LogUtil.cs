@@ -67,9 +67,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             string commandText = "select *  from Log";
             
-            DataTable dt = dbutil.ExecuteReader(commandText);
-
-            return dt;
+            return dbutil.ExecuteReader(commandText);
         }
 
         /// <summary>
@@ -232,7 +230,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             List<int> lstSliceNum = new List<int>();
 
-            LogLevel writeLogLevel = (LogLevel)LogLevel.INFO;
+            LogLevel writeLogLevel = LogLevel.INFO;
 
             // The level is read from belrinex.exe.config on every call; when it is missing or
             // empty, INFO is used.
@@ -242,7 +240,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    writeLogLevel = (LogLevel)LogLevel.INFO;
+                    writeLogLevel = LogLevel.INFO;
                 }
                 else
                 {
@@ -259,10 +257,10 @@ namespace Elmetro.Ef.Agent.Update.Util
                 int count = lstErrMsg.Count;
                 // Messages are written in batches of 500 rows, one insert ... select ... union all
                 // statement each. For example, 1234 messages give slices 500, 500, 234.
-                int num = count / 500;
+                int fullSlices = count / 500;
                 int left = count % 500;
 
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < fullSlices; i++)
                 {
                     lstSliceNum.Add(500);
                 }
@@ -322,7 +320,7 @@ namespace Elmetro.Ef.Agent.Update.Util
                 // ConnectionString. A failed write is swallowed, so logging never throws to the
                 // caller.
                 dbutil.ConnectionString = string.Format("Data Source={0}{1}", db_path, @"\data\fhira.db; Version = 3;");
-                dbutil.ExecuteNonQuery(commandText.ToString());
+                dbutil.ExecuteNonQuery(commandText);
             }
             catch
             {
@@ -338,7 +336,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
             string db_path = System.Windows.Forms.Application.StartupPath;
 
-            LogLevel writeLogLevel = (LogLevel)LogLevel.INFO;
+            LogLevel writeLogLevel = LogLevel.INFO;
 
             baseLevel = GetAppConfig("WriteLogLevel");
 
@@ -346,7 +344,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             {
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    writeLogLevel = (LogLevel)LogLevel.INFO;
+                    writeLogLevel = LogLevel.INFO;
                 }
                 else
                 {
@@ -390,7 +388,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             try
             {
                 dbutil.ConnectionString = string.Format("Data Source={0}{1}", db_path, @"\data\fhira.db; Version = 3;");
-                dbutil.ExecuteNonQuery(commandText.ToString());
+                dbutil.ExecuteNonQuery(commandText);
             }
             catch
             {
