@@ -241,9 +241,9 @@ namespace Elmetro.Ef.Broker.Contract.Impl
             hr = new HResp();
             try
             {
-                StringBuilder SsoSingeOut = new StringBuilder(2000);
-                PublicTokenService.fnGetToken(SsoSingeOut);
-                if (SsoSingeOut.Length == 0 || SsoSingeOut.Length == 6)
+                StringBuilder ssoToken = new StringBuilder(2000);
+                PublicTokenService.fnGetToken(ssoToken);
+                if (ssoToken.Length == 0 || ssoToken.Length == 6)
                 {
                     PublicTokenService.SsoBrowser(_yadmidSignedDatapath, yadmId);
                 }
@@ -1836,9 +1836,9 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     {
                         // 인증서 연결 테스트
 
-                        DocService CertificaionTest = new DocService();
+                        DocService certificateCheck = new DocService();
 
-                        if (!CertificaionTest.userToken(ykiho))
+                        if (!certificateCheck.userToken(ykiho))
                         {
                             DocResponse<DBNull> Dresponse = new DocResponse<DBNull>();
                             Dresponse.Result = false;
@@ -1849,10 +1849,10 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                             return JsonConvert.SerializeObject(Dresponse);
                         }
 
-                        StringBuilder SsoSingeOut = new StringBuilder(2000);
-                        PublicTokenService.fnGetToken(SsoSingeOut);
+                        StringBuilder ssoToken = new StringBuilder(2000);
+                        PublicTokenService.fnGetToken(ssoToken);
                         string sOutString = string.Empty;
-                        sOutString = SsoSingeOut.ToString();
+                        sOutString = ssoToken.ToString();
 
                         int iiPos = sOutString.IndexOf("ElmetroOrganNo");
                         if (iiPos != -1)
@@ -1873,11 +1873,11 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                         else
                         {
                             PublicTokenService.fnLogOut();
-                            SsoSingeOut.Clear();
-                            PublicTokenService.fnGetToken(SsoSingeOut);
+                            ssoToken.Clear();
+                            PublicTokenService.fnGetToken(ssoToken);
                         }
 
-                        if (SsoSingeOut.Length == 0 || SsoSingeOut.Length == 6)
+                        if (ssoToken.Length == 0 || ssoToken.Length == 6)
                         {
                             PublicTokenService.SsoBrowser(_yadmidSignedDatapath, ykiho);
                         }
@@ -1956,14 +1956,14 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 {
                     // 인증서 연결 테스트
 
-                    DocService CertificaionTest = new DocService();
+                    DocService certificateCheck = new DocService();
 
-                    if (!CertificaionTest.userToken(ykiho))
+                    if (!certificateCheck.userToken(ykiho))
                     {
                         string sFailMessage = messageUtil.SetMessage("error.agent.token");
                         _logUtil.SaveErrorLog(sFailMessage, logger, "ERROR");
 
-                        if (!string.IsNullOrEmpty(CertificaionTest.TokenErrorResponse.ErrorCode))
+                        if (!string.IsNullOrEmpty(certificateCheck.TokenErrorResponse.ErrorCode))
                         {
                             DocResponse<DBNull> resp = new DocResponse<DBNull>();
                             resp.Result = false;
@@ -1975,10 +1975,10 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                         }
                     }
 
-                    StringBuilder SsoSingeOut = new StringBuilder(2000);
-                    PublicTokenService.fnGetToken(SsoSingeOut);
+                    StringBuilder ssoToken = new StringBuilder(2000);
+                    PublicTokenService.fnGetToken(ssoToken);
                     string sOutString = string.Empty;
-                    sOutString = SsoSingeOut.ToString();
+                    sOutString = ssoToken.ToString();
 
                     int iiPos = sOutString.IndexOf("ElmetroOrganNo");
                     if (iiPos != -1)
@@ -2000,11 +2000,11 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     else
                     {
                         PublicTokenService.fnLogOut();
-                        SsoSingeOut.Clear();
-                        PublicTokenService.fnGetToken(SsoSingeOut);
+                        ssoToken.Clear();
+                        PublicTokenService.fnGetToken(ssoToken);
                     }
 
-                    if (SsoSingeOut.Length == 0 || SsoSingeOut.Length == 6)
+                    if (ssoToken.Length == 0 || ssoToken.Length == 6)
                     {
                         PublicTokenService.SsoBrowser(_yadmidSignedDatapath, ykiho);
                     }
@@ -2078,27 +2078,27 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 DataTable dataTable = null;
 
                 // 문자열을 테이블로 파싱
-                JObject Dynamic = Newtonsoft.Json.Linq.JObject.Parse(DynamicMenu);
-                if (Dynamic["data"] != null && Dynamic.GetValue("data").HasValues && Dynamic.ContainsKey("data") == true)
+                JObject menu = Newtonsoft.Json.Linq.JObject.Parse(DynamicMenu);
+                if (menu["data"] != null && menu.GetValue("data").HasValues && menu.ContainsKey("data") == true)
                 {
-                    DataTable cliTbl = Newtonsoft.Json.JsonConvert
-                    .DeserializeObject<DataTable>(((Dynamic["data"]) as JArray).ToString());
+                    DataTable menuTable = Newtonsoft.Json.JsonConvert
+                    .DeserializeObject<DataTable>(((menu["data"]) as JArray).ToString());
 
                     DataRow[] drTemp = null;
 
                     if (biztxt == "")
                     {
-                        drTemp = cliTbl.Select("menuUrlAddr is not null");
+                        drTemp = menuTable.Select("menuUrlAddr is not null");
                     }
                     else
                     {
 
                         string condition = string.Format("menuUrlAddr is not null and biztxt = {0}", "'" + (biztxt ?? string.Empty).Replace("'", "''") + "'");
-                        drTemp = cliTbl.Select(condition);
+                        drTemp = menuTable.Select(condition);
                     }
 
                     // 특정 컬럼만 선택하기
-                    dataTable = (drTemp.Length > 0 ? drTemp.CopyToDataTable<DataRow>() : cliTbl.Clone()).DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
+                    dataTable = (drTemp.Length > 0 ? drTemp.CopyToDataTable<DataRow>() : menuTable.Clone()).DefaultView.ToTable(false, "menuId", "biztxt", "menunm");
 
                 }
 
@@ -2409,17 +2409,17 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     throw new Exception(errResponse.ErrorMessage);
                 }
 
-                DocSingleResponse<DocFileInfo> fErrResponse = fileUpDownloader.Upload<DocSingleResponse<DocFileInfo>>(docFileInfo);
+                DocSingleResponse<DocFileInfo> uploadResponse = fileUpDownloader.Upload<DocSingleResponse<DocFileInfo>>(docFileInfo);
 
-                if (!fErrResponse.Result)
+                if (!uploadResponse.Result)
                 {
-                    throw new Exception(fErrResponse.ErrorMessage);
+                    throw new Exception(uploadResponse.ErrorMessage);
                 }
 
-                apndObj.Property("FILE_NO").Value = fErrResponse.Data.FileNo;
-                apndObj.Property("APND_DATA_NO").Value = fErrResponse.Data.ApndDataNo;
+                apndObj.Property("FILE_NO").Value = uploadResponse.Data.FileNo;
+                apndObj.Property("APND_DATA_NO").Value = uploadResponse.Data.ApndDataNo;
 
-                strApndDataNo = fErrResponse.Data.ApndDataNo;
+                strApndDataNo = uploadResponse.Data.ApndDataNo;
 
                 bChanged = true;
             }
@@ -2476,7 +2476,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// <returns></returns>
         private string GetDocLink()
         {
-            string strUrl;
+            string protocol;
             String ipAddress = "";
             String port = "";
 
@@ -2527,13 +2527,13 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
             if ((secure.Equals("Y") || secure.Equals("y")))
             {
-                strUrl = "https";
+                protocol = "https";
             }
             else
             {
-                strUrl = "http";
+                protocol = "http";
             }
-            return string.Format("{0}://{1}:{2}/{3}", strUrl, ipAddress, port, servicePart);
+            return string.Format("{0}://{1}:{2}/{3}", protocol, ipAddress, port, servicePart);
         }
         #endregion
     }
