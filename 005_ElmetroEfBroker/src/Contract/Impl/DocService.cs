@@ -93,7 +93,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         public DocService()
         {
             _serviceType = Type.GetType("Elmetro.Di.Api.Contract.Impl.DocService");
-            string _tokenRestUrl = string.Format("{0}", GetRestUrl("auth"));
+            string _tokenRestUrl = GetRestUrl("auth");
             _tokenService = new TokenService(_tokenRestUrl);
 
             _applicationId = System.Configuration.ConfigurationManager.AppSettings["Server.ApplicationId"];
@@ -141,7 +141,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     hr = new HResp();
                     hr.Success = false;
                     hr.ErrorCode = "Certificate_Error";
-                    hr.ErrorMessage = string.Format("현재 타 기관기호로 로그인되어 있습니다.");
+                    hr.ErrorMessage = "현재 타 기관기호로 로그인되어 있습니다.";
                     return hr;
                 }
             }
@@ -177,7 +177,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                             hr = new HResp();
                             hr.Success = false;
                             hr.ErrorCode = "Certificate_Error";
-                            hr.ErrorMessage = string.Format("현재 타 기관기호로 로그인(SSO)되어 있습니다.");
+                            hr.ErrorMessage = "현재 타 기관기호로 로그인(SSO)되어 있습니다.";
                             return hr;
                         }
                     }
@@ -219,7 +219,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                             hr = new HResp();
                             hr.Success = false;
                             hr.ErrorCode = "Certificate_Error";
-                            hr.ErrorMessage = string.Format("현재 타 기관기호로 로그인(SSO)되어 있습니다.");
+                            hr.ErrorMessage = "현재 타 기관기호로 로그인(SSO)되어 있습니다.";
                             return hr;
                         }
                     }
@@ -380,10 +380,6 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 hr.ErrorCode = "Unknown_Error";
                 hr.ErrorMessage = e.Message;
                 return hr;
-            }
-            finally
-            {
-
             }
         }
 

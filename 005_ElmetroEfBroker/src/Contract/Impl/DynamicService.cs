@@ -62,7 +62,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         {
             _serviceType = Type.GetType("Elmetro.Di.Api.Contract.Impl.DynamicService");
 
-            String tokenRestUrl = string.Format("{0}", GetRestUrl("auth"));
+            String tokenRestUrl = GetRestUrl("auth");
             _tokenService = new TokenService(tokenRestUrl);
 
             _applicationId = GetAppConfig("Server.ApplicationId");
@@ -79,7 +79,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
             HttpUtil httpUtil = new HttpUtil();
             httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
             String responseMsg = string.Empty;
-            httpUtil.Url = string.Format("{0}", GetDocRestUrl("selectStdFomList"));
+            httpUtil.Url = GetDocRestUrl("selectStdFomList");
             httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
             responseMsg = httpUtil.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson);
 
@@ -105,7 +105,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
          
 
             httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
-            httpUtil.Url = string.Format("{0}", GetDocRestUrl("selectLinkUrl"));
+            httpUtil.Url = GetDocRestUrl("selectLinkUrl");
             httpUtil.SecurityType = HSecurityTypeEnum.NonTLS;
             responseMsg = httpUtil.Request(HHttpRequestMethodEnum.POST, HContentTypeEnum.ApplicationJson);
 
@@ -155,7 +155,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     hResp = new HResp();
                     hResp.Success = false;
                     hResp.ErrorCode = "Certificate_Error";
-                    hResp.ErrorMessage = string.Format("현재 타 기관기호로 로그인되어 있습니다.");
+                    hResp.ErrorMessage = "현재 타 기관기호로 로그인되어 있습니다.";
                     return hResp;
                 }
             }
@@ -331,7 +331,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 PublicTokenService._publicToken = null;
                 hResp.Success = false;
                 hResp.ErrorCode = "Certificate_Error";
-                hResp.ErrorMessage = string.Format("인증서 정보를 가져올 수 없습니다.");
+                hResp.ErrorMessage = "인증서 정보를 가져올 수 없습니다.";
                 return hResp;
             }
 
@@ -363,10 +363,6 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                 hResp.ErrorCode = "Unknown_Error";
                 hResp.ErrorMessage = ex.Message;
                 return hResp;
-            }
-            finally
-            {
-
             }
         }
         #endregion

@@ -77,13 +77,13 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                 DialogResult result = MessageBox.Show("현재 타 기관기호로 로그인되어 있습니다.\n다시 로그인 하시겠습니까?", "ELMETRO e-Form Agent", MessageBoxButtons.YesNo);
                 if (result == DialogResult.Yes)
                 {
-                    IntPtr initPtr = C_InitPwd();
-                    int logoutResult = fnLogOut();
+                    C_InitPwd();
+                    fnLogOut();
 
                     PublicTokenService._TokenLoginStatus = false;
 
                     // 토큰 로그인 로그
-                    _logUtil.SaveErrorLog(string.Format("Token LogOut Ok!"), "Token", "INFO");
+                    _logUtil.SaveErrorLog("Token LogOut Ok!", "Token", "INFO");
 
                     _yadmidSignedDatapath = "";
                     
@@ -96,7 +96,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                     resp = new HResp();
                     resp.Success = false;
                     resp.ErrorCode = "Certificate_Error";
-                    resp.ErrorMessage = string.Format("현재 타 기관기호로 로그인되어 있습니다.");
+                    resp.ErrorMessage = "현재 타 기관기호로 로그인되어 있습니다.";
                     return resp;
                 }
             }
@@ -149,7 +149,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                 {
                     PublicTokenService._TokenLoginStatus = true;
                     // 토큰 로그인 로그
-                    _logUtil.SaveErrorLog(string.Format("Token Create Ok!"), "Token", "INFO");
+                    _logUtil.SaveErrorLog("Token Create Ok!", "Token", "INFO");
                 }
 
                 // Check TokenService.publicToken.cs
@@ -278,9 +278,6 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
                 resp.ErrorMessage = ex.Message;
                 return resp;
             }
-            finally
-            {
-            }
         }
 
         /// <summary>
@@ -402,7 +399,6 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
 
             this.strRestUrl = restUrl;
 
-            string requestJson = string.Empty;
             string result = string.Empty;
 
             HttpUtil httpUtil = new HttpUtil();
@@ -419,7 +415,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
             // 이미지 파일 정보 분석 : FILE_NO가 없으면 진료영상 파일을 Upload해야 한다.
             FindAndUploadFiles(ykiho, "1", ref json);
 
-            httpUtil.Url = restUrl.ToString();
+            httpUtil.Url = restUrl;
 
             _logUtil.SaveErrorLog($"requestData(request): {json}", logger, "DEBUG");
 
