@@ -591,9 +591,9 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
                 if (jsonObject["elements"] != null && jsonObject.GetValue("elements").HasValues)
                 {
-                    JObject obj = (JObject)jsonObject.GetValue("elements");
+                    JObject elements = (JObject)jsonObject.GetValue("elements");
 
-                    foreach (KeyValuePair<string, JToken> token in obj)
+                    foreach (KeyValuePair<string, JToken> token in elements)
                     {
                         if (token.Key == "FNCT_NM")
                         {
@@ -719,9 +719,9 @@ namespace Elmetro.Ef.Broker.Contract.Impl
 
                 if (jsonObject["elements"] != null && jsonObject.GetValue("elements").HasValues)
                 {
-                    JObject obj = (JObject)jsonObject.GetValue("elements");
+                    JObject elements = (JObject)jsonObject.GetValue("elements");
 
-                    foreach (KeyValuePair<string, JToken> token in obj)
+                    foreach (KeyValuePair<string, JToken> token in elements)
                     {
                         if (token.Key == "FNCT_NM")
                         {
@@ -799,7 +799,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
                     // lands in the catch.
                     if (biztxt == "")
                     {
-                        drrow = (selDataTable).Select("menuUrlAddr is not null");
+                        drrow = selDataTable.Select("menuUrlAddr is not null");
                     }
                     else
                     {
@@ -871,7 +871,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// </summary>
         /// <param name="configFile"></param>
         /// <returns></returns>
-        private System.Configuration.Configuration Openconfigurtion(string configFile)
+        private System.Configuration.Configuration OpenConfiguration(string configFile)
         {
             System.Configuration.Configuration config = null;
             // A blank path opens the running exe's own config. Any other path is opened as a
@@ -897,7 +897,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         /// <returns></returns>
         public string GetAppConfig(string key, string configfile)
         {
-            System.Configuration.Configuration config = Openconfigurtion(configfile);
+            System.Configuration.Configuration config = OpenConfiguration(configfile);
             string value = string.Empty;
             // A missing key returns an empty string rather than null or an exception. Callers rely
             // on this when they compare or call methods on the result.

@@ -458,23 +458,23 @@ namespace Elmetro.Ef.Broker.Contract.Impl.McService
 
             if (jo["elements"] != null && jo.GetValue("elements").HasValues)
             {
-                    JObject _apndObjList = jo.GetValue("elements") as JObject;
+                    JObject _elements = jo.GetValue("elements") as JObject;
 
-                    if (_apndObjList.ContainsKey("APND_DATA_NO"))
+                    if (_elements.ContainsKey("APND_DATA_NO"))
                     {
-                        JArray _apndObj = _apndObjList["APND_DATA_NO"] as JArray;
+                        JArray _apndObjList = _elements["APND_DATA_NO"] as JArray;
 
-                        for (int i = 0; i < _apndObj.Count; i++)
+                        for (int i = 0; i < _apndObjList.Count; i++)
                         {
                             // 최초 SPP_CREATE 응답 파일 APND_DATA_NO
                             string _ApndDataNo_First = string.Empty;
-                            JObject _apndObj_value = _apndObj[i] as JObject;
+                            JObject _apndObj_value = _apndObjList[i] as JObject;
                             JObject _apndObj_value_return = _apndObj_value;
 
                             if (i > 0)
                             {
                                 // 최초 SPP_CREATE 응답 파일 APND_DATA_NO
-                                _ApndDataNo_First = _apndObj[0]["APND_DATA_NO"].ToString();
+                                _ApndDataNo_First = _apndObjList[0]["APND_DATA_NO"].ToString();
                             }
 
                             if (_apndObj_value.ContainsKey("TYPE") && _apndObj_value["TYPE"].ToString().Equals("apnd_data"))
