@@ -19,9 +19,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Api.Model.Referral.HDept[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var dept = new Elmetro.Di.Api.Model.Referral.HDept();
-                dept = DeptTrns.ConvertToApi(value[i]);
-                result[i] = dept;
+                result[i] = DeptTrns.ConvertToApi(value[i]);
             }
 
             return result;
@@ -38,9 +36,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.Dept[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var dept = new AlsaLor.Model.Dept();
-                dept = DeptTrns.ConvertToCom(value[i]);
-                result[i] = dept;
+                result[i] = DeptTrns.ConvertToCom(value[i]);
             }
 
             return result;

@@ -19,9 +19,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.RankYadm[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var rankYadm = new Com.Model.RankYadm();
-                rankYadm = RankYadmTrns.ConvertToCom(value[i]);
-                result[i] = rankYadm;
+                result[i] = RankYadmTrns.ConvertToCom(value[i]);
             }
 
             return result;

@@ -563,11 +563,7 @@ namespace AlsaLor.EntityTranslator
 
             for (int i = 0; i < value.Length; i++)
             {
-                // The new instance is replaced by the converter's result on the next line, so a
-                // null element stays null in the output.
-                Api.Model.Referral.HEForm subj = new Api.Model.Referral.HEForm();
-                subj = EFormTrns.ConvertToApi(value[i]);
-                result[i] = subj;
+                result[i] = EFormTrns.ConvertToApi(value[i]);
             }
 
             return result;
@@ -587,9 +583,7 @@ namespace AlsaLor.EntityTranslator
             {
                 // As in the outgoing loop, a null element in the source stays null in the result;
                 // order and length are preserved.
-                Model.EForm subj = new Model.EForm();
-                subj = EFormTrns.ConvertToCom(value[i]);
-                result[i] = subj;
+                result[i] = EFormTrns.ConvertToCom(value[i]);
             }
 
             return result;
@@ -617,11 +611,7 @@ namespace AlsaLor.EntityTranslator
 
             for (int i = 0; i < value.Length; i++)
             {
-                // The freshly created object is overwritten by the converter result, so a null
-                // entry remains null.
-                Model.DiagnosisSubject subj = new Model.DiagnosisSubject();
-                subj = DiagnosisSubjectTrns.ConvertToCom(value[i]);
-                result[i] = subj;
+                result[i] = DiagnosisSubjectTrns.ConvertToCom(value[i]);
             }
 
             return result;
@@ -675,11 +665,7 @@ namespace AlsaLor.EntityTranslator
 
             for (int i = 0; i < value.Length; i++)
             {
-                // Overwritten on the next line; a null doctor in the source stays null in the
-                // result.
-                Model.Doctor subj = new Model.Doctor();
-                subj = DoctorTrns.ConvertToCom(value[i]);
-                result[i] = subj;
+                result[i] = DoctorTrns.ConvertToCom(value[i]);
             }
 
             return result;

@@ -19,9 +19,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.ReqSdbkRcv[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var reqSdbkRcv = new Com.Model.ReqSdbkRcv();
-                reqSdbkRcv = ReqSdbkRcvTrns.ConvertToCom(value[i]);
-                result[i] = reqSdbkRcv;
+                result[i] = ReqSdbkRcvTrns.ConvertToCom(value[i]);
             }
 
             return result;

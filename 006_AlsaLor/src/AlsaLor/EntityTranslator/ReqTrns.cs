@@ -190,8 +190,7 @@ namespace AlsaLor.EntityTranslator
             {
                 // An element with no matching case becomes None in place. It is not dropped, so
                 // the indexes still line up with the input.
-                Api.Enum.HReqReasonEnum value2 = ConvertToApi(value[i]);
-                result[i] = value2;
+                result[i] = ConvertToApi(value[i]);
             }
             return result;
         }
@@ -420,8 +419,7 @@ namespace AlsaLor.EntityTranslator
             AlsaLor.Enum.ReqReasonEnum[] result = new Com.Enum.ReqReasonEnum[value.Length];
             for (int i = 0; value.Length > i; i++)
             {
-                Com.Enum.ReqReasonEnum value2 = ConvertToCom(value[i]);
-                result[i] = value2;
+                result[i] = ConvertToCom(value[i]);
             }
             return result;
         }

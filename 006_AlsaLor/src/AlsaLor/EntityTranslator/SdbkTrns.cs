@@ -178,8 +178,7 @@ namespace AlsaLor.EntityTranslator {
             Elmetro.Di.Api.Enum.HSdbkReasonEnum[] retList = new Elmetro.Di.Api.Enum.HSdbkReasonEnum[value.Length];
             
             for (int i = 0; i < value.Length; i++) {
-                Elmetro.Di.Api.Enum.HSdbkReasonEnum dom = ConvertToApi(value[i]);
-                retList[i] = dom;
+                retList[i] = ConvertToApi(value[i]);
             }
             return retList;
 
@@ -377,8 +376,7 @@ namespace AlsaLor.EntityTranslator {
 				return null;
 			Com.Enum.SdbkReasonEnum[] retList = new Com.Enum.SdbkReasonEnum[value.Length];
 			for (int i = 0; i < value.Length; i++) {
-				Com.Enum.SdbkReasonEnum dom = ConvertToCom(value[i]);
-				retList[i] = dom;
+				retList[i] = ConvertToCom(value[i]);
 			}
 			return retList;
 		}
@@ -434,11 +432,7 @@ namespace AlsaLor.EntityTranslator {
             ReqSdbkSnd[] rtn = new ReqSdbkSnd[value.Length];
 
             for (int i = 0; i < value.Length; i++) {
-                // The new instance is overwritten right away by the converter's result, so the
-                // element is whatever ReqSdbkSndTrns returns, null included.
-                ReqSdbkSnd comm = new ReqSdbkSnd();
-                comm = ReqSdbkSndTrns.ConvertToCom(value[i]);
-                rtn[i] = comm;
+                rtn[i] = ReqSdbkSndTrns.ConvertToCom(value[i]);
             }
             return rtn;
         }

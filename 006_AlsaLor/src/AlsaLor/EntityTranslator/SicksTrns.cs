@@ -20,9 +20,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Api.Model.Referral.HSick[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var sick = new Api.Model.Referral.HSick();
-                sick = SickTrns.ConvertToApi(value[i]);
-                result[i] = sick;
+                result[i] = SickTrns.ConvertToApi(value[i]);
             }
 
             return result;
@@ -39,9 +37,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.Sick[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var sick = new Com.Model.Sick();
-                sick = SickTrns.ConvertToCom(value[i]);
-                result[i] = sick;
+                result[i] = SickTrns.ConvertToCom(value[i]);
             }
 
             return result;

@@ -19,9 +19,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.ValiErr[value.Length];
             for (var i = 0; value.Length > i ; i++)
             {
-                var valiErr = new Com.Model.ValiErr();
-                valiErr = ValiErrTrns.ConvertToCom(value[i]);
-                result[i] = valiErr;
+                result[i] = ValiErrTrns.ConvertToCom(value[i]);
             }
 
             return result;

@@ -19,9 +19,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Api.Model.Referral.HYadm[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var yadm = new Elmetro.Di.Api.Model.Referral.HYadm();
-                yadm = YadmTrns.ConvertToApi(value[i]);
-                result[i] = yadm;
+                result[i] = YadmTrns.ConvertToApi(value[i]);
             }
 
             return result;
@@ -38,9 +36,7 @@ namespace AlsaLor.EntityTranslator
             var result = new Com.Model.Yadm[value.Length];
             for (var i = 0; value.Length > i; i++)
             {
-                var yadm = new AlsaLor.Model.Yadm();
-                yadm = YadmTrns.ConvertToCom(value[i]);
-                result[i] = yadm;
+                result[i] = YadmTrns.ConvertToCom(value[i]);
             }
 
             return result;
