@@ -101,7 +101,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HDiagReqCliRsEnum.InternalMedicine;
             if (value == AlsaLor.Enum.DiagReqCliRsEnum.Etc)
                 return Api.Enum.HDiagReqCliRsEnum.Etc;
-                return Api.Enum.HDiagReqCliRsEnum.None;
+            return Api.Enum.HDiagReqCliRsEnum.None;
         }
 
         private static Elmetro.Di.Api.Enum.HDiagReqNonCliRsEnum ConvertToApi(
@@ -113,7 +113,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HDiagReqNonCliRsEnum.OutOfService;
             if (value == AlsaLor.Enum.DiagReqNonCliRsEnum.Request)
                 return Api.Enum.HDiagReqNonCliRsEnum.Request;
-                return Api.Enum.HDiagReqNonCliRsEnum.None;
+            return Api.Enum.HDiagReqNonCliRsEnum.None;
         }
 
         private static Elmetro.Di.Api.Enum.HPtntCurStatEnum ConvertToApi(
@@ -123,7 +123,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HPtntCurStatEnum.Fit;
             if (value == AlsaLor.Enum.PtntCurStatEnum.Nonfit)
                 return Api.Enum.HPtntCurStatEnum.Nonfit;
-                return Api.Enum.HPtntCurStatEnum.None;
+            return Api.Enum.HPtntCurStatEnum.None;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HReqSdbkStatEnum.Suspended;
             if (value == AlsaLor.Enum.ReqSdbkStatEnum.Draft)
                 return Api.Enum.HReqSdbkStatEnum.Draft;
-                return Api.Enum.HReqSdbkStatEnum.None;
+            return Api.Enum.HReqSdbkStatEnum.None;
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HRpyReqEnum.Yes;
             if (value == AlsaLor.Enum.RpyReqEnum.No)
                 return Api.Enum.HRpyReqEnum.No;
-                return Api.Enum.HRpyReqEnum.None;
+            return Api.Enum.HRpyReqEnum.None;
         }
 
         private static Elmetro.Di.Api.Enum.HReqYadmTpEnum ConvertToApi(
@@ -210,7 +210,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HReqReasonEnum.NonClinicReason;
             if (value == AlsaLor.Enum.ReqReasonEnum.Etc)
                 return Api.Enum.HReqReasonEnum.Etc;
-                return Api.Enum.HReqReasonEnum.None;
+            return Api.Enum.HReqReasonEnum.None;
         }
 
         private static Elmetro.Di.Api.Enum.HVstTpEnum ConvertToApi(
@@ -220,7 +220,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HVstTpEnum.Inpatient;
             if (value == AlsaLor.Enum.VstTpEnum.Outpatient)
                 return Api.Enum.HVstTpEnum.Outpatient;
-                return Api.Enum.HVstTpEnum.None;
+            return Api.Enum.HVstTpEnum.None;
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.DiagReqCliRsEnum.InternalMedicine;
             if (value == Api.Enum.HDiagReqCliRsEnum.Etc)
                 return Com.Enum.DiagReqCliRsEnum.Etc;
-                return Com.Enum.DiagReqCliRsEnum.None;
+            return Com.Enum.DiagReqCliRsEnum.None;
         }
 
         private static AlsaLor.Enum.DiagReqNonCliRsEnum ConvertToCom(
@@ -349,7 +349,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.DiagReqNonCliRsEnum.OutOfService;
             if (value == Api.Enum.HDiagReqNonCliRsEnum.Request)
                 return Com.Enum.DiagReqNonCliRsEnum.Request;
-                return Com.Enum.DiagReqNonCliRsEnum.None;
+            return Com.Enum.DiagReqNonCliRsEnum.None;
         }
 
         private static AlsaLor.Enum.PtntCurStatEnum ConvertToCom(
@@ -359,7 +359,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.PtntCurStatEnum.Fit;
             if (value == Api.Enum.HPtntCurStatEnum.Nonfit)
                 return Com.Enum.PtntCurStatEnum.Nonfit;
-                return Com.Enum.PtntCurStatEnum.None;
+            return Com.Enum.PtntCurStatEnum.None;
         }
 
         private static AlsaLor.Enum.ReqSdbkStatEnum ConvertToCom(
@@ -379,7 +379,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.ReqSdbkStatEnum.Suspended;
             if (value == Api.Enum.HReqSdbkStatEnum.Draft)
                 return Com.Enum.ReqSdbkStatEnum.Draft;
-                return Com.Enum.ReqSdbkStatEnum.None;
+            return Com.Enum.ReqSdbkStatEnum.None;
         }
 
         private static AlsaLor.Enum.RpyReqEnum ConvertToCom(
@@ -389,7 +389,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.RpyReqEnum.Yes;
             if (value == Api.Enum.HRpyReqEnum.No)
                 return Com.Enum.RpyReqEnum.No;
-                return Com.Enum.RpyReqEnum.None;
+            return Com.Enum.RpyReqEnum.None;
         }
 
         /// <summary>
@@ -403,7 +403,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.ReqYadmTpEnum.FastTrack;
             if (value == Api.Enum.HReqYadmTpEnum.Other)
                 return Com.Enum.ReqYadmTpEnum.Other;
-                return 0;
+            return 0;
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.ReqReasonEnum.NonClinicReason;
             if (value == Api.Enum.HReqReasonEnum.Etc)
                 return Com.Enum.ReqReasonEnum.Etc;
-                return Com.Enum.ReqReasonEnum.None;
+            return Com.Enum.ReqReasonEnum.None;
         }
 
         private static AlsaLor.Enum.VstTpEnum ConvertToCom(
@@ -449,7 +449,7 @@ namespace AlsaLor.EntityTranslator
                 return Com.Enum.VstTpEnum.Inpatient;
             if (value == Api.Enum.HVstTpEnum.Outpatient)
                 return Com.Enum.VstTpEnum.Outpatient;
-                return Com.Enum.VstTpEnum.None;
+            return Com.Enum.VstTpEnum.None;
         }
     }
 }

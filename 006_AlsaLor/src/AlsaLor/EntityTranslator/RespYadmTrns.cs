@@ -50,7 +50,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HInsuredTpEnum.HomelessClinicBySdbk;
             if (value == Com.Enum.InsuredTpEnum.AutomobileAccident)
                 return Api.Enum.HInsuredTpEnum.AutomobileAccident;
-                return Api.Enum.HInsuredTpEnum.None;
+            return Api.Enum.HInsuredTpEnum.None;
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace AlsaLor.EntityTranslator
                 return Api.Enum.HRcvYadmTpEnum.Tertiary;
             if (value == Com.Enum.RcvYadmTpEnum.ClinicRequest)
                 return Api.Enum.HRcvYadmTpEnum.ClinicRequest;
-                return Api.Enum.HRcvYadmTpEnum.None;
+            return Api.Enum.HRcvYadmTpEnum.None;
         }
     }
 }

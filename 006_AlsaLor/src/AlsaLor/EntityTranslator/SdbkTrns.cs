@@ -87,7 +87,7 @@ namespace AlsaLor.EntityTranslator {
         /// <summary>
         /// Any value other than Inpatient or Outpatient, including None, becomes None.
         /// </summary>
-        private static EntityEnum.HVstTpEnum ConvertToApi(Com.Enum. VstTpEnum value) {
+        private static EntityEnum.HVstTpEnum ConvertToApi(Com.Enum.VstTpEnum value) {
             if (value == Com.Enum.VstTpEnum.Inpatient)
                 return EntityEnum.HVstTpEnum.Inpatient;
             if (value == Com.Enum.VstTpEnum.Outpatient)
@@ -303,7 +303,7 @@ namespace AlsaLor.EntityTranslator {
 
 		#region ConvertToCom
 
-		private static Com.Enum. VstTpEnum ConvertToCom(EntityEnum.HVstTpEnum value) {
+		private static Com.Enum.VstTpEnum ConvertToCom(EntityEnum.HVstTpEnum value) {
 			if(value == EntityEnum.HVstTpEnum.Inpatient) 
 				return Com.Enum.VstTpEnum.Inpatient;
 			if(value == EntityEnum.HVstTpEnum.Outpatient)
