@@ -10,7 +10,7 @@ namespace AlsaLor.Model
     [System.Runtime.InteropServices.Guid("AA52FD51-ECDA-360D-BF82-EF2BAA670A09")]
     public class Req
     {
-        #region Eneity
+        #region Entity
 
         /// <summary>
         ///  의뢰회신번호
@@ -624,7 +624,7 @@ namespace AlsaLor.Model
         /// adding the same reason twice stores it twice. A null ReqReasons is treated as empty, so
         /// the first call yields a one-element array.
         /// </summary>
-        public void AddReqReason(AlsaLor.Enum.ReqReasonEnum pSdbkReason)
+        public void AddReqReason(AlsaLor.Enum.ReqReasonEnum pReqReason)
         {
             // The array is rebuilt rather than resized because ReqReasons is exposed to COM as a
             // plain array. Any array a caller obtained earlier keeps its old contents and does not
@@ -634,7 +634,7 @@ namespace AlsaLor.Model
             {
                 lstReqReasonEnum.AddRange(ReqReasons);
             }
-            lstReqReasonEnum.Add(pSdbkReason);
+            lstReqReasonEnum.Add(pReqReason);
             ReqReasons = lstReqReasonEnum.ToArray();
         }
 

@@ -10,7 +10,7 @@ namespace AlsaLor.Model
     [System.Runtime.InteropServices.Guid("8DF6ADEB-43FE-3BB5-A7DC-AB39C96E67A5")]
     public class RespReq
     {
-        #region Eneity
+        #region Entity
         /// <summary>
         /// 성공 여부
         /// </summary>

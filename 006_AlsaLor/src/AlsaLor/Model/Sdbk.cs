@@ -948,15 +948,15 @@ namespace AlsaLor.Model
                 throw new System.ArgumentNullException("yadm");
             }
             // Copy-and-replace: each call allocates a new array one element longer than the last.
-            System.Collections.Generic.List<Model.Yadm> yadm_s = new System.Collections.Generic.List<Model.Yadm>();
+            System.Collections.Generic.List<Model.Yadm> yadms = new System.Collections.Generic.List<Model.Yadm>();
 
             if (RcvYadms != null)
             {
-                yadm_s.AddRange(RcvYadms);
+                yadms.AddRange(RcvYadms);
             }
 
-            yadm_s.Add(pYadm);
-            RcvYadms = yadm_s.ToArray();
+            yadms.Add(pYadm);
+            RcvYadms = yadms.ToArray();
         }
 
         /// <summary>
