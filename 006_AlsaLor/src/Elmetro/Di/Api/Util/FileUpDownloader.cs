@@ -297,9 +297,9 @@ namespace Elmetro.Di.Api.Util
                     requestStream.Write(this.Footer, 0, this.Footer.Length);
                 }
                 //업로드후 서버에 리절트스트림 조회 
-                using (var responseStream = HttpRequest.GetResponse())
+                using (var webResponse = HttpRequest.GetResponse())
                 {
-                    using (HttpWebResponse response = (HttpWebResponse)responseStream)
+                    using (HttpWebResponse response = (HttpWebResponse)webResponse)
                     {
                         if (response.StatusCode != HttpStatusCode.OK)
                         {
@@ -353,15 +353,15 @@ namespace Elmetro.Di.Api.Util
         /// <param name="filePath"></param>
         void SetHeaderAndDataForFile(string fileName, string filePath)
         {
-            HMimeMultipart mTP = new HMimeMultipart();
-            mTP.Headers["Content-Disposition"] = "form-data; name=\"file\"; filename=\"" + fileName + "\"";
-            mTP.Headers["Content-Type"] = "application/octet-stream";
+            HMimeMultipart part = new HMimeMultipart();
+            part.Headers["Content-Disposition"] = "form-data; name=\"file\"; filename=\"" + fileName + "\"";
+            part.Headers["Content-Type"] = "application/octet-stream";
             
             if (File.Exists(filePath))
             {
-                mTP.Data = File.OpenRead(filePath);
+                part.Data = File.OpenRead(filePath);
             }
-            MimeMultipartList.Add(mTP);
+            MimeMultipartList.Add(part);
         }
         /// <summary>
         /// 업로드 파일정보 부분 업로드용 헤더와 데이타 채움 
@@ -371,15 +371,15 @@ namespace Elmetro.Di.Api.Util
         {
             foreach (string key in infoList.Keys)
             {
-                HMimeMultipart mTP = new HMimeMultipart();
+                HMimeMultipart part = new HMimeMultipart();
                 string val = infoList[key];
-                mTP.Headers["Content-Disposition"] = "form-data; name=\"" + key + "\"";
+                part.Headers["Content-Disposition"] = "form-data; name=\"" + key + "\"";
                 //값이 있을땐 스트림으로 처리 
                 if (!string.IsNullOrEmpty(infoList[key]))
                 {
-                    mTP.Data = new MemoryStream(Encoding.UTF8.GetBytes(infoList[key]));
+                    part.Data = new MemoryStream(Encoding.UTF8.GetBytes(infoList[key]));
                 }
-                MimeMultipartList.Add(mTP);
+                MimeMultipartList.Add(part);
             }
         }
         /// <summary>

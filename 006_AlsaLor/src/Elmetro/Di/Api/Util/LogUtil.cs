@@ -313,18 +313,18 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 //로그레벨 int 와 enum 표준 비교값
-                LogLevel baseLevel_Comvert;
+                LogLevel baseLogLevel;
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    baseLevel_Comvert = defaultLevel;
+                    baseLogLevel = defaultLevel;
                 }
                 else
                 {
-                    baseLevel_Comvert = (LogLevel)System.Enum.Parse(typeof(LogLevel), this.baseLevel);
+                    baseLogLevel = (LogLevel)System.Enum.Parse(typeof(LogLevel), this.baseLevel);
                 }
 
                 //로그레벨이 인풋 레벨보다 높으면 리턴
-                if ((LogLevel)System.Enum.Parse(typeof(LogLevel), level) < baseLevel_Comvert)
+                if ((LogLevel)System.Enum.Parse(typeof(LogLevel), level) < baseLogLevel)
                 {
                     return;
                 }
@@ -418,18 +418,18 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 //로그레벨 int 와 enum 표준 비교값
-                LogLevel baseLevel_Comvert;
+                LogLevel baseLogLevel;
                 if (string.IsNullOrEmpty(baseLevel))
                 {
-                    baseLevel_Comvert = defaultLevel;
+                    baseLogLevel = defaultLevel;
                 }
                 else
                 {
-                    baseLevel_Comvert = (LogLevel)System.Enum.Parse(typeof(LogLevel), this.baseLevel);
+                    baseLogLevel = (LogLevel)System.Enum.Parse(typeof(LogLevel), this.baseLevel);
                 }
 
                 //로그레벨이 인풋 레벨보다 높으면 리턴
-                if ((LogLevel)System.Enum.Parse(typeof(LogLevel), level) < baseLevel_Comvert)
+                if ((LogLevel)System.Enum.Parse(typeof(LogLevel), level) < baseLogLevel)
                 {
                     return;
                 }

@@ -8,7 +8,7 @@ namespace Elmetro.Di.Api.Util
     public static class TimeLogUtil
     {
 
-        private static string gHMStime
+        private static string TimeText
         {
 
             get
@@ -27,7 +27,7 @@ namespace Elmetro.Di.Api.Util
 
 
 
-        private static string gYMNTime
+        private static string DateText
         {
             get
             {
@@ -49,7 +49,7 @@ namespace Elmetro.Di.Api.Util
 
             ProcessStartInfo info = new ProcessStartInfo();
 
-            info.FileName = @"\Log_" + gYMNTime + ".txt";
+            info.FileName = @"\Log_" + DateText + ".txt";
 
             Process Proc = new Process();
 
@@ -67,7 +67,7 @@ namespace Elmetro.Di.Api.Util
 
             {
 
-                string outstring = string.Format("{0} [{1} {2}]", logstring, gYMNTime, gHMStime);
+                string outstring = string.Format("{0} [{1} {2}]", logstring, DateText, TimeText);
 
 
 
