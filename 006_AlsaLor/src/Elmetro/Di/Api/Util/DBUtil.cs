@@ -28,11 +28,8 @@ namespace Elmetro.Di.Api.Util
         /// <returns></returns>
         public List<T> ExecuteReaderModel<T>(string sql) where T : class, new()
         {
-            DataTable dt = new DataTable();
-            dt = this.ExecuteReader(sql);
-            List<T> resultList = new List<T>();
-            resultList = DataTableExtension.ToList<T>(dt);
-            return resultList;
+            DataTable dt = this.ExecuteReader(sql);
+            return DataTableExtension.ToList<T>(dt);
         }
         /// <summary>
         /// select 쿼리 수행하여 결과를 table로 조회합니다.

@@ -12,7 +12,6 @@ using Elmetro.Di.Api.Extension;
 using Elmetro.Di.Api.Model.File;
 using Elmetro.Di.Api.Model.Response;
 using Elmetro.Di.Api.Model.Validation;
-using Microsoft.SqlServer.Server;
 
 namespace Elmetro.Di.Api.Util
 {
@@ -76,7 +75,7 @@ namespace Elmetro.Di.Api.Util
                 catch (Exception ex)
                 {
                     result.Success = false;
-                    result.ErrorMessage = ex.Message.ToString();
+                    result.ErrorMessage = ex.Message;
                     return result;
                 }
             }
@@ -217,7 +216,7 @@ namespace Elmetro.Di.Api.Util
                 catch (Exception ex)
                 {
                     result.Success = false;
-                    result.ErrorMessage = ex.Message.ToString();
+                    result.ErrorMessage = ex.Message;
                     return result;
                 }
             }
@@ -372,7 +371,6 @@ namespace Elmetro.Di.Api.Util
             foreach (string key in infoList.Keys)
             {
                 HMimeMultipart part = new HMimeMultipart();
-                string val = infoList[key];
                 part.Headers["Content-Disposition"] = "form-data; name=\"" + key + "\"";
                 //값이 있을땐 스트림으로 처리 
                 if (!string.IsNullOrEmpty(infoList[key]))

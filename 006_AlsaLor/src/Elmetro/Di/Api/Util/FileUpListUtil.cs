@@ -16,7 +16,6 @@ using Elmetro.Di.Api.Model.Validation;
 using Elmetro.Di.Api.Enum;
 using Elmetro.Di.Api.Extension;
 using Newtonsoft.Json;
-using static Elmetro.Di.Api.Util.FileUpListUtil;
 
 namespace Elmetro.Di.Api.Util
 {
@@ -217,7 +216,7 @@ namespace Elmetro.Di.Api.Util
                 string rollingDayTemp = ConfigurationManager.OpenExeConfiguration(string.Format(@"{0}\{1}", Application.StartupPath, @"Elmetro.Di.FileUpload.exe")).AppSettings.Settings["Rolling.Day"]?.Value;
                 if (!string.IsNullOrEmpty(rollingDayTemp))
                 {
-                    rollingDay = rollingDayTemp.ToString();
+                    rollingDay = rollingDayTemp;
                 }
                 else
                 {

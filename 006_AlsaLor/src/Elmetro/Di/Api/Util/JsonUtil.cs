@@ -20,13 +20,9 @@ namespace Elmetro.Di.Api.Util
         /// <returns></returns>
         public static String SerializerJS<T>(T t)
         {
-            string jsonStr = string.Empty;
-
             JsonSerializerSettings settings = new JsonSerializerSettings();
 
-            jsonStr = JsonConvert.SerializeObject(t, typeof(T), Newtonsoft.Json.Formatting.Indented, settings);
-
-            return jsonStr;
+            return JsonConvert.SerializeObject(t, typeof(T), Newtonsoft.Json.Formatting.Indented, settings);
         }
         /// <summary>
         /// 반환받은 값을 Deserialize
@@ -39,9 +35,7 @@ namespace Elmetro.Di.Api.Util
 
             JsonSerializerSettings settings = new JsonSerializerSettings();
 
-            T jsonList = JsonConvert.DeserializeObject<T>(jsonString, settings);
-
-            return jsonList;
+            return JsonConvert.DeserializeObject<T>(jsonString, settings);
         }
     }
 }

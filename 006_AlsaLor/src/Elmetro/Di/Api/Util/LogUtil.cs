@@ -393,7 +393,7 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 du.ConnectionString = string.Format(@"Data Source={0}{1}", path, @"\data\fhira.db; Version = 3;");
-                du.ExecuteNonQuery(query.ToString());
+                du.ExecuteNonQuery(query);
             }
             catch
             {
@@ -471,7 +471,7 @@ namespace Elmetro.Di.Api.Util
             try
             {
                 du.ConnectionString = string.Format(@"Data Source={0}{1}", path, @"\data\fhira.db; Version = 3;");
-                du.ExecuteNonQuery(query.ToString());
+                du.ExecuteNonQuery(query);
             }
             catch
             {

@@ -28,7 +28,7 @@ namespace Elmetro.Di.Api.Util
             DBUtil dbutil = new DBUtil();
 
             // 데이터베이스 경로
-            string db_path = Path.Combine(System.Windows.Forms.Application.StartupPath);
+            string db_path = System.Windows.Forms.Application.StartupPath;
 
             queryString.AppendLine("select * from TBL_COMM_ELMETRO");
 
@@ -98,7 +98,7 @@ namespace Elmetro.Di.Api.Util
         public void GetFreeData()
         {
             DBUtil dbutil = new DBUtil();
-            string db_path = Path.Combine(System.Windows.Forms.Application.StartupPath);
+            string db_path = System.Windows.Forms.Application.StartupPath;
 
             try
             {

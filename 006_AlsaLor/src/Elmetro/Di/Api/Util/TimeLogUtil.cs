@@ -15,11 +15,9 @@ namespace Elmetro.Di.Api.Util
             {
 
                 DateTime now = DateTime.Now;
-                string res = string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
+                return string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
 
                 now.Hour, now.Minute, now.Second, now.Millisecond);
-
-                return res;
 
             }
 
@@ -33,11 +31,9 @@ namespace Elmetro.Di.Api.Util
             {
 
                 DateTime now = DateTime.Now;
-                string res = string.Format("{0:00}-{1:00}-{2:00}",
+                return string.Format("{0:00}-{1:00}-{2:00}",
 
                 now.Year, now.Month, now.Day);
-
-                return res;
 
             }
 

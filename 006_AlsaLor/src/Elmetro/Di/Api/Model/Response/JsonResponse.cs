@@ -93,8 +93,7 @@ namespace Elmetro.Di.Api.Model.Response
         public string ToJson()
         {
             // Uses the C# property names, since JsonResponse sets no JsonProperty names.
-            string jsonString = JsonConvert.SerializeObject(this, Formatting.Indented);
-            return jsonString;
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
         }
     }
 
