@@ -67,7 +67,7 @@ namespace AlsaLor.Extension
         /// </summary>
         public static string ToStringValue(System.Enum value)
         {
-            string _strValue = null;
+            string strValue = null;
 
             // The value must be a single defined member. An undefined number or a combined flags
             // value has no field, so GetField returns null and this line throws.
@@ -75,10 +75,10 @@ namespace AlsaLor.Extension
             // A member without the attribute returns null. Only the first attribute is used.
             if (attributes.Length > 0)
             {
-                _strValue = attributes[0].Value;
+                strValue = attributes[0].Value;
             }
 
-            return _strValue;
+            return strValue;
         }
 
         /// <summary>
@@ -86,17 +86,17 @@ namespace AlsaLor.Extension
         /// </summary>
         public static string ToDisplayValue(System.Enum value)
         {
-            string _strValue = null;
+            string strValue = null;
 
             // This works the same way as ToStringValue but reads EnumDisplayValue. Undefined
             // values throw and members without the attribute return null.
             EnumDisplayValue[] attributes = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(EnumDisplayValue), false) as EnumDisplayValue[];
             if (attributes.Length > 0)
             {
-                _strValue = attributes[0].Value;
+                strValue = attributes[0].Value;
             }
 
-            return _strValue;
+            return strValue;
         }
     }
 }

@@ -534,10 +534,10 @@ namespace Elmetro.Di.Api.Util
             {
                 // 메모리 스트림 생성
 
-                using (GZipStream Compress = new GZipStream(ms, CompressionMode.Compress, true))
+                using (GZipStream gzip = new GZipStream(ms, CompressionMode.Compress, true))
                 {
-                    Compress.Write(inData, 0, inData.Length);
-                    Compress.Close();
+                    gzip.Write(inData, 0, inData.Length);
+                    gzip.Close();
 
                     // 압축된 바이트를 String로 변환
                     return Convert.ToBase64String(ms.ToArray(), Base64FormattingOptions.None);

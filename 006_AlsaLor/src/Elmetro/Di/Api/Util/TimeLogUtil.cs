@@ -47,11 +47,11 @@ namespace Elmetro.Di.Api.Util
 
             info.FileName = @"\Log_" + DateText + ".txt";
 
-            Process Proc = new Process();
+            Process process = new Process();
 
-            Proc.StartInfo = info;
+            process.StartInfo = info;
 
-            Proc.Start();
+            process.Start();
 
         }
 
@@ -71,7 +71,7 @@ namespace Elmetro.Di.Api.Util
 
             }
 
-            catch (Exception Exp)
+            catch (Exception)
 
             {
 
