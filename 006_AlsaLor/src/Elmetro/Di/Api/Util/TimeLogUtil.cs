@@ -8,18 +8,16 @@ namespace Elmetro.Di.Api.Util
     public static class TimeLogUtil
     {
 
-        private static string gHMStime
+        private static string TimeText
         {
 
             get
             {
 
                 DateTime now = DateTime.Now;
-                string res = string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
+                return string.Format("{0:00}:{1:00}:{2:00}.{3:000}",
 
                 now.Hour, now.Minute, now.Second, now.Millisecond);
-
-                return res;
 
             }
 
@@ -27,17 +25,15 @@ namespace Elmetro.Di.Api.Util
 
 
 
-        private static string gYMNTime
+        private static string DateText
         {
             get
             {
 
                 DateTime now = DateTime.Now;
-                string res = string.Format("{0:00}-{1:00}-{2:00}",
+                return string.Format("{0:00}-{1:00}-{2:00}",
 
                 now.Year, now.Month, now.Day);
-
-                return res;
 
             }
 
@@ -49,13 +45,13 @@ namespace Elmetro.Di.Api.Util
 
             ProcessStartInfo info = new ProcessStartInfo();
 
-            info.FileName = @"\Log_" + gYMNTime + ".txt";
+            info.FileName = @"\Log_" + DateText + ".txt";
 
-            Process Proc = new Process();
+            Process process = new Process();
 
-            Proc.StartInfo = info;
+            process.StartInfo = info;
 
-            Proc.Start();
+            process.Start();
 
         }
 
@@ -67,7 +63,7 @@ namespace Elmetro.Di.Api.Util
 
             {
 
-                string outstring = string.Format("{0} [{1} {2}]", logstring, gYMNTime, gHMStime);
+                string outstring = string.Format("{0} [{1} {2}]", logstring, DateText, TimeText);
 
 
 
@@ -75,7 +71,7 @@ namespace Elmetro.Di.Api.Util
 
             }
 
-            catch (Exception Exp)
+            catch (Exception)
 
             {
 
