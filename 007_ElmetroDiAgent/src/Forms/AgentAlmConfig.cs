@@ -16,8 +16,8 @@ namespace Elmetro.Di.Agent.Forms
     public class AgentAlmConfig : Elmetro.Di.Agent.Control.CommonForm
     {
         // 전역변수 선언
-        private static ConfigurationMethod ConfigDataTable = new ConfigurationMethod();
-        private DataTable ConfigDataResponse = ConfigDataTable.ConfigurationDataTable();
+        private static ConfigurationMethod ConfigMethod = new ConfigurationMethod();
+        private DataTable ConfigDataResponse = ConfigMethod.ConfigurationDataTable();
         private System.ComponentModel.IContainer components;
 
         private System.Windows.Forms.Button btmRemoveAll;
@@ -70,9 +70,9 @@ namespace Elmetro.Di.Agent.Forms
                 // Quotes are doubled so a name containing an apostrophe still forms a valid
                 // DataTable filter. Every row with that name is written, so duplicate names each
                 // get their key set.
-                var Row = ConfigDataResponse.Select(string.Format("ConfigurationName = '{0}'", ConfigName.Replace("'", "''")));
+                var Rows = ConfigDataResponse.Select(string.Format("ConfigurationName = '{0}'", ConfigName.Replace("'", "''")));
 
-                foreach (DataRow ConfigurationRow in Row)
+                foreach (DataRow ConfigurationRow in Rows)
                 {
                     SetValueBySectionNameAndKey("appSettings", ConfigurationRow["ConfigurationKey"].ToString(), "Y");
                 }
@@ -85,9 +85,9 @@ namespace Elmetro.Di.Agent.Forms
             while (lstNonUse.Items.Count > i)
             {
                 string ConfigName = (string)lstNonUse.Items[i];
-                var Row = ConfigDataResponse.Select(string.Format("ConfigurationName = '{0}'", ConfigName.Replace("'", "''")));
+                var Rows = ConfigDataResponse.Select(string.Format("ConfigurationName = '{0}'", ConfigName.Replace("'", "''")));
 
-                foreach (DataRow ConfigurationRow in Row)
+                foreach (DataRow ConfigurationRow in Rows)
                 {
                     SetValueBySectionNameAndKey("appSettings", ConfigurationRow["ConfigurationKey"].ToString(), "N");
                 }

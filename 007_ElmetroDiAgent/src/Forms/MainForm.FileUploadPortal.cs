@@ -38,7 +38,7 @@ namespace Elmetro.Di.Agent.Forms
         {
             bool bValue = ((CheckBox)sender).Checked;
             string serverType = ConfigurationManager.AppSettings["Server.Type"];
-            string encYkiho = EncryptionUtil.DecryptStringFromBytes(GetValueBySectionNameAndKey("appSettings", "Ykiho"));
+            string ykiho = EncryptionUtil.DecryptStringFromBytes(GetValueBySectionNameAndKey("appSettings", "Ykiho"));
             StringBuilder sbReqDataNo = new StringBuilder();
             List<string> reqDataNos = new List<string>();
 
@@ -88,7 +88,7 @@ namespace Elmetro.Di.Agent.Forms
                     // Missing settings are bound as empty strings rather than null, so the
                     // comparison with SERVER_TYPE still runs.
                     command.Parameters.AddWithValue("@serverType", serverType ?? string.Empty);
-                    command.Parameters.AddWithValue("@ykiho", encYkiho ?? string.Empty);
+                    command.Parameters.AddWithValue("@ykiho", ykiho ?? string.Empty);
                     for (int i = 0; i < reqDataNos.Count; i++)
                     {
                         command.Parameters.AddWithValue("@reqDataNo" + i, reqDataNos[i]);
@@ -396,7 +396,7 @@ namespace Elmetro.Di.Agent.Forms
         /// <returns></returns>
         private string GetRestUrlUpdate(string addUrl)
         {
-            string url;
+            string protocol;
             string ipAddress = "";
             string port = "";
             string serviceType = ConfigurationManager.AppSettings["Server.Type"];
@@ -457,14 +457,14 @@ namespace Elmetro.Di.Agent.Forms
             // throws.
             if (isSecure.Equals("Y") || isSecure.Equals("y"))
             {
-                url = "https";
+                protocol = "https";
             }
             else
             {
-                url = "http";
+                protocol = "http";
             }
 
-            return string.Format("{0}://{1}:{2}/{3}/{4}", url, ipAddress, port, docServerRest, addUrl);
+            return string.Format("{0}://{1}:{2}/{3}/{4}", protocol, ipAddress, port, docServerRest, addUrl);
         }
 
         #region 파일업로드용 추가 소스
@@ -781,12 +781,12 @@ namespace Elmetro.Di.Agent.Forms
                     break;
             }
 
-            DataTable noticeTable = _fulUtil.SelectFileUploadList(frDate, toDate, curPageFileUpload, recordCountPerPageFileUpload, fuStatNm);
+            DataTable fileUploadTable = _fulUtil.SelectFileUploadList(frDate, toDate, curPageFileUpload, recordCountPerPageFileUpload, fuStatNm);
 
             // AutoGenerateColumns is off, so only columns defined in the designer appear; the
             // names below must exist there or the indexer returns null and throws.
             grdFileUpload.AutoGenerateColumns = false;
-            grdFileUpload.DataSource = noticeTable;
+            grdFileUpload.DataSource = fileUploadTable;
           
             grdFileUpload.Columns["FU_GRP_NO"].Visible = false;
             grdFileUpload.Columns["FU_BIZ_CD"].Visible = false;
@@ -818,11 +818,11 @@ namespace Elmetro.Di.Agent.Forms
                 Console.WriteLine(ex.Message);
             }
 
-            if (noticeTable != null && noticeTable.Rows.Count > 0)
+            if (fileUploadTable != null && fileUploadTable.Rows.Count > 0)
             {
                 // Every row carries the same total count, so the first row gives the total for all
                 // pages.
-                recordTotalCntFileUpload = Convert.ToInt32(noticeTable.Rows[0]["totCnt"].ToString());
+                recordTotalCntFileUpload = Convert.ToInt32(fileUploadTable.Rows[0]["totCnt"].ToString());
             }
 
             // Rounds up and never gives 0 pages: 450 rows at 200 per page gives 450/200 = 2,
@@ -1020,8 +1020,8 @@ namespace Elmetro.Di.Agent.Forms
             
           
 
-            AgentPortalMyMenu aac = new AgentPortalMyMenu();
-            aac.ShowDialog();
+            AgentPortalMyMenu myMenu = new AgentPortalMyMenu();
+            myMenu.ShowDialog();
         }
 
         private void btnPortalViewConfig_Click(object sender, EventArgs e)
@@ -1160,8 +1160,8 @@ namespace Elmetro.Di.Agent.Forms
                 // error, they keep their previous values.
                 if (o1["data"] != null && o1.GetValue("data").HasValues && o1.ContainsKey("data"))
                 {
-                    JArray srancharr = o1["data"] as JArray;
-                    dtSelectMenu = JsonConvert.DeserializeObject<DataTable>(srancharr.ToString());
+                    JArray menuArray = o1["data"] as JArray;
+                    dtSelectMenu = JsonConvert.DeserializeObject<DataTable>(menuArray.ToString());
                     // Clone copies the columns without rows, so the my-menu table starts empty but
                     // can import rows from the menu list.
                     dtMymenu = dtSelectMenu.Clone();

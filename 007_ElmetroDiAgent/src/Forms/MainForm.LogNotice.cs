@@ -529,7 +529,7 @@ namespace Elmetro.Di.Agent.Forms
                 // Sending a left-button-down on the caption lets the user drag the borderless
                 // window by this panel. Capture must be released first or the move does not start.
                 // The same pattern is used for the button panel and the main panel.
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
@@ -590,7 +590,7 @@ namespace Elmetro.Di.Agent.Forms
             if (e.Button == MouseButtons.Left)
             {
                 MainForm.ReleaseCapture();
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
@@ -599,7 +599,7 @@ namespace Elmetro.Di.Agent.Forms
             if(e.Button == MouseButtons.Left)
             {
                 MainForm.ReleaseCapture();
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 

@@ -56,7 +56,7 @@ namespace Elmetro.Di.Agent.Forms
         MessageUtil messageUtil = new MessageUtil();
         private int _timeout = 60000;
         private const int GWL_STYLE = -16;
-        public readonly int WM_NLBUTTONDOWN = 0xA1;
+        public readonly int WM_NCLBUTTONDOWN = 0xA1;
         public readonly int HT_CAPTION = 0x0002;
 
         string path = Application.StartupPath + "\\Mymenu.json";
@@ -536,16 +536,16 @@ namespace Elmetro.Di.Agent.Forms
         /// </summary>
         private void ConfigLoad()
         { 
-            var sectionName = GetValueBySectionNameAndKey("appSettings", "Server.Type");
-            if (sectionName.Equals("Ope"))
+            var serverType = GetValueBySectionNameAndKey("appSettings", "Server.Type");
+            if (serverType.Equals("Ope"))
             {
                 rbtOpe.Checked = true;
             }
-            else if (sectionName.Equals("Dev"))
+            else if (serverType.Equals("Dev"))
             {
                 rbtDev.Checked = true;
             }
-            else if (sectionName.Equals("Brk"))
+            else if (serverType.Equals("Brk"))
             {
                 rbtBrk.Checked = true;
                 // The first broker whose IP is set fills the boxes under its label (cmbBrk.Text);

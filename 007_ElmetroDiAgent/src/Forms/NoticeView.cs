@@ -82,7 +82,7 @@ namespace Elmetro.Di.Agent.Forms
 
         public string noticeYn { get; set; }
 
-        public readonly int WM_NLBUTTONDOWN = 0xA1;
+        public readonly int WM_NCLBUTTONDOWN = 0xA1;
         public readonly int HT_CAPTION = 0x2;
 
         [DllImport("user32.dll")]
@@ -309,10 +309,10 @@ namespace Elmetro.Di.Agent.Forms
 
                 // Page count rounds up and is never below 1: 250 rows at 200 per page gives 1 with
                 // remainder 50, so 2; 400 gives exactly 2; 0 rows gives 0, bumped to 1.
-                int rp = totCnt / readCount;
-                if (totCnt % readCount > 0 || rp == 0) rp++;
+                int lastPage = totCnt / readCount;
+                if (totCnt % readCount > 0 || lastPage == 0) lastPage++;
 
-                lastNumNotice.Text = rp.ToString();
+                lastNumNotice.Text = lastPage.ToString();
                 lblTotCountNotice.Text = "총" + totCnt + "건 중";
                 lblCountNotice.Text = grdNotice.RowCount.ToString() + "건 조회";
                 grdNotice.ClearSelection();
