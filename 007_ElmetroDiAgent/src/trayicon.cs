@@ -408,8 +408,6 @@ namespace Elmetro.Di.Agent
         /// </summary>
         private void ErrorLogPopupSelect()
         {
-            DataTable dataTable = new DataTable(); ;
-
             this.message = string.Empty;
 
             string path = Common.GetCurrentPath();
@@ -437,8 +435,6 @@ namespace Elmetro.Di.Agent
         /// </summary>
         private void TokenLogSelect()
         {
-            DataTable dataTable = new DataTable(); ;
-
             this.message = string.Empty;
 
             string path = Common.GetCurrentPath();
@@ -458,8 +454,6 @@ namespace Elmetro.Di.Agent
         /// </summary>
         private void TokenLogOutSelect()
         {
-            DataTable dataTable = new DataTable(); ;
-
             this.message = string.Empty;
 
             string path = Common.GetCurrentPath();
@@ -553,7 +547,7 @@ namespace Elmetro.Di.Agent
                 ntfc_ty_sym_param = @"'04'";
             }
 
-            DataTable dataTable = new DataTable(); ;
+            DataTable dataTable = new DataTable();
 
             using (SQLiteConnection con = new SQLiteConnection(strConn))
             {
@@ -735,8 +729,6 @@ namespace Elmetro.Di.Agent
         /// <param name="value"></param>
         internal string SetValueBySectionNameAndKey(string sectionName, string key, string value)
         {
-            string configPath = string.Empty;
-
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
@@ -2164,7 +2156,7 @@ namespace Elmetro.Di.Agent
             for (int i = 0; i < syms.Length; i++)
                 strNtfcTySym += (i > 0 ? "," : "") + "@sym" + i;
 
-            DataTable dataTable = new DataTable(); ;
+            DataTable dataTable = new DataTable();
 
             using (SQLiteConnection con = new SQLiteConnection(strConn))
             {
@@ -2203,7 +2195,7 @@ namespace Elmetro.Di.Agent
         {
             string rtnstr = "0";
 
-            DataTable dataTable = new DataTable(); ;
+            DataTable dataTable = new DataTable();
 
             using (SQLiteConnection con = new SQLiteConnection(strConn))
             {
@@ -2334,11 +2326,10 @@ namespace Elmetro.Di.Agent
             string dllfilepath = currentPath + @"\" + Filenm + ".dll";
             string tlbfilepath = currentPath + @"\" + Filenm + ".tlb";
 
-            FileInfo file_info = new FileInfo(dllfilepath);
-            FileInfo file_info2 = new FileInfo(tlbfilepath);
-            FileInfo file_info3 = new FileInfo(tlbfilepath);
+            FileInfo dllFile = new FileInfo(dllfilepath);
+            FileInfo tlbFile = new FileInfo(tlbfilepath);
 
-            if (file_info.LastWriteTime > file_info2.LastWriteTime || !file_info3.Exists || file_info3.Length == 0)
+            if (dllFile.LastWriteTime > tlbFile.LastWriteTime || !tlbFile.Exists || tlbFile.Length == 0)
             {
                 return false;
             }
@@ -2351,7 +2342,7 @@ namespace Elmetro.Di.Agent
         /// </summary>
         private void DynamicMenu_Click(object sender, EventArgs e)
         {
-            string url = ((ToolStripItem)sender).Tag.ToString() != "" ? ((ToolStripItem)sender).Tag.ToString() : "";
+            string url = ((ToolStripItem)sender).Tag.ToString();
             string menuName = ((ToolStripItem)sender).Text.ToString();
             string menuId = ((ToolStripItem)sender).Name.ToString();
             string topMenuName = ((ToolStripItem)sender).ToolTipText.ToString();

@@ -100,8 +100,6 @@ namespace Elmetro.Di.Agent.Forms
 
         internal string SetValueBySectionNameAndKey(string sectionName, string key, string value)
         {
-            string results = String.Empty;
-
             XmlDocument xDoc = new XmlDocument();
             // The whole config file is loaded and saved once per key, so saving N types rewrites
             // the file N times.

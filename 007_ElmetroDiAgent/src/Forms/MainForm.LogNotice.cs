@@ -103,7 +103,7 @@ namespace Elmetro.Di.Agent.Forms
             form.Show();
             form.Location = new Point(locationX, locationY);			// 폼 화면 위치 설정
 
-            var index = Convert.ToInt32(this.grdNotice.SelectedCells[0].RowIndex.ToString());
+            var index = this.grdNotice.SelectedCells[0].RowIndex;
             // Opening a notice marks it read in the grid, and then the same state is written to
             // the database.
             this.grdNotice[0,index].Value = true;
@@ -399,13 +399,13 @@ namespace Elmetro.Di.Agent.Forms
                 // The three filter strings carry only the inner quote-and-comma separators and no
                 // outer quotes. Index 0 selects all four codes, 1 selects 01 and 02, and 2 selects
                 // 03 and 04. Any other index leaves the filter empty.
-                if(cboNotice.SelectedIndex.ToString() == "0")
+                if(cboNotice.SelectedIndex == 0)
                     noticeType = "01', '02', '03', '04";
 
-                if (cboNotice.SelectedIndex.ToString() == "1")
+                if (cboNotice.SelectedIndex == 1)
                     noticeType = "01','02";
 
-                if (cboNotice.SelectedIndex.ToString() == "2")
+                if (cboNotice.SelectedIndex == 2)
                     noticeType = "03','04";
 
                 // Notices are limited to the configured server type and to the decrypted Ykiho

@@ -468,8 +468,6 @@ namespace Elmetro.Di.Agent.Forms
         /// </summary>
         internal string SetValueBySectionNameAndKey(string sectionName, string key, string value)
         {
-            string resultString = string.Empty;
-
             // 설정 파일을 관리하는 API를 사용하기 위한 객체 생성
             System.Xml.XmlDocument configDoc = new System.Xml.XmlDocument();
 

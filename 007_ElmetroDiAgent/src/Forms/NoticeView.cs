@@ -267,15 +267,15 @@ namespace Elmetro.Di.Agent.Forms
                 // Index 0 lists all four type codes, 1 the first two and 2 the last two. The inner
                 // quote pairs separate the codes, and the string has no outer quotes of its own.
                 // Any other index leaves notice empty.
-                if (cboNotice.SelectedIndex.ToString() == "0")
+                if (cboNotice.SelectedIndex == 0)
                 {
                     notice = "01', '02', '03', '04";
                 }
-                if (cboNotice.SelectedIndex.ToString() == "1")
+                if (cboNotice.SelectedIndex == 1)
                 {
                     notice = "01','02";
                 }
-                if (cboNotice.SelectedIndex.ToString() == "2")
+                if (cboNotice.SelectedIndex == 2)
                 {
                     notice = "03','04";
                 }
@@ -572,7 +572,7 @@ namespace Elmetro.Di.Agent.Forms
             // it.
             logDetails.Location = new Point(curLocationX, curLocationY);
 
-            int curRowIndex = Convert.ToInt32(grdNotice.SelectedCells[0].RowIndex.ToString());
+            int curRowIndex = grdNotice.SelectedCells[0].RowIndex;
             // Opening details always marks the row read; it never clears the mark.
             grdNotice[0, curRowIndex].Value = true;
             SaveSingleNotice(sender, e.RowIndex);
