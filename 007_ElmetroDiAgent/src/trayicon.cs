@@ -745,9 +745,9 @@ namespace Elmetro.Di.Agent
                 xmlElement.SetAttribute("key", key);
                 xmlElement.SetAttribute("value", value);
 
-                XmlNode v = xmldoc.SelectSingleNode($"//{sectionName}");
-                if (v != null)
-                    v.AppendChild(xmlElement);
+                XmlNode sectionNode = xmldoc.SelectSingleNode($"//{sectionName}");
+                if (sectionNode != null)
+                    sectionNode.AppendChild(xmlElement);
             }
             xmldoc.Save(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
             ConfigurationManager.RefreshSection(sectionName);

@@ -1153,14 +1153,14 @@ namespace Elmetro.Di.Agent.Forms
             try
             {
                 JsonResponse resultResponse = JsonConvert.DeserializeObject<JsonResponse>(Common.DynamicMenu);
-                JObject o1 = JObject.Parse(Common.DynamicMenu);
+                JObject menuJson = JObject.Parse(Common.DynamicMenu);
 
 
                 // Only a non-empty "data" array builds the menu tables; otherwise, or on any parse
                 // error, they keep their previous values.
-                if (o1["data"] != null && o1.GetValue("data").HasValues && o1.ContainsKey("data"))
+                if (menuJson["data"] != null && menuJson.GetValue("data").HasValues && menuJson.ContainsKey("data"))
                 {
-                    JArray menuArray = o1["data"] as JArray;
+                    JArray menuArray = menuJson["data"] as JArray;
                     dtSelectMenu = JsonConvert.DeserializeObject<DataTable>(menuArray.ToString());
                     // Clone copies the columns without rows, so the my-menu table starts empty but
                     // can import rows from the menu list.
@@ -1175,12 +1175,12 @@ namespace Elmetro.Di.Agent.Forms
             if (new FileInfo(path).Exists)// mymenu.json 파일 있을경우에만 로딩.
             {
                 string decText = EncryptionUtil.DecryptStringFromBytes(File.ReadAllText(path));
-                JObject o1 = JObject.Parse(decText);
-                string d = (o1["data"] as JArray).ToString();
-                dtMymenu = JsonConvert.DeserializeObject<DataTable>(d);
-                string s = (o1).ToString();
+                JObject myMenuJson = JObject.Parse(decText);
+                string myMenuData = (myMenuJson["data"] as JArray).ToString();
+                dtMymenu = JsonConvert.DeserializeObject<DataTable>(myMenuData);
+                string myMenuText = myMenuJson.ToString();
 
-                PortalTreeView_MyMenu(s);
+                PortalTreeView_MyMenu(myMenuText);
             }
         }
         /// <summary>

@@ -29,8 +29,8 @@ namespace Elmetro.Di.Agent.Forms
         {
             // Only checks that the text parses as a 64-bit integer. It does not check the range,
             // so values such as 0 or negative numbers pass.
-            long num;
-            return long.TryParse(port, out num);
+            long portNumber;
+            return long.TryParse(port, out portNumber);
         }
 
         private void PaintLogGrid()
