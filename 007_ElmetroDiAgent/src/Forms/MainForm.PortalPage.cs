@@ -23,14 +23,14 @@ namespace Elmetro.Di.Agent.Forms
         /// </summary>
         void tvList_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            string row      = string.Empty;
-            string sMenuId  = e.Node.Text;
-            string sUrlAddr = e.Node.Tag.ToString();
+            string sMenuUrl = string.Empty;
+            string sMenuNm  = e.Node.Text;
+            string sMenuId  = e.Node.Tag.ToString();
 
             TreeNode node = e.Node;
 
             while (node.Parent != null) node = node.Parent;
-            string sPMenuId = node.Text;
+            string sTopMenuNm = node.Text;
             String sYkiho = ConfigurationManager.AppSettings["Ykiho"];
 
 
@@ -68,20 +68,20 @@ namespace Elmetro.Di.Agent.Forms
                 for (int i = 0; i < obj.LenOfData(); i++)
                 {
                     MasterDataJson masterData = obj.Data[i];
-                    if (sUrlAddr == masterData.menuId)
+                    if (sMenuId == masterData.menuId)
                     {
                         sSsoExecYn = masterData.mnuLnkyn;
-                        row = masterData.menuUrlAddr;
+                        sMenuUrl = masterData.menuUrlAddr;
                     }
                 }
             }
 
             // An unmatched id or an empty URL ends quietly without any message.
-            if (string.IsNullOrEmpty(row))
+            if (string.IsNullOrEmpty(sMenuUrl))
                 return;
 
             // about:blank marks a menu that exists but has no page on the current server.
-            if (row == "about:blank")
+            if (sMenuUrl == "about:blank")
             {
                 MessageBox.Show("현재 설정된 서버에서는 조회할 수 없는 페이지입니다.", "ELMETRO e-Form Agent");
                 return;
@@ -171,8 +171,8 @@ namespace Elmetro.Di.Agent.Forms
 
             // Ykiho is decrypted here even when SSO is off, so an empty setting reaches the
             // decryption on that path as well.
-            string connectUrl = sPMenuId + " - " + row + " (" + sUrlAddr + ") " + "- 현재기관기호(" + EncryptionUtil.DecryptStringFromBytes(sYkiho) + ") - " + sConnServer;
-            new AgentWebBrowser(row, sMenuId, sUrlAddr) { Text = connectUrl }.Show();
+            string caption = sTopMenuNm + " - " + sMenuUrl + " (" + sMenuId + ") " + "- 현재기관기호(" + EncryptionUtil.DecryptStringFromBytes(sYkiho) + ") - " + sConnServer;
+            new AgentWebBrowser(sMenuUrl, sMenuNm, sMenuId) { Text = caption }.Show();
         }
 
         void rbtIntegration_CheckedChanged(object sender, EventArgs e)
