@@ -174,12 +174,10 @@ namespace Elmetro.Di.Agent.Util
         /// <returns></returns>
         private ServiceMetadataBehavior GetServiceMetadataBehavior()
         {
-            var retVal = new ServiceMetadataBehavior()
+            return new ServiceMetadataBehavior()
             {
                 HttpGetEnabled = true
             };
-
-              return retVal;
         }
 
         /// <summary>
