@@ -82,7 +82,7 @@ namespace Elmetro.Di.Agent.Forms
 
         public string noticeYn { get; set; }
 
-        public readonly int WM_NLBUTTONDOWN = 0xA1;
+        public readonly int WM_NCLBUTTONDOWN = 0xA1;
         public readonly int HT_CAPTION = 0x2;
 
         [DllImport("user32.dll")]
@@ -267,15 +267,15 @@ namespace Elmetro.Di.Agent.Forms
                 // Index 0 lists all four type codes, 1 the first two and 2 the last two. The inner
                 // quote pairs separate the codes, and the string has no outer quotes of its own.
                 // Any other index leaves notice empty.
-                if (cboNotice.SelectedIndex.ToString() == "0")
+                if (cboNotice.SelectedIndex == 0)
                 {
                     notice = "01', '02', '03', '04";
                 }
-                if (cboNotice.SelectedIndex.ToString() == "1")
+                if (cboNotice.SelectedIndex == 1)
                 {
                     notice = "01','02";
                 }
-                if (cboNotice.SelectedIndex.ToString() == "2")
+                if (cboNotice.SelectedIndex == 2)
                 {
                     notice = "03','04";
                 }
@@ -309,10 +309,10 @@ namespace Elmetro.Di.Agent.Forms
 
                 // Page count rounds up and is never below 1: 250 rows at 200 per page gives 1 with
                 // remainder 50, so 2; 400 gives exactly 2; 0 rows gives 0, bumped to 1.
-                int rp = totCnt / readCount;
-                if (totCnt % readCount > 0 || rp == 0) rp++;
+                int lastPage = totCnt / readCount;
+                if (totCnt % readCount > 0 || lastPage == 0) lastPage++;
 
-                lastNumNotice.Text = rp.ToString();
+                lastNumNotice.Text = lastPage.ToString();
                 lblTotCountNotice.Text = "총" + totCnt + "건 중";
                 lblCountNotice.Text = grdNotice.RowCount.ToString() + "건 조회";
                 grdNotice.ClearSelection();
@@ -572,7 +572,7 @@ namespace Elmetro.Di.Agent.Forms
             // it.
             logDetails.Location = new Point(curLocationX, curLocationY);
 
-            int curRowIndex = Convert.ToInt32(grdNotice.SelectedCells[0].RowIndex.ToString());
+            int curRowIndex = grdNotice.SelectedCells[0].RowIndex;
             // Opening details always marks the row read; it never clears the mark.
             grdNotice[0, curRowIndex].Value = true;
             SaveSingleNotice(sender, e.RowIndex);

@@ -29,8 +29,8 @@ namespace Elmetro.Di.Agent.Forms
         {
             // Only checks that the text parses as a 64-bit integer. It does not check the range,
             // so values such as 0 or negative numbers pass.
-            long num;
-            return long.TryParse(port, out num);
+            long portNumber;
+            return long.TryParse(port, out portNumber);
         }
 
         private void PaintLogGrid()
@@ -103,7 +103,7 @@ namespace Elmetro.Di.Agent.Forms
             form.Show();
             form.Location = new Point(locationX, locationY);			// 폼 화면 위치 설정
 
-            var index = Convert.ToInt32(this.grdNotice.SelectedCells[0].RowIndex.ToString());
+            var index = this.grdNotice.SelectedCells[0].RowIndex;
             // Opening a notice marks it read in the grid, and then the same state is written to
             // the database.
             this.grdNotice[0,index].Value = true;
@@ -399,13 +399,13 @@ namespace Elmetro.Di.Agent.Forms
                 // The three filter strings carry only the inner quote-and-comma separators and no
                 // outer quotes. Index 0 selects all four codes, 1 selects 01 and 02, and 2 selects
                 // 03 and 04. Any other index leaves the filter empty.
-                if(cboNotice.SelectedIndex.ToString() == "0")
+                if(cboNotice.SelectedIndex == 0)
                     noticeType = "01', '02', '03', '04";
 
-                if (cboNotice.SelectedIndex.ToString() == "1")
+                if (cboNotice.SelectedIndex == 1)
                     noticeType = "01','02";
 
-                if (cboNotice.SelectedIndex.ToString() == "2")
+                if (cboNotice.SelectedIndex == 2)
                     noticeType = "03','04";
 
                 // Notices are limited to the configured server type and to the decrypted Ykiho
@@ -529,7 +529,7 @@ namespace Elmetro.Di.Agent.Forms
                 // Sending a left-button-down on the caption lets the user drag the borderless
                 // window by this panel. Capture must be released first or the move does not start.
                 // The same pattern is used for the button panel and the main panel.
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
@@ -590,7 +590,7 @@ namespace Elmetro.Di.Agent.Forms
             if (e.Button == MouseButtons.Left)
             {
                 MainForm.ReleaseCapture();
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
@@ -599,7 +599,7 @@ namespace Elmetro.Di.Agent.Forms
             if(e.Button == MouseButtons.Left)
             {
                 MainForm.ReleaseCapture();
-                MainForm.SendMessage(this.Handle, WM_NLBUTTONDOWN, HT_CAPTION, 0);
+                MainForm.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
             }
         }
 
