@@ -1455,13 +1455,13 @@ namespace Elmetro.Ef.Agent.Update
         }
 
         /// <summary>
-        /// <ul><li>메소드명  : Openconfigurtion</li></ul>
+        /// <ul><li>메소드명  : OpenConfiguration</li></ul>
         /// <ul><li>작성일자 : 2017-03-28</li></ul>
         /// Config 파일 Open
         /// </summary>
         /// <param name="configFile">파일 기본경로</param>
         /// <returns>config 파일을 로드하여 리턴</returns>
-        private System.Configuration.Configuration Openconfigurtion(string configFile)
+        private System.Configuration.Configuration OpenConfiguration(string configFile)
         {
             System.Configuration.Configuration conf = null;
 
@@ -1489,7 +1489,7 @@ namespace Elmetro.Ef.Agent.Update
         /// <returns>Key 값</returns>
         public string GetAppConfig(string key, string configfile)
         {
-            System.Configuration.Configuration config = Openconfigurtion(configfile);
+            System.Configuration.Configuration config = OpenConfiguration(configfile);
             string configValue = string.Empty;
 
             if (config.AppSettings.Settings.AllKeys.Contains(key))

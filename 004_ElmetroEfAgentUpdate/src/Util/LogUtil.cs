@@ -416,7 +416,7 @@ namespace Elmetro.Ef.Agent.Update.Util
         /// An empty path opens the running exe's own config; otherwise the given file is mapped as
         /// the config file.
         /// </summary>
-        private System.Configuration.Configuration Openconfigurtion(string configFile)
+        private System.Configuration.Configuration OpenConfiguration(string configFile)
         {
             Configuration config = null;
 
@@ -435,7 +435,7 @@ namespace Elmetro.Ef.Agent.Update.Util
 
         public string GetAppConfig(string key, string configfile)
         {
-            Configuration config = Openconfigurtion(configfile);
+            Configuration config = OpenConfiguration(configfile);
 
             string configValue = string.Empty;
 

@@ -6,7 +6,7 @@ namespace Elmetro.Ef.Agent.Update.Util
     [Guid("942F173D-6D31-45BE-98D5-83385C4BBE65")]
     public static class TimeLogUtil
     {
-        private static string gHMStime 
+        private static string TimeText 
         {
             get {
                // The clock is read once; {3:000} gives three digits, so 7 ms shows as ".007".
@@ -18,7 +18,7 @@ namespace Elmetro.Ef.Agent.Update.Util
                                        , now.Millisecond);
             }
         }
-        private static string gYMNTime 
+        private static string DateText 
         {
             get { DateTime now = DateTime.Now; return string.Format("{0:00}-{1:00}-{2:00}", now.Year, now.Month, now.Day); }
         }
@@ -33,7 +33,7 @@ namespace Elmetro.Ef.Agent.Update.Util
             try
             {
                 // Appends the current time, e.g. "msg [2024-01-05 09:03:07.120]".
-                return string.Format("{0} [{1} {2}]", logstring, gYMNTime, gHMStime);
+                return string.Format("{0} [{1} {2}]", logstring, DateText, TimeText);
             }
             catch (Exception)
             {
