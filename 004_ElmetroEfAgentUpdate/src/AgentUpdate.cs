@@ -273,7 +273,7 @@ namespace Elmetro.Ef.Agent.Update
                         }
 
                         if (rebootFile == true) {
-                            var savedFileRootPath = Path.Combine(Application.StartupPath);
+                            var savedFileRootPath = Application.StartupPath;
                             savedFilePath = Path.Combine(savedFileRootPath, rebootFileDownloadFileName);
                             UnZip(savedFilePath , savedFileRootPath );
                         }
@@ -535,7 +535,7 @@ namespace Elmetro.Ef.Agent.Update
             }
 
             var url = GetFileUrl(HSecurityTypeEnum.NonTLS);
-            var savedFileRootPath = Path.Combine(Application.StartupPath);
+            var savedFileRootPath = Application.StartupPath;
             savedFilePath = Path.Combine(savedFileRootPath, apnd_file_nm);
             dbSavedFilePath = Path.Combine(savedFileRootPath + "/data/", apnd_file_nm);
 
@@ -640,7 +640,7 @@ namespace Elmetro.Ef.Agent.Update
         private void Set_GAC_Registry(string fileNm) {
             var psi = new ProcessStartInfo();
             var pc = new Process();
-            var apPath = Path.Combine(Application.StartupPath);
+            var apPath = Application.StartupPath;
             var standardOutput = string.Empty;
             var standardError = string.Empty;
             psi.FileName = "cmd";
@@ -724,7 +724,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             var psi = new ProcessStartInfo();
             var pc = new Process();
-            var apPath = Path.Combine(Application.StartupPath);
+            var apPath = Application.StartupPath;
             var standardOutput = string.Empty;
             var standardError = string.Empty;
             psi.FileName = "cmd";
@@ -810,7 +810,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             var psi = new ProcessStartInfo();
             var pc = new Process();
-            var apPath = Path.Combine(Application.StartupPath);
+            var apPath = Application.StartupPath;
             var standardOutput = string.Empty;
             var standardError = string.Empty;
             psi.FileName = "cmd";
@@ -858,7 +858,7 @@ namespace Elmetro.Ef.Agent.Update
         {
             var psi = new ProcessStartInfo();
             var pc = new Process();
-            var apPath = Path.Combine(Application.StartupPath);
+            var apPath = Application.StartupPath;
             var standardOutput = string.Empty;
             var standardError = string.Empty;
             psi.FileName = "cmd";
