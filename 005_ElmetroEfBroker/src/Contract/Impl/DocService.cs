@@ -43,7 +43,7 @@ namespace Elmetro.Ef.Broker.Contract.Impl
         private MessageUtil messageUtil = new MessageUtil();
         private bool _compress = true;
         private String _applicationId = "IE";
-        private String currentPath = Path.Combine(Application.StartupPath);
+        private String currentPath = Application.StartupPath;
 
         public static string DynamicMenu = null;
 
