@@ -1734,8 +1734,8 @@ namespace Elmetro.Di.Agent
             string url = GetFileUrl(HSecurityTypeEnum.Plain);
 
             //마지막으로 파일을 저장한 경로 
-            string savedFilePath = Path.Combine(new[] { Application.StartupPath + @"\data\" });
-            savedFilePath = Path.Combine(new[] { savedFilePath + chkYkiho + ".db" });
+            string savedFilePath = Application.StartupPath + @"\data\";
+            savedFilePath = savedFilePath + chkYkiho + ".db";
 
             if (String.IsNullOrEmpty(savedFilePath))
                 throw new Exception("다운로드 받을 로컬파일경로 정보가 누락되었습니다.");
@@ -1765,7 +1765,7 @@ namespace Elmetro.Di.Agent
                 string url = GetFileUrl(HSecurityTypeEnum.Plain);
 
                 //마지막으로 파일을 저장한 경로 
-                String saveFilePath = Path.Combine(new[] { Application.StartupPath });
+                String saveFilePath = Application.StartupPath;
                 this.savedFilePath = Path.Combine(saveFilePath, apnd_file_nm);
 
                 if (String.IsNullOrEmpty(saveFilePath))
